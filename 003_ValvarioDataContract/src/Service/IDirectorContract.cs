@@ -1,0 +1,9 @@
+namespace Valvario.DataContract.Service
+{
+    /// <summary>
+    /// Empty placeholder type; it declares no members.
+    /// </summary>
+    class IDirectorContract 
+    {
+    }
+}

@@ -1,0 +1,23 @@
+using Valvario.Common.DBSet;
+using Valvario.Common.IStartup;
+using Valvario.Common.Utility.Shell;
+
+namespace Valvario.Common {
+    /// <summary>
+    /// 启动方式
+    /// </summary>
+    public enum StartupType {
+        /// <summary>
+        /// 自动启动
+        /// </summary>
+        auto,
+        /// <summary>
+        /// 手工启动
+        /// </summary>
+        handiwork,
+        /// <summary>
+        /// 禁止启动
+        /// </summary>
+        forbid
+    }
+}

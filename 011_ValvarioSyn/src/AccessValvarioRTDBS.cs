@@ -1,0 +1,21 @@
+using Valvario.Common.ConfigWork;
+using Valvario.DataContract.Runtime;
+using Valvario.DataContract.TableData;
+using Valvario.Common.Data.DDM;
+using System.Timers;
+using Valvario.Common.Data;
+using Valvario.DataContract.FileData;
+
+namespace Valvario.Syn
+{
+    /// <summary>
+    /// Common base for every synchronizer that connects a data source to the real-time database;
+    /// adds nothing beyond BaseSynchro.
+    /// </summary>
+    public abstract class AccessValvarioRTDBS:BaseSynchro
+    {
+        public AccessValvarioRTDBS(BaseElement context):base(context)
+        {           
+        }
+    }
+}

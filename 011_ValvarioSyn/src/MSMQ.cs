@@ -1,0 +1,46 @@
+using Valvario.DataContract.TableData;
+using Valvario.Common.ConfigWork;
+using Valvario.DataContract.Runtime;
+using Valvario.Common.Data.DDM;
+using System.Messaging;
+using Valvario.DataContract.FileData;
+
+namespace Valvario.Syn
+{
+    /// <summary>
+    /// MSMQ专门负责DDM-MSMQ与Apace.RTDBS的连接处理细节
+    /// </summary>
+    public class MSMQ : AccessValvarioRTDBS, ISynchroContract
+    {
+        /// <summary>
+        /// Typed view of the context, set once in the constructor.
+        /// </summary>
+        private DDMConfig.OnlyMSMQ _onlymsmq = null;
+        public MSMQ(BaseElement context)
+            : base(context)
+        {
+            // The cast throws InvalidCastException if the context is not an OnlyMSMQ element.
+            _onlymsmq = (DDMConfig.OnlyMSMQ)context;
+        }
+
+        /// <summary>
+        /// 释放资源
+        /// </summary>
+        public void Dispose()
+        {
+            // This method hides the base Dispose; a call through a BaseSynchro reference runs the
+            // base one, and both end in Stop.
+            Stop();
+        }
+
+        protected override BaseElement[] rules {get;}
+
+        /// <summary>
+        /// 停止MSMQ服务
+        /// </summary>
+        public override void Stop()
+        {
+            base.Stop();
+        }
+    }
+}

@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using Valvario.Common.ConfigWork;
+using Valvario.Common;
+using System.Xml;
+
+namespace Valvario.Syn
+{
+    partial class Program
+    {
+        /// <summary>
+        /// Values match the control types that Windows passes to a console control handler.
+        /// </summary>
+        const int CTRL_C_EVENT = 0;
+        const int CTRL_BREAK_EVENT = 1;
+        const int CTRL_CLOSE_EVENT = 2;
+        const int CTRL_LOGOFF_EVENT = 5;
+        const int CTRL_SHUTDOWN_EVENT = 6;
+
+        /// <summary>
+        /// Every synchronizer started in this process; Stop and exit act on this list.
+        /// </summary>
+        static List<ISynchroContract> synchroServices = new List<ISynchroContract>();
+
+        //调用windows的库函数，处理关闭窗口等事件
+        [DllImport("kernel32.dll")]
+        private static extern bool SetConsoleCtrlHandler(ConsoleCtrlDelegate HandlerRoutine, bool Add);
+
+        static void Main(string[] args)
+        {
+            // The delegate is kept in a local while the native handler is registered.
+            ConsoleCtrlDelegate control = new ConsoleCtrlDelegate(HandlerRoutine);
+            bool result = SetConsoleCtrlHandler(control, true);//处理关闭窗口
+
+            #region 挂靠
+            // The first argument, if any, names the directory to start at launch.
+            if (args!=null&&args.Length>0)
+            {
+                Console.WriteLine(args[0]);
+                XmlDocument xmldoc = new XmlDocument();
+                xmldoc.Load(BaseConfig.BaseDir + BaseConfig.DDMCinfigFileName);
+                XmlNode ddmnode = xmldoc.SelectSingleNode("valvario.DDM");
+                DDMConfig.valvarioDDM ddm = new DDMConfig.valvarioDDM(ddmnode, null, "valvario.DDM");
+                string tigger = args[0];
+                // Names are compared case-insensitively; every matching directory adds all five
+                // synchronizer kinds.
+                foreach (DDMConfig.directory item in ddm.localHost.directorys.Items)
+	            {
+                    if (item.name.ToLower().Equals(tigger.ToLower()))
+                    {
+                        // AddProcess is called for each kind, so a directory may start up to five
+                        // synchronizers.
+                        AddProcess(item.valvarioRTDBS.synchro.FILES);
+                        AddProcess(item.valvarioRTDBS.synchro.MSMQ);
+                        AddProcess(item.valvarioRTDBS.synchro.RDBMS);
+                        AddProcess(item.valvarioRTDBS.synchro.RTDBS);
+                        AddProcess(item.valvarioRTDBS.synchro.UDPS);
+                    }
+	            }
+
+                // With no match, only a message is printed and the console loop still runs.
+                if (synchroServices.Count == 0)
+                {
+                    Console.WriteLine("Valvario.DDM.Xml files  Not is' synchro");
+                }
+                else
+                {
+                    // Service name, directory and server info are set before Run, so running
+                    // synchronizers see them.
+                    BaseConfig.ServiceName = ddm.localHost.serviceName;
+                    BaseConfig.ServiceDirName = tigger;
+                    BaseConfig.DDMServerInfo = BaseConfig.GetDDMServerInfo(xmldoc);
+                    Run();
+                }
+            }
+            #endregion
+
+            while (true)
+            {
+                Console.Write(">");
+                // Commands are lower-cased, so "INFO" and "Exit" are accepted.
+                string cmd = Console.ReadLine().ToLower();
+                if (cmd.EndsWith("http://www.syncvendor.example"))
+                {
+                    XmlDocument xmldoc = new XmlDocument();
+                    xmldoc.Load(BaseConfig.BaseDir + BaseConfig.DDMCinfigFileName);
+                    XmlNode ddmnode = xmldoc.SelectSingleNode("valvario.DDM");
+                    DDMConfig.valvarioDDM ddm = new DDMConfig.valvarioDDM(ddmnode, null, "valvario.DDM");
+                    Console.Write("directoryName:>");
+                    string setting = Console.ReadLine().ToLower();
+                    // Waits 30000 ms, 30 seconds, before matching the directory and starting
+                    // synchronizers.
+                    System.Threading.Thread.Sleep(30000);
+                    foreach (DDMConfig.directory item in ddm.localHost.directorys.Items)
+                    {
+                        if (item.name.ToLower().Equals(setting.ToLower()))
+                        {
+                            AddProcess(item.valvarioRTDBS.synchro.FILES);
+                            AddProcess(item.valvarioRTDBS.synchro.MSMQ);
+                            AddProcess(item.valvarioRTDBS.synchro.RDBMS);
+                            AddProcess(item.valvarioRTDBS.synchro.RTDBS);
+                            AddProcess(item.valvarioRTDBS.synchro.UDPS);
+                        }
+                    }
+                    // Unlike the startup path, an unmatched name here ends the program.
+                    if (synchroServices.Count == 0)
+                    {
+                        Console.WriteLine("Valvario.DDM.Xml files  Not is' synchro");
+                        return;
+                    }
+                    else
+                    {
+                        BaseConfig.ServiceName = ddm.localHost.serviceName;
+                        BaseConfig.ServiceDirName = setting;
+                        BaseConfig.DDMServerInfo = BaseConfig.GetDDMServerInfo(xmldoc);
+                        Run();
+                    }
+                }
+                else if (cmd == "info")
+                {
+                    // Prints the current configuration for inspection.
+                    Console.WriteLine("BaseDir:"+BaseConfig.BaseDir);
+                    Console.WriteLine("BaseTime:" + BaseConfig.BaseTime.ToString());
+                    Console.WriteLine("DDMCinfigFileName:" + BaseConfig.DDMCinfigFileName);
+                    Console.WriteLine("ServiceDirName:" + BaseConfig.ServiceDirName);
+                    Console.WriteLine("RunInfo:"+BaseConfig.RunInfo.Xml);
+                }
+                else if (cmd == "exit")
+                {
+                    // Services are stopped before the list is cleared, so none keeps running after
+                    // exit.
+                    Stop();
+                    synchroServices.Clear();
+                    return;
+                }
+                else
+                {
+                    Console.WriteLine("error dictate");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Signature required by SetConsoleCtrlHandler; returning true marks the event as handled.
+        /// </summary>
+        internal delegate bool ConsoleCtrlDelegate(int CtrlType);
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+using Valvario.DataContract.FileData;
+
+namespace Valvario.Alarm
+{
+    /// <summary>
+    /// 报警事件参数
+    /// </summary>
+    public class AlarmEventArgs : EventArgs
+    {
+        /// <summary>
+        /// Runs RenravanServer.Startup once before the first use of this type.
+        /// </summary>
+        static AlarmEventArgs()
+        {
+            RenravanServer.Startup();
+           
+        }
+        private List<AlarmMessage> _dataBody = new List<AlarmMessage>();
+        /// <summary>
+        /// Write-only; replaces the whole list rather than adding to it.
+        /// </summary>
+        public List<AlarmMessage> AlarmMessage { set { _dataBody = value; } }
+    }
+}
