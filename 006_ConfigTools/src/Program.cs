@@ -32,7 +32,7 @@ namespace ConfigTools
 
                 // Paths are built from the application base directory, which ends with a
                 // separator, so plain concatenation gives a valid path.
-                string ddmConfigFile = AppDomain.CurrentDomain.BaseDirectory + "Valvario.DDM.xml";
+                string ddmConfigFile = AppDomain.CurrentDomain.BaseDirectory + "Config\\Valvario.DDM.config";
                 string alarmConfigFile = AppDomain.CurrentDomain.BaseDirectory + "Valvario.Alarm.exe.config";
                 string algorithmConfigFile = AppDomain.CurrentDomain.BaseDirectory + "Valvario.Algorithm.exe.config";
                 string synConfigFile = AppDomain.CurrentDomain.BaseDirectory + "Valvario.Syn.exe.config";
@@ -48,7 +48,7 @@ namespace ConfigTools
                 // changed.
                 try
                 {
-                    // 修改数据服务器根目录下:valvario.DDM.xml文件
+                    // 修改数据服务器根目录下:Config\Valvario.DDM.config文件
                     if (File.Exists(ddmConfigFile))
                     {
                         xml.Load(ddmConfigFile);
