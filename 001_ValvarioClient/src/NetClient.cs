@@ -1129,6 +1129,8 @@ namespace Valvario.Client
                     if (ServiceAddressTable.ContainsKey(rule2.ServiceName))
                     {
                         var HostIp = ServiceAddressTable[rule2.ServiceName].Ipaddress;
+                        foreach (var PointName in tempdictornary[item])
+                            GetMcbClient(ServiceAddressTable[rule2.ServiceName], rule2.DirName).DeletePoint(PointName);
                     }
                     else
                     {

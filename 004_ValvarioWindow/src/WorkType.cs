@@ -104,5 +104,90 @@ namespace Valvario.Window
         /// 移动中心点。
         /// </summary>
         MoveCenterPoint,
+
+        /// <summary>
+        /// 移动到指定位置。
+        /// </summary>
+        MoveTo,
+
+        /// <summary>
+        /// 结束操作。
+        /// </summary>
+        EndWork,
+
+        /// <summary>
+        /// 开始操作。
+        /// </summary>
+        BeginWork,
+
+        /// <summary>
+        /// 移动控件。
+        /// </summary>
+        MoveControl,
+
+        /// <summary>
+        /// 整体组合操作。
+        /// </summary>
+        Work_All_Assembly,
+
+        /// <summary>
+        /// 折线的点。
+        /// </summary>
+        PolylinePoint,
+
+        /// <summary>
+        /// 图片。
+        /// </summary>
+        picture,
+
+        /// <summary>
+        /// 不做操作。
+        /// </summary>
+        Nothing,
+
+        /// <summary>
+        /// X方向旋转。
+        /// </summary>
+        RotateX,
+
+        /// <summary>
+        /// 左上角缩放。
+        /// </summary>
+        ResizeTopLeft,
+
+        /// <summary>
+        /// 右下角缩放。
+        /// </summary>
+        ResizeBottomRight,
+
+        /// <summary>
+        /// 改变宽度。
+        /// </summary>
+        ChangeWidth,
+
+        /// <summary>
+        /// X方向改变宽度。
+        /// </summary>
+        ChangeWidthX,
+
+        /// <summary>
+        /// 改变宽和高。
+        /// </summary>
+        ChangeSize_W_H,
+
+        /// <summary>
+        /// 改变大小。
+        /// </summary>
+        B_ChangeSize,
+
+        /// <summary>
+        /// 改变变换原点。
+        /// </summary>
+        ChangeRenderTransformOrigin,
+
+        /// <summary>
+        /// 改变上边距。
+        /// </summary>
+        ChangeMarginY,
     }
 }

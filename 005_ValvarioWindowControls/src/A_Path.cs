@@ -40,9 +40,9 @@ namespace Valvario.Window.Controls
                 typeof(A_Path), new PropertyMetadata(Geometry.Empty));
             StrokeThicknessProperty = DependencyProperty.Register("StrokeThickness", typeof(Double),
                 typeof(A_Path), new PropertyMetadata(1.0));
-            FillProperty = DependencyProperty.Register("Fill", typeof(Brush), typeof(A_Ellipse),
+            FillProperty = DependencyProperty.Register("Fill", typeof(Brush), typeof(A_Path),
                 new PropertyMetadata(null));
-            StrokeProperty = DependencyProperty.Register("Stroke", typeof(Brush), typeof(A_Ellipse),
+            StrokeProperty = DependencyProperty.Register("Stroke", typeof(Brush), typeof(A_Path),
                 new PropertyMetadata(new SolidColorBrush(Colors.Black)));
             // Without this override the control would keep the default style key it inherits and
             // would not use a style keyed on A_Path.

@@ -5,11 +5,9 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
-using Valvario.Window.Controls.DesignObject;
 using Valvario.Window.Controls.CustomType;
 using System.ComponentModel;
 using System.Windows;
-using Valvario.Window.Controls.DesignConfig;
 using System.Windows.Forms;
 
 namespace Valvario.Window.Controls

@@ -10,7 +10,6 @@ using System.Windows.Media.Effects;
 using System.Windows.Controls.Primitives;
 using Valvario.Window.Controls.CustomType;
 using Valvario.Common;
-using Valvario.Window.Controls.CustomContorls;
 using System.Reflection;
 using System.Windows.Markup;
 using System.Xml.Serialization;
@@ -18,7 +17,7 @@ using System.ComponentModel;
 
 namespace Valvario.Window.Controls
 {
-    [Design.Design("文字框", "Valvario.Window.Controls.A_TextBlock,Valvario.Window.Controls", "基本")]
+    [Design("文字框", "Valvario.Window.Controls.A_TextBlock,Valvario.Window.Controls", "基本")]
     public class A_TextBlock : TextBlock, IValvarioControl
     {
         private A_WorkSelect workSelect = null;

@@ -2,7 +2,6 @@ using Valvario.Client;
 using Valvario.Common;
 using Valvario.Compress;
 using Valvario.DataContract.FileData;
-using Valvario.WCFDataServices;
 using Valvario.Window.Controls;
 using Microsoft.Win32;
 using System;

@@ -91,28 +91,28 @@ namespace Valvario.Window.Controls
         /// <summary>
         /// 当前工作状态
         /// </summary>
-        public Window.RollBackType WorkState
+        public RollBackType WorkState
         {
             get
             {
                 if (workRow.Count == 0)
                 {
-                    return Window.RollBackType.None;
+                    return RollBackType.None;
                 }
                 else if (workRow.Count > 0 && workIndex == -1)
                 {
                     // Everything has been undone: only redo is possible.
-                    return Window.RollBackType.About;
+                    return RollBackType.About;
                 }
                 else if (workRow.Count > 0 && workRow.Count == workIndex + 1)
                 {
                     // Position at the last step: only undo is possible.
-                    return Window.RollBackType.RollBack;
+                    return RollBackType.RollBack;
                 }
                 else
                 {
                     // Position inside the list: both undo and redo are possible.
-                    return Window.RollBackType.RollBackOrAbout;
+                    return RollBackType.RollBackOrAbout;
                 }
             }
         }
@@ -162,12 +162,12 @@ namespace Valvario.Window.Controls
         {
             if (workIndex<workRow.Count - 1)
             {
-                Window.RollBackType old = WorkState;
+                RollBackType old = WorkState;
                 // The index moves forward before the step runs, because workIndex names the last
                 // applied step.
                 workIndex++;
                 workRow[workIndex].About(Design);
-               Window.RollBackType newstate= WorkState;
+               RollBackType newstate= WorkState;
                // The event fires only when availability changes, not on every redo.
                if (old != newstate)
                {
@@ -186,11 +186,11 @@ namespace Valvario.Window.Controls
         {
             if (workIndex>-1)
             {
-                Window.RollBackType old = WorkState;
+                RollBackType old = WorkState;
                 // The step is undone before the index moves back, mirroring About.
                 workRow[workIndex].RollBack(Design);
                 workIndex--;
-                Window.RollBackType newstate = WorkState;
+                RollBackType newstate = WorkState;
                 // As with redo, listeners hear only about changes in availability.
                 if (old != newstate)
                 {

@@ -1,6 +1,3 @@
-using Valvario.Common.DBSet;
-using Valvario.Common.IStartup;
-using Valvario.Common.Utility.Shell;
 
 namespace Valvario.Common {
     /// <summary>

@@ -12,7 +12,7 @@ using System.Text.RegularExpressions;
 namespace Valvario.Common
 {
     [global::System.Serializable()]
-    public class StartupInfo
+    public partial class StartupInfo
     {
         /// <summary>
         /// BaseDirectory normally ends with a path separator, and paths are built by plain
@@ -97,9 +97,9 @@ namespace Valvario.Common.ConfigWork
         public string Xml { get { return XmlElement.InnerXml; } set { XmlElement.InnerXml = value; } }
         public virtual string InnerText { get { return XmlElement.InnerText; } set { XmlElement.InnerText = value; } }
         /// <summary>
-        /// This reads and writes XmlNode.Value, not InnerText. For element nodes, Value is null.
+        /// The element's text (InnerText).
         /// </summary>
-        public virtual string Text { get { return XmlElement.Value; } set { XmlElement.Value = value; } }
+        public virtual string Text { get { return XmlElement.InnerText; } set { XmlElement.InnerText = value; } }
 
         public XmlNode BaseXmlElement { get { return this.XmlElement; } }
     }
@@ -260,11 +260,11 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         public OnlyMSMQ(BaseElement xPath, XmlNode xNode)
             : base(xPath, xNode) { }
         [ElementItemType(NodeName = "synchroSpace", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string synchroSpace { get; set; }
+        public string synchroSpace { get { return GetAttribute("synchroSpace"); } set { SetAttribute("synchroSpace", value); } }
         [ElementItemType(NodeName = "timeSpaceOut", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string timeSpaceOut { get; set; }
+        public string timeSpaceOut { get { return GetAttribute("timeSpaceOut"); } set { SetAttribute("timeSpaceOut", value); } }
         [ElementItemType(NodeName = "activation", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string activation { get; set; }
+        public string activation { get { return GetAttribute("activation"); } set { SetAttribute("activation", value); } }
         [ElementItemType(NodeName = "path", ElementType = typeof(path), Type = ItemType.Element)]
         public path path { get; }
         [ElementItemType(NodeName = "dataFormat", ElementType = typeof(dataFormat), Type = ItemType.Element)]
@@ -363,9 +363,9 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         [ElementItemType(NodeName = "serviceName", ElementType = typeof(serviceName), Type = ItemType.Element)]
         public serviceName serviceName { get; }
         [ElementItemType(NodeName = "NetType", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string NetType { get; set; }
+        public string NetType { get { return GetAttribute("NetType"); } set { SetAttribute("NetType", value); } }
         [ElementItemType(NodeName = "Port", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string Port { get; set; }
+        public string Port { get { return GetAttribute("Port"); } set { SetAttribute("Port", value); } }
     }
     public class serviceName : BaseElementText
     {
@@ -490,32 +490,36 @@ namespace Valvario.Common
         public static int GetMaxHisRowCount = 1024 ;
         public static List<string> GetAssemblyGuid;
         /// <summary>
-        /// Write-only: the table is kept in a private field and can be read only inside this class.
+        /// The table is kept in a private field.
         /// </summary>
         public static Hashtable DDMServerInfo
         {
+            get { return _DDMServerInfo; }
             set { _DDMServerInfo = value; }
         }
         /// <summary>
         /// Name of the XML root element of the configuration file.
         /// </summary>
-        public static string GetXmlRootName { get { return "valvarioDDM"; } }
+        public static string GetXmlRootName { get { return "valvario.DDM"; } }
         /// <summary>
-        /// Write-only holder for the parsed run configuration.
+        /// Holder for the parsed run configuration.
         /// </summary>
         public static ConfigWork.BaseElement RunInfo
         {
+            get { return _RunInfo; }
             set { _RunInfo = value; }
         }
         //服务名称
         public static string ServiceDirName
         {
-            // Write-only. The default folder name is "Valvario".
+            // The default folder name is "Valvario".
+            get { return _ServiceDirName; }
             set { _ServiceDirName = value; }
         }
         public static string ServiceName
         {
-            // Write-only. The default is "ValvarioDDM Server".
+            // The default is "ValvarioDDM Server".
+            get { return _ServiceName; }
             set { _ServiceName = value; }
         }
         /// <summary>
@@ -531,8 +535,8 @@ namespace Valvario.Common
         /// All folder paths below are this value plus a fixed suffix with no separator added. A
         /// BaseDir set without a trailing backslash therefore runs into the folder name.
         /// </summary>
-        private static string _BaseDir = AppDomain.CurrentDomain.BaseDirectory;
-        public static string BaseDir { set { _BaseDir = value; } }
+        private static string _BaseDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar;
+        public static string BaseDir { get { return _BaseDir; } set { _BaseDir = value; } }
         public static string OneBaseDir
         {
             get { return _BaseDir + @"Config\New\Status\"; }
@@ -616,11 +620,11 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         public OnlyWebPage(BaseElement xPath, XmlNode xNode)
             : base(xPath, xNode) { }
         [ElementItemType(NodeName = "synchroSpace", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string synchroSpace { get; set; }
+        public string synchroSpace { get { return GetAttribute("synchroSpace"); } set { SetAttribute("synchroSpace", value); } }
         [ElementItemType(NodeName = "timeSpaceOut", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string timeSpaceOut { get; set; }
+        public string timeSpaceOut { get { return GetAttribute("timeSpaceOut"); } set { SetAttribute("timeSpaceOut", value); } }
         [ElementItemType(NodeName = "activation", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string activation { get; set; }
+        public string activation { get { return GetAttribute("activation"); } set { SetAttribute("activation", value); } }
         [ElementItemType(NodeName = "path", ElementType = typeof(path), Type = ItemType.Element)]
         public path path { get; }
         [ElementItemType(NodeName = "dataFormat", ElementType = typeof(dataFormat), Type = ItemType.Element)]
@@ -708,13 +712,13 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         public OnlyUDP(BaseElement xPath, XmlNode xNode)
             : base(xPath, xNode) { }
         [ElementItemType(NodeName = "synchroSpace", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string synchroSpace { get; set; }
+        public string synchroSpace { get { return GetAttribute("synchroSpace"); } set { SetAttribute("synchroSpace", value); } }
         [ElementItemType(NodeName = "endpointAddress", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string endpointAddress { get; set; }
+        public string endpointAddress { get { return GetAttribute("endpointAddress"); } set { SetAttribute("endpointAddress", value); } }
         [ElementItemType(NodeName = "activation", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string activation { get; set; }
+        public string activation { get { return GetAttribute("activation"); } set { SetAttribute("activation", value); } }
         [ElementItemType(NodeName = "port", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string port { get; set; }
+        public string port { get { return GetAttribute("port"); } set { SetAttribute("port", value); } }
         [ElementItemType(NodeName = "dataFormat", ElementType = typeof(dataFormat), Type = ItemType.Element)]
         public dataFormat dataFormat { get; }
         [ElementItemType(NodeName = "synchroRule", ElementType = typeof(synchroRule), Type = ItemType.ElementArray)]
@@ -748,9 +752,9 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         {
         }
         [ElementItemType(NodeName = "Port", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string Port { set { this.SetAttribute("Port", value); } }
+        public string Port { get { return GetAttribute("Port"); } set { this.SetAttribute("Port", value); } }
         [ElementItemType(NodeName = "activation", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string activation { get; set; }
+        public string activation { get { return GetAttribute("activation"); } set { SetAttribute("activation", value); } }
     }
     public class valvarioRTDBS : BaseElement
     {
@@ -765,22 +769,22 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         {
         }
         [ElementItemType(NodeName = "activation", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string activation { get; set; }
+        public string activation { get { return GetAttribute("activation"); } set { SetAttribute("activation", value); } }
         /// <summary>
         /// The attribute declares int, but the property carries the raw string, so callers must
         /// parse it themselves.
         /// </summary>
         [ElementItemType(NodeName = "hisMaxPointCount", ElementType = typeof(int), Type = ItemType.Attribute)]
-        public string hisMaxPointCount { get; set; }
+        public string hisMaxPointCount { get { return GetAttribute("hisMaxPointCount"); } set { SetAttribute("hisMaxPointCount", value); } }
         /// <summary>
         /// The attribute declares bool, but the property carries the raw string.
         /// </summary>
         [ElementItemType(NodeName = "isBueffer", ElementType = typeof(bool), Type = ItemType.Attribute)]
-        public string isBueffer { get; set; }
+        public string isBueffer { get { return GetAttribute("isBueffer"); } set { SetAttribute("isBueffer", value); } }
         [ElementItemType(NodeName = "MSL", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string MSL { get; set; }
+        public string MSL { get { return GetAttribute("MSL"); } set { SetAttribute("MSL", value); } }
         [ElementItemType(NodeName = "dataDir", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string dataDir { get; set; }
+        public string dataDir { get { return GetAttribute("dataDir"); } set { SetAttribute("dataDir", value); } }
         [ElementItemType(NodeName = "dependPCFG", ElementType = typeof(dependPCFG), Type = ItemType.Element)]
         public dependPCFG dependPCFG { get; }
         [ElementItemType(NodeName = "dependDHIS", ElementType = typeof(dependDHIS), Type = ItemType.Element)]
@@ -805,9 +809,9 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         [ElementItemType(NodeName = "serviceName", ElementType = typeof(serviceName), Type = ItemType.Element)]
         public serviceName serviceName { get; }
         [ElementItemType(NodeName = "NetType", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string NetType { get; set; }
+        public string NetType { get { return GetAttribute("NetType"); } set { SetAttribute("NetType", value); } }
         [ElementItemType(NodeName = "Port", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string Port { get; set; }
+        public string Port { get { return GetAttribute("Port"); } set { SetAttribute("Port", value); } }
     }
     public class synchro : BaseElement
     {
@@ -822,7 +826,7 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         {
         }
         [ElementItemType(NodeName = "activation", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string activation { get; set; }
+        public string activation { get { return GetAttribute("activation"); } set { SetAttribute("activation", value); } }
         /// <summary>
         /// The XML node name (RTDBSItems) differs from the property name. Renaming either side
         /// breaks the mapping.
@@ -868,15 +872,15 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         {
         }
         [ElementItemType(NodeName = "activation", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string activation { get; set; }
+        public string activation { get { return GetAttribute("activation"); } set { SetAttribute("activation", value); } }
         [ElementItemType(NodeName = "maxPointCount", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string maxPointCount { get; set; }
+        public string maxPointCount { get { return GetAttribute("maxPointCount"); } set { SetAttribute("maxPointCount", value); } }
         [ElementItemType(NodeName = "isBueffer", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string isBueffer { get; set; }
+        public string isBueffer { get { return GetAttribute("isBueffer"); } set { SetAttribute("isBueffer", value); } }
         [ElementItemType(NodeName = "BuefferSize", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string BuefferSize { get; set; }
+        public string BuefferSize { get { return GetAttribute("BuefferSize"); } set { SetAttribute("BuefferSize", value); } }
         [ElementItemType(NodeName = "dataDir", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string dataDir { set { this.SetAttribute("dataDir", value); } }
+        public string dataDir { get { return GetAttribute("dataDir"); } set { this.SetAttribute("dataDir", value); } }
     }
     public class valvarioAlarm : BaseElement
     {
@@ -891,10 +895,10 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         {
         }
         [ElementItemType(NodeName = "activation", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string activation { get; set; }
+        public string activation { get { return GetAttribute("activation"); } set { SetAttribute("activation", value); } }
         [ElementItemType(NodeName = "isBueffer", ElementType = typeof(bool), Type = ItemType.Attribute)]
-        public string isBueffer { get; set; }
+        public string isBueffer { get { return GetAttribute("isBueffer"); } set { SetAttribute("isBueffer", value); } }
         [ElementItemType(NodeName = "dataDir", ElementType = typeof(string), Type = ItemType.Attribute)]
-        public string dataDir { get; set; }
+        public string dataDir { get { return GetAttribute("dataDir"); } set { SetAttribute("dataDir", value); } }
     }
 }

@@ -1,5 +1,6 @@
 using Valvario.Common;
 using Valvario.Common.ConfigWork.DDMConfig;
+using DDMConfig = Valvario.Common.ConfigWork.DDMConfig;
 using System;
 using System.Runtime.InteropServices;
 using System.ServiceModel;
@@ -178,5 +179,41 @@ namespace Valvario.PCM
       HandlerRoutine, bool Add);
         #endregion
         private static ServiceHost _serviceCgfHost = null;
+
+        /// <summary>
+        /// Signature SetConsoleCtrlHandler calls back with; true marks the event as handled.
+        /// </summary>
+        delegate bool ConsoleCtrlDelegate(int CtrlType);
+
+        static StartupInfo _StartupInfo = new StartupInfo();
+
+        static bool HandlerRoutine(int CtrlType)
+        {
+            switch (CtrlType)
+            {
+                case CTRL_C_EVENT:
+                case CTRL_BREAK_EVENT:
+                case CTRL_CLOSE_EVENT:
+                case CTRL_LOGOFF_EVENT:
+                case CTRL_SHUTDOWN_EVENT:
+                    Stop();
+                    return true;
+            }
+            return false;
+        }
+
+        static void Run()
+        {
+            _serviceCgfHost = _StartupInfo.OpenHost(typeof(Service), typeof(Valvario.DataContract.Service.IPointCollocateContract), "PCollService/" + _StartupInfo.AddressServiceDir);
+        }
+
+        static void Stop()
+        {
+            if (_serviceCgfHost != null)
+            {
+                _serviceCgfHost.Close();
+                _serviceCgfHost = null;
+            }
+        }
     }
 }

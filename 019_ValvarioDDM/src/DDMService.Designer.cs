@@ -7,10 +7,7 @@ using Valvario.DataContract.FileData;
 
 using System.Xml.Serialization;
 
-using Valvario.DataContract.DataString;
 using System.ComponentModel;
-using Valvario.DDM.MClient.CMDClient;
-using Valvario.Common.LogHelp;
 using Valvario.Common;
 
 namespace Valvario.DDM
@@ -33,6 +30,26 @@ namespace Valvario.DDM
         private void _serviceDDMHost_Closed(object sender, EventArgs e)
         {
         }
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            this.ServiceName = "Valvario.DDMService";
+        }
+        #endregion
 
     }
 }

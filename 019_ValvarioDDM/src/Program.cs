@@ -16,10 +16,10 @@ namespace Valvario.DDM
             // Starts as no licence, so if the file is absent the service still runs with this
             // result.
             OPResult result = OPResult.IS_NOLICENCE;
-            if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "valvario.licence"))
+            if (File.Exists(BaseConfig.BaseDir + "valvario.licence"))
             {
                 // Only a licence file found beside the executable is passed to ProtectClass.Init.
-                result = ProtectClass.Init(AppDomain.CurrentDomain.BaseDirectory + "valvario.licence"); //初始授权
+                result = ProtectClass.Init(BaseConfig.BaseDir + "valvario.licence"); //初始授权
             }
             ServiceBase[] ServicesToRun;
             ServicesToRun = new ServiceBase[] 

@@ -8,10 +8,7 @@ using Valvario.DataContract.FileData;
 
 using System.Xml.Serialization;
 
-using Valvario.DataContract.DataString;
 using System.ComponentModel;
-using Valvario.DDM.MClient.CMDClient;
-using Valvario.Common.LogHelp;
 using Valvario.Common;
 
 

@@ -164,5 +164,46 @@ namespace Valvario.HIS
                     #endregion
             }
         }
+
+        /// <summary>
+        /// Signature SetConsoleCtrlHandler calls back with; true marks the event as handled.
+        /// </summary>
+        delegate bool ConsoleCtrlDelegate(int CtrlType);
+
+        static StartupInfo _StartupInfo = new StartupInfo();
+
+        static bool HandlerRoutine(int CtrlType)
+        {
+            switch (CtrlType)
+            {
+                case CTRL_C_EVENT:
+                case CTRL_BREAK_EVENT:
+                case CTRL_CLOSE_EVENT:
+                case CTRL_LOGOFF_EVENT:
+                case CTRL_SHUTDOWN_EVENT:
+                    Stop();
+                    return true;
+            }
+            return false;
+        }
+
+        static void Run()
+        {
+            _serviceHisHost = _StartupInfo.OpenHost(typeof(Service), typeof(Valvario.DataContract.Service.IHistoryContract), "HistoryService/" + _StartupInfo.AddressServiceDir);
+        }
+
+        static void Stop()
+        {
+            if (_serviceHisHost != null)
+            {
+                _serviceHisHost.Close();
+                _serviceHisHost = null;
+            }
+            if (_serviceSelHisHost != null)
+            {
+                _serviceSelHisHost.Close();
+                _serviceSelHisHost = null;
+            }
+        }
     }
 }

@@ -1,13 +1,8 @@
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
-using Valvario.Data;
-using System.Data.SqlClient;
 using Valvario.Common;
-using System.Management;
 using System.Net.NetworkInformation;
 using Valvario.DataContract;
-using Valvario.DataContract.Metadata;
-using Valvario.Database;
 namespace Valvario.HIS
 {
     /// <summary>
@@ -26,5 +21,9 @@ namespace Valvario.HIS
         private const int MAXBYTES = 20000;
         private static VALVARIO_INTERNAL_INFO ProtectInfo;
         internal static bool IsInit = false;
+        /// <summary>
+        /// The licensed point count; 0 without a licence.
+        /// </summary>
+        internal static int MaxPoint { get { return IsInit ? ProtectInfo.MaxPoint : 0; } }
     }
 }

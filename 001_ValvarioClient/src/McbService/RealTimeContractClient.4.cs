@@ -6,8 +6,6 @@ namespace Valvario.Client.McbService {
     using System.CodeDom.Compiler;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class RealTimeContractClient : System.ServiceModel.ClientBase<IRealTimeContract>, IRealTimeContract {
         
         public event System.EventHandler<GetAllPointInfoCompletedEventArgs> GetAllPointInfoCompleted;

@@ -1,7 +1,5 @@
 namespace Valvario.Client.McbService {
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class RealTimeContractClient : System.ServiceModel.ClientBase<IRealTimeContract>, IRealTimeContract {
         public void GetPointsGuidStreamAsync(string PointGuid, object userState) {
             if ((this.onBeginGetPointsGuidStreamDelegate == null)) {

@@ -45,15 +45,15 @@ namespace Valvario.Client.McbService {
         }
         
         private void OnAddNewPointStreamCompleted(object state) {
-            // Completion is only reported when a handler is attached to ce. With none, the outcome
+            // Completion is only reported when a handler is attached to AddNewPointStreamCompleted. With none, the outcome
             // is dropped, including any error captured by InvokeAsync, and nothing is rethrown.
-            if ((this.ce != null)) {
+            if ((this.AddNewPointStreamCompleted != null)) {
                 // The cast holds because ClientBase.InvokeAsync always passes an
                 // InvokeAsyncCompletedEventArgs as the state of the completion callback.
                 System.ServiceModel.ClientBase<IRealTimeContract>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IRealTimeContract>.InvokeAsyncCompletedEventArgs)(state));
                 // Error, Cancelled and UserState are copied across unchanged, so a handler must
                 // check Error before treating the call as successful.
-                this.ce(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.AddNewPointStreamCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -114,14 +114,14 @@ namespace Valvario.Client.McbService {
         
         /// <summary>
         /// Runs through the SendOrPostCallback that InvokeAsync posts. With a synchronization
-        /// context captured at the Async call, such as a UI thread, the cf handler runs there.
+        /// context captured at the Async call, such as a UI thread, the DeletePointCompleted handler runs there.
         /// </summary>
         private void OnDeletePointCompleted(object state) {
-            if ((this.cf != null)) {
+            if ((this.DeletePointCompleted != null)) {
                 System.ServiceModel.ClientBase<IRealTimeContract>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IRealTimeContract>.InvokeAsyncCompletedEventArgs)(state));
                 // e.Results is passed as is. When Error is set, the result stored in these
                 // arguments should not be relied on.
-                this.cf(this, new DeletePointCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.DeletePointCompleted(this, new DeletePointCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -130,7 +130,7 @@ namespace Valvario.Client.McbService {
         }
         
         /// <summary>
-        /// userState comes back unchanged in the completed event args. It lets one cf handler match
+        /// userState comes back unchanged in the completed event args. It lets one DeletePointCompleted handler match
         /// results to several pending deletes.
         /// </summary>
         public void DeletePointAsync(string PointName, object userState) {
@@ -181,9 +181,9 @@ namespace Valvario.Client.McbService {
         }
         
         private void OnGetPointInfoCompleted(object state) {
-            if ((this.cg != null)) {
+            if ((this.GetPointInfoCompleted != null)) {
                 System.ServiceModel.ClientBase<IRealTimeContract>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IRealTimeContract>.InvokeAsyncCompletedEventArgs)(state));
-                this.cg(this, new GetPointInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetPointInfoCompleted(this, new GetPointInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -237,12 +237,12 @@ namespace Valvario.Client.McbService {
         }
         
         /// <summary>
-        /// The stream handed to the ch handler still has to be read and disposed by that handler.
+        /// The stream handed to the GetAllPointInfoStreamCompleted handler still has to be read and disposed by that handler.
         /// </summary>
         private void OnGetAllPointInfoStreamCompleted(object state) {
-            if ((this.ch != null)) {
+            if ((this.GetAllPointInfoStreamCompleted != null)) {
                 System.ServiceModel.ClientBase<IRealTimeContract>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IRealTimeContract>.InvokeAsyncCompletedEventArgs)(state));
-                this.ch(this, new GetAllPointInfoStreamCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetAllPointInfoStreamCompleted(this, new GetAllPointInfoStreamCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -297,10 +297,10 @@ namespace Valvario.Client.McbService {
         }
         
         private void OnGetAllPointInfoCompleted(object state) {
-            // If no handler is attached to ci, the retrieved array and any error are discarded.
-            if ((this.ci != null)) {
+            // If no handler is attached to GetAllPointInfoCompleted, the retrieved array and any error are discarded.
+            if ((this.GetAllPointInfoCompleted != null)) {
                 System.ServiceModel.ClientBase<IRealTimeContract>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IRealTimeContract>.InvokeAsyncCompletedEventArgs)(state));
-                this.ci(this, new GetAllPointInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetAllPointInfoCompleted(this, new GetAllPointInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -354,11 +354,11 @@ namespace Valvario.Client.McbService {
         }
         
         private void OnEditPointCompleted(object state) {
-            // The completion is reported to cj only when a handler is attached, otherwise the
+            // The completion is reported to EditPointCompleted only when a handler is attached, otherwise the
             // outcome is dropped.
-            if ((this.cj != null)) {
+            if ((this.EditPointCompleted != null)) {
                 System.ServiceModel.ClientBase<IRealTimeContract>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IRealTimeContract>.InvokeAsyncCompletedEventArgs)(state));
-                this.cj(this, new EditPointCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.EditPointCompleted(this, new EditPointCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

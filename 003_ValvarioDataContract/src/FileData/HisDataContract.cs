@@ -208,9 +208,7 @@ namespace Valvario.DataContract.FileData
         /// </summary>
         public static void UpdatePreLink(Stream Stream, int LasFileName, int LasOffset, int UpOffset)
         {
-            // This writes at UpOffset+8, the next-link slot, even though the name and summary
-            // speak of the previous pointer.
-            Stream.Position = UpOffset + 8;
+            Stream.Position = UpOffset;
             BinaryWriter writer = new BinaryWriter(Stream);
             writer.Write(LasFileName);
             writer.Write(LasOffset);

@@ -98,7 +98,8 @@ namespace Valvario.DataContract.FileData
         public static void WriteOnly(Stream Stream, HisData headData, HisRowData Data)
         {
             byte[] value = DisposalValue(headData, Data);
-            Stream.Write(value, 0, value.Length);
+            if (value != null)
+                Stream.Write(value, 0, value.Length);
         }
         /// <summary>
         /// 首行设置位数后解析所有历史数据
@@ -308,7 +309,7 @@ namespace Valvario.DataContract.FileData
         {
             byte[] bodyByte = null;
             //修改头文件信息
-            List<HisRowData> ret_list = HisRowData.WriteAll(BaseConfig.HisRowSize - HisData.Length, headData, Data, out bodyByte);
+            List<HisRowData> ret_list = HisRowData.WriteAll(BaseConfig.HisRowSize * BaseConfig.GetMaxHisRowCount - HisData.Length, headData, Data, out bodyByte);
             if (bodyByte != null && bodyByte.Length > 0)
             {
                 //加载到文件中
@@ -378,7 +379,7 @@ namespace Valvario.DataContract.FileData
         {
             byte[] bodyByte = null;
             //修改头文件信息
-            List<HisRowData> ret_list = WriteAll(BaseConfig.HisRowSize-HisData.Length, headData, Data, out bodyByte);
+            List<HisRowData> ret_list = WriteAll(BaseConfig.HisRowSize * BaseConfig.GetMaxHisRowCount - HisData.Length, headData, Data, out bodyByte);
             if (bodyByte != null && bodyByte.Length > 0)
             {
                 //加载到文件中

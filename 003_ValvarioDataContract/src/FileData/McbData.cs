@@ -151,11 +151,11 @@ namespace Valvario.DataContract.FileData
             bw.Write(Data.PointValue);
             bw.Write(Data.PointState);
 
-            w = Encoding.UTF8.GetBytes(Data.PointDescribe);
+            w = Encoding.UTF8.GetBytes(Data.PointDescribe ?? string.Empty);
             Array.Resize(ref w, (int)BaseConfig.PointDescribeLength);
             bw.Write(w);
 
-            w = Encoding.UTF8.GetBytes(Data.PointUnit);
+            w = Encoding.UTF8.GetBytes(Data.PointUnit ?? string.Empty);
             Array.Resize(ref w, (int)BaseConfig.PointUnitLength);
             bw.Write(w);
         }

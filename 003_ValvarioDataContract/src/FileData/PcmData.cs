@@ -322,7 +322,7 @@ namespace Valvario.DataContract.FileData
             {
                 while (true)
                 {
-                    if (os > ReadCount)
+                    if (os >= ReadCount)
                         break;
 
                     PcmData data = ReadOnly(Stream);

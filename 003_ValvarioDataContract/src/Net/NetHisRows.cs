@@ -90,7 +90,7 @@ namespace Valvario.DataContract.Net
                 byte[] w = System.Text.Encoding.UTF8.GetBytes(PointName);
                 Array.Resize(ref w, (int)BaseConfig.PointNameLength);
                 bw.Write(w);
-                bw.Write(time);
+                bw.Write(Step > 0 ? time : -1);
                 bw.Write(Step);
 
                 // With a positive step, per-row times are dropped, and the reader rebuilds them

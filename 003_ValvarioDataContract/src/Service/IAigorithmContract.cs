@@ -7,7 +7,7 @@ namespace Valvario.DataContract.Service
     /// WCF service contract for calculation scripts, keyed by interval and language; callers
     /// exchange script definitions as raw streams whose format lives in the implementation.
     /// </summary>
-    [ServiceContract(Namespace = "http://www.valvario.example/Service")]
+    [ServiceContract(Namespace = "http://www.vendor.example/Service")]
     public interface IAigorithmContract
     {
 

@@ -7,7 +7,7 @@ namespace Valvario.DataContract.Service
     /// WCF service contract for alarm rules and alarm messages; rules are keyed by alarm code and
     /// interval.
     /// </summary>
-    [ServiceContract(Namespace = "http://www.valvario.example/Service")]
+    [ServiceContract(Namespace = "http://www.vendor.example/Service")]
     public interface IAlarmContract
     {
 
@@ -58,13 +58,4 @@ namespace Valvario.DataContract.Service
       
     }
 
-    /// <summary>
-    /// Selects how AddPointInfo treats incoming point information; no numeric values are set, so
-    /// members take 0 and 1 in declaration order and reordering changes the wire value.
-    /// </summary>
-    public enum AddOptions
-    {
-        SkipAcceptPointInfos,
-        SkipReplacePointInfos
-    }
 }

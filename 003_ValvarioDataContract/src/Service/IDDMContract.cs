@@ -11,7 +11,7 @@ namespace Valvario.DataContract.Service
     /// WCF contract for the host manager: service supervision, logs, logins and licence
     /// registration; every operation is synchronous.
     /// </summary>
-    [ServiceContract(Namespace = "http://www.valvario.example/Service")]
+    [ServiceContract(Namespace = "http://www.valvario.com.cn/Service")]
     public interface IDDMContract
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace Valvario.DataContract.Service
     /// <summary>
     /// WCF contract for storing and querying historical values of measurement points.
     /// </summary>
-    [ServiceContract(Namespace = "http://www.valvario.example/Service")]
+    [ServiceContract(Namespace = "http://www.valvario.com.cn/Service")]
     public interface IHistoryContract
     {
 

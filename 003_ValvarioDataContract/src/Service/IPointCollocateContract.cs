@@ -7,7 +7,7 @@ namespace Valvario.DataContract.Service
     /// <summary>
     /// WCF contract for configuring measurement points, scoped by service and directory name.
     /// </summary>
-    [ServiceContract(Namespace = "http://www.valvario.example/Service")]
+    [ServiceContract(Namespace = "http://www.valvario.com.cn/Service")]
     public interface IPointCollocateContract
     {
       

@@ -76,6 +76,8 @@ namespace Valvario.MCB.HisService
         [OperationContract(AsyncPattern = true, Action = "http://www.valvario.com.cn/Service/IHistoryContract/GetHisPointMoment", ReplyAction = "http://www.valvario.com.cn/Service/IHistoryContract/GetHisPointMomentResponse")]
         IAsyncResult BeginGetHisPointMoment(string PointName, DateTime Time, AsyncCallback callback, object asyncState);
 
+        HisRowData EndGetHisPointMoment(IAsyncResult result);
+
         [OperationContract(Action = "http://www.valvario.com.cn/Service/IHistoryContract/GetPointLastValue", ReplyAction = "http://www.valvario.com.cn/Service/IHistoryContract/GetPointLastValueResponse")]
         Stream GetPointLastValue(string[] PointNames);
 

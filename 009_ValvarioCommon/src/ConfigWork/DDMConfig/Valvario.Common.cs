@@ -37,29 +37,29 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         [ElementItemType(ElementType = typeof(String), NodeName = "serviceName", Type = ItemType.Attribute)]
         public String serviceName
         {
-            get;
-            set;
+            get { return GetAttribute("serviceName"); }
+            set { SetAttribute("serviceName", value); }
         }
 
         [ElementItemType(ElementType = typeof(String), NodeName = "bindAddress", Type = ItemType.Attribute)]
         public String bindAddress
         {
-            get;
-            set;
+            get { return GetAttribute("bindAddress"); }
+            set { SetAttribute("bindAddress", value); }
         }
 
         [ElementItemType(ElementType = typeof(String), NodeName = "HttpPort", Type = ItemType.Attribute)]
         public String HttpPort
         {
-            get;
-            set;
+            get { return GetAttribute("HttpPort"); }
+            set { SetAttribute("HttpPort", value); }
         }
 
         [ElementItemType(ElementType = typeof(String), NodeName = "TcpPort", Type = ItemType.Attribute)]
         public String TcpPort
         {
-            get;
-            set;
+            get { return GetAttribute("TcpPort"); }
+            set { SetAttribute("TcpPort", value); }
         }
 
         /// <summary>
@@ -117,43 +117,43 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         [ElementItemType(ElementType = typeof(String), NodeName = "synchroSpace", Type = ItemType.Attribute)]
         public String synchroSpace
         {
-            get;
-            set;
+            get { return GetAttribute("synchroSpace"); }
+            set { SetAttribute("synchroSpace", value); }
         }
 
         [ElementItemType(ElementType = typeof(String), NodeName = "activation", Type = ItemType.Attribute)]
         public String activation
         {
-            get;
-            set;
+            get { return GetAttribute("activation"); }
+            set { SetAttribute("activation", value); }
         }
 
         [ElementItemType(ElementType = typeof(String), NodeName = "providerName", Type = ItemType.Attribute)]
         public String providerName
         {
-            get;
-            set;
+            get { return GetAttribute("providerName"); }
+            set { SetAttribute("providerName", value); }
         }
 
         [ElementItemType(ElementType = typeof(String), NodeName = "connectionString", Type = ItemType.Attribute)]
         public String connectionString
         {
-            get;
-            set;
+            get { return GetAttribute("connectionString"); }
+            set { SetAttribute("connectionString", value); }
         }
 
         [ElementItemType(ElementType = typeof(String), NodeName = "tableName", Type = ItemType.Attribute)]
         public String tableName
         {
-            get;
-            set;
+            get { return GetAttribute("tableName"); }
+            set { SetAttribute("tableName", value); }
         }
 
         [ElementItemType(ElementType = typeof(String), NodeName = "IsAppend", Type = ItemType.Attribute)]
         public String IsAppend
         {
-            get;
-            set;
+            get { return GetAttribute("IsAppend"); }
+            set { SetAttribute("IsAppend", value); }
         }
 
         [ElementItemType(ElementType = typeof(dataFormat), NodeName = "dataFormat", Type = ItemType.Element)]
@@ -228,15 +228,15 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         [ElementItemType(ElementType = typeof(String), NodeName = "serviceName", Type = ItemType.Attribute)]
         public String serviceName
         {
-            get;
-            set;
+            get { return GetAttribute("serviceName"); }
+            set { SetAttribute("serviceName", value); }
         }
 
         [ElementItemType(ElementType = typeof(String), NodeName = "bindAddress", Type = ItemType.Attribute)]
         public String bindAddress
         {
-            get;
-            set;
+            get { return GetAttribute("bindAddress"); }
+            set { SetAttribute("bindAddress", value); }
         }
 
 
@@ -299,37 +299,37 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         [ElementItemType(ElementType = typeof(String), NodeName = "synchroSpace", Type = ItemType.Attribute)]
         public String synchroSpace
         {
-            get;
-            set;
+            get { return GetAttribute("synchroSpace"); }
+            set { SetAttribute("synchroSpace", value); }
         }
 
         [ElementItemType(ElementType = typeof(String), NodeName = "activation", Type = ItemType.Attribute)]
         public String activation
         {
-            get;
-            set;
+            get { return GetAttribute("activation"); }
+            set { SetAttribute("activation", value); }
         }
 
 
         [ElementItemType(ElementType = typeof(String), NodeName = "strategy", Type = ItemType.Attribute)]
         public String strategy
         {
-            get;
-            set;
+            get { return GetAttribute("strategy"); }
+            set { SetAttribute("strategy", value); }
         }
 
         [ElementItemType(ElementType = typeof(String), NodeName = "writedirectory", Type = ItemType.Attribute)]
         public String writedirectory
         {
-            get;
-            set;
+            get { return GetAttribute("writedirectory"); }
+            set { SetAttribute("writedirectory", value); }
         }
 
         [ElementItemType(ElementType = typeof(String), NodeName = "partition", Type = ItemType.Attribute)]
         public String partition
         {
-            get;
-            set;
+            get { return GetAttribute("partition"); }
+            set { SetAttribute("partition", value); }
         }
 
         [ElementItemType(ElementType = typeof(dataFormat), NodeName = "dataFormat", Type = ItemType.Element)]
@@ -386,8 +386,7 @@ namespace Valvario.Common
     using System.Collections.Generic;
 
     /// <summary>
-    /// Builds the dotted full name of a point from service, directory and point names. The parts
-    /// have setters only, so a value cannot be read back one by one.
+    /// Builds the dotted full name of a point from service, directory and point names.
     /// </summary>
     public class PointRule
     {
@@ -405,6 +404,7 @@ namespace Valvario.Common
         /// </summary>
         public string ServiceName
         {
+            get { return this._serviceName; }
             set { this._serviceName = value; }
         }
 
@@ -413,6 +413,7 @@ namespace Valvario.Common
         /// </summary>
         public string DirName
         {
+            get { return this._dirName; }
             set { this._dirName = value; }
         }
 
@@ -421,6 +422,7 @@ namespace Valvario.Common
         /// </summary>
         public string PointName
         {
+            get { return this._pointName; }
             set { this._pointName = value; }
         }
 
@@ -440,8 +442,7 @@ namespace Valvario.Common
         }
 
         /// <summary>
-        /// Goes through the write-only setters, so the fields can only be read back through
-        /// FullName.
+        /// Goes through the property setters.
         /// </summary>
         public PointRule(string servicename, string dirname, string pointname)
         {
@@ -453,7 +454,7 @@ namespace Valvario.Common
 
     /// <summary>
     /// Builds the dotted name of a service directory from a service name and a directory name, with
-    /// the same write-only parts as PointRule.
+    /// the same parts as PointRule.
     /// </summary>
     public class ServiceDirRule
     {
@@ -470,6 +471,7 @@ namespace Valvario.Common
         /// </summary>
         public string ServiceName
         {
+            get { return this._serviceName; }
             set { this._serviceName = value; }
         }
 
@@ -478,6 +480,7 @@ namespace Valvario.Common
         /// </summary>
         public string DirName
         {
+            get { return this._dirName; }
             set { this._dirName = value; }
         }
 
@@ -578,15 +581,15 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         [ElementItemType(ElementType = typeof(String), NodeName = "synchroSpace", Type = ItemType.Attribute)]
         public String synchroSpace
         {
-            get;
-            set;
+            get { return GetAttribute("synchroSpace"); }
+            set { SetAttribute("synchroSpace", value); }
         }
 
         [ElementItemType(ElementType = typeof(String), NodeName = "activation", Type = ItemType.Attribute)]
         public String activation
         {
-            get;
-            set;
+            get { return GetAttribute("activation"); }
+            set { SetAttribute("activation", value); }
         }
 
         [ElementItemType(ElementType = typeof(directoryName), NodeName = "directoryName", Type = ItemType.Element)]
@@ -660,8 +663,8 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         [ElementItemType(ElementType = typeof(string), NodeName = "activation", Type = ItemType.Attribute)]
         public String activation
         {
-            get;
-            set;
+            get { return GetAttribute("activation"); }
+            set { SetAttribute("activation", value); }
         }
 
         /// <summary>
@@ -671,8 +674,8 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         [ElementItemType(ElementType = typeof(int), NodeName = "maxPointCount", Type = ItemType.Attribute)]
         public String maxPointCount
         {
-            get;
-            set;
+            get { return GetAttribute("maxPointCount"); }
+            set { SetAttribute("maxPointCount", value); }
         }
 
         /// <summary>
@@ -682,17 +685,17 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         [ElementItemType(ElementType = typeof(bool), NodeName = "isBueffer", Type = ItemType.Attribute)]
         public String isBueffer
         {
-            get;
-            set;
+            get { return GetAttribute("isBueffer"); }
+            set { SetAttribute("isBueffer", value); }
         }
 
         /// <summary>
-        /// Write-only: the value goes straight into the XML attribute through SetAttribute, and no
-        /// getter reads it back.
+        /// Read and written straight on the XML attribute.
         /// </summary>
         [ElementItemType(ElementType = typeof(string), NodeName = "dataDir", Type = ItemType.Attribute)]
         public string dataDir
         {
+            get { return GetAttribute("dataDir"); }
             set
             {
                 this.SetAttribute("dataDir", value);
@@ -725,16 +728,16 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         [ElementItemType(ElementType = typeof(String), NodeName = "RuleShape", Type = ItemType.Attribute)]
         public String RuleShape
         {
-            get;
-            set;
+            get { return GetAttribute("RuleShape"); }
+            set { SetAttribute("RuleShape", value); }
         }
 
         /// <summary>
-        /// Only a setter is declared; the value is stored as element text through ToString, so a
-        /// null value throws here.
+        /// The value is stored as element text through ToString, so a null value throws here.
         /// </summary>
         public override object Value
         {
+            get { return base.Text; }
             set
             {
                 // The text holds whatever ToString gives for the value, so numbers and booleans
@@ -780,15 +783,15 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         [ElementItemType(ElementType = typeof(String), NodeName = "synchroSpace", Type = ItemType.Attribute)]
         public String synchroSpace
         {
-            get;
-            set;
+            get { return GetAttribute("synchroSpace"); }
+            set { SetAttribute("synchroSpace", value); }
         }
 
         [ElementItemType(ElementType = typeof(String), NodeName = "activation", Type = ItemType.Attribute)]
         public String activation
         {
-            get;
-            set;
+            get { return GetAttribute("activation"); }
+            set { SetAttribute("activation", value); }
         }
 
         [ElementItemType(ElementType = typeof(dataSource), NodeName = "dataSource", Type = ItemType.ElementArray)]
@@ -852,8 +855,8 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         [ElementItemType(ElementType = typeof(string), NodeName = "activation", Type = ItemType.Attribute)]
         public String activation
         {
-            get;
-            set;
+            get { return GetAttribute("activation"); }
+            set { SetAttribute("activation", value); }
         }
 
          /// <summary>
@@ -862,30 +865,31 @@ namespace Valvario.Common.ConfigWork.DDMConfig
          [ElementItemType(ElementType = typeof(int), NodeName = "PointNameLength", Type = ItemType.Attribute)]
         public String PointNameLength
         {
-            get;
-            set;
+            get { return GetAttribute("PointNameLength"); }
+            set { SetAttribute("PointNameLength", value); }
         }
 
         [ElementItemType(ElementType = typeof(int), NodeName = "maxPointCount", Type = ItemType.Attribute)]
         public String maxPointCount
         {
-            get;
-            set;
+            get { return GetAttribute("maxPointCount"); }
+            set { SetAttribute("maxPointCount", value); }
         }
 
         [ElementItemType(ElementType = typeof(bool), NodeName = "isBueffer", Type = ItemType.Attribute)]
         public String isBueffer
         {
-            get;
-            set;
+            get { return GetAttribute("isBueffer"); }
+            set { SetAttribute("isBueffer", value); }
         }
 
         /// <summary>
-        /// Write-only, written straight to the dataDir attribute, as in valvarioAlgorithm.
+        /// Read and written straight on the dataDir attribute, as in valvarioAlgorithm.
         /// </summary>
         [ElementItemType(ElementType = typeof(string), NodeName = "dataDir", Type = ItemType.Attribute)]
         public string dataDir
         {
+            get { return GetAttribute("dataDir"); }
             set
             {
                 this.SetAttribute("dataDir", value);
@@ -896,7 +900,7 @@ namespace Valvario.Common.ConfigWork.DDMConfig
     }
 
     /// <summary>
-    /// A directory entry with no typed members of its own; all access goes through BaseElement.
+    /// A directory entry: its name and one element per component.
     /// </summary>
     public class directory : BaseElement
     {
@@ -918,6 +922,49 @@ namespace Valvario.Common.ConfigWork.DDMConfig
         public directory(BaseElement xPath, string xNode)
             : base(xPath, xNode)
         {
+        }
+
+        [ElementItemType(ElementType = typeof(String), NodeName = "name", Type = ItemType.Attribute)]
+        public String name
+        {
+            get { return GetAttribute("name"); }
+            set { SetAttribute("name", value); }
+        }
+
+        [ElementItemType(ElementType = typeof(valvarioPCFG), NodeName = "valvario.PCFG", Type = ItemType.Element)]
+        public valvarioPCFG valvarioPCFG
+        {
+            get { return GetItem<valvarioPCFG>("valvario.PCFG"); }
+        }
+
+        [ElementItemType(ElementType = typeof(valvarioRTDBS), NodeName = "valvario.RTDBS", Type = ItemType.Element)]
+        public valvarioRTDBS valvarioRTDBS
+        {
+            get { return GetItem<valvarioRTDBS>("valvario.RTDBS"); }
+        }
+
+        [ElementItemType(ElementType = typeof(valvarioDHIS), NodeName = "valvario.DHIS", Type = ItemType.Element)]
+        public valvarioDHIS valvarioDHIS
+        {
+            get { return GetItem<valvarioDHIS>("valvario.DHIS"); }
+        }
+
+        [ElementItemType(ElementType = typeof(valvarioAlgorithm), NodeName = "valvario.Algorithm", Type = ItemType.Element)]
+        public valvarioAlgorithm valvarioAlgorithm
+        {
+            get { return GetItem<valvarioAlgorithm>("valvario.Algorithm"); }
+        }
+
+        [ElementItemType(ElementType = typeof(valvarioAlarm), NodeName = "valvario.Alarm", Type = ItemType.Element)]
+        public valvarioAlarm valvarioAlarm
+        {
+            get { return GetItem<valvarioAlarm>("valvario.Alarm"); }
+        }
+
+        [ElementItemType(ElementType = typeof(valvarioUdp), NodeName = "valvario.Udp", Type = ItemType.Element)]
+        public valvarioUdp valvarioUdp
+        {
+            get { return GetItem<valvarioUdp>("valvario.Udp"); }
         }
 
     }
