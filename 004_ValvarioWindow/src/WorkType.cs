@@ -151,16 +151,6 @@ namespace Valvario.Window
         RotateX,
 
         /// <summary>
-        /// 左上角缩放。
-        /// </summary>
-        ResizeTopLeft,
-
-        /// <summary>
-        /// 右下角缩放。
-        /// </summary>
-        ResizeBottomRight,
-
-        /// <summary>
         /// 改变宽度。
         /// </summary>
         ChangeWidth,

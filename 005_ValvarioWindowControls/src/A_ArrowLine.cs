@@ -187,11 +187,11 @@ namespace Valvario.Window.Controls
                 KeyStates state1 = Keyboard.GetKeyStates(Key.LeftShift);
                 switch (LineElement.GetWorkType())
                 {
-                    case WorkType.ResizeTopLeft:
+                    case WorkType.BeginWork:
                         X1 = nx;
                         Y1 = ny;
                         break;
-                    case WorkType.ResizeBottomRight:
+                    case WorkType.EndWork:
                         // Ctrl makes the line vertical by pinning X2 to X1, and Shift makes it
                         // horizontal by pinning Y2 to Y1. Ctrl wins if both are held. Only the end
                         // point is constrained; dragging the start point is never restricted.
@@ -211,7 +211,7 @@ namespace Valvario.Window.Controls
                             Y2 = ny;
                         }
                         break;
-                    case WorkType.Move:
+                    case WorkType.MoveControl:
                         // Both ends move by the pointer delta (nx - x, ny - y), so the line keeps
                         // its length and direction.
                         X1 += nx - x;

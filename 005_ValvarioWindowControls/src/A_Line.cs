@@ -269,7 +269,7 @@ namespace Valvario.Window.Controls
         /// </summary>
         /// <param name="left">横偏移</param>
         /// <param name="top">纵偏移</param>
-        public virtual void CorrectionOffset(double left, double top)
+        public override void CorrectionOffset(double left, double top)
         {
             // Every coordinate shifts by the same amount, so the shape is kept. Each assignment
             // raises PointsChange separately.

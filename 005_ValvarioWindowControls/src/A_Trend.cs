@@ -247,8 +247,8 @@ namespace Valvario.Window.Controls
             StepProperty = DependencyProperty.Register("Step", typeof(int), typeof(A_Trend), new PropertyMetadata(30));
             TimeTypeProperty = DependencyProperty.Register("TimeType", typeof(TimeSpace), typeof(A_Trend), new PropertyMetadata(TimeSpace.Span));
             // StartTime and EndTime get their values from the constructor.
-            StartTimeProperty = DependencyProperty.Register("StartTime", typeof(DateTime), typeof(A_Trend), new PropertyMetadata(null));
-            EndTimeProperty = DependencyProperty.Register("EndTime", typeof(DateTime), typeof(A_Trend), new PropertyMetadata(null));
+            StartTimeProperty = DependencyProperty.Register("StartTime", typeof(DateTime), typeof(A_Trend), new PropertyMetadata(default(DateTime)));
+            EndTimeProperty = DependencyProperty.Register("EndTime", typeof(DateTime), typeof(A_Trend), new PropertyMetadata(default(DateTime)));
             StrokeThicknessProperty = DependencyProperty.Register("StrokeThickness", typeof(double), typeof(A_Trend), new PropertyMetadata((double)1));
             FillProperty = DependencyProperty.Register("Fill", typeof(Brush), typeof(A_Trend), new PropertyMetadata(null));
             StrokeProperty = DependencyProperty.Register("Stroke", typeof(Brush), typeof(A_Trend), new PropertyMetadata(new SolidColorBrush(Colors.Black)));

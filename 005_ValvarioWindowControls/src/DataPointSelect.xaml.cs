@@ -150,7 +150,7 @@ namespace Valvario.Window.Controls
             
             if (RunSettings.Default.IsSaveLog == true)
             {
-                proxyClient = NetClientManage.CreateNetClient(RunSettings.Default.IpAddress, RunSettings.Default.LogName, RunSettings.Default.LogPassWord,
+                proxyClient = NetClientManage.CreateNetClient(RunSettings.Default.IpAddress, RunSettings.Default.LogName, Login.UnprotectPassword(RunSettings.Default.LogPassWord),
                      (NetType)Enum.Parse(typeof(NetType), RunSettings.Default.NetType,false),RunSettings.Default.Port);
             }
 

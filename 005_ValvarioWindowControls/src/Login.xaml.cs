@@ -105,7 +105,7 @@ namespace Valvario.Window.Controls
                     RunSettings.Default.LogName = this.usernametext.Text;
                     RunSettings.Default.LogPassWord = ProtectPassword(this.passwordtext.Password);
                     RunSettings.Default.IpAddress = this.iptext.Text;
-                    RunSettings.Default.NetType = this.NetTcp.IsChecked == true ? "NetTcp" : "NetHttp";
+                    RunSettings.Default.NetType = this.NetTcp.IsChecked == true ? "NetTcp" : "Http";
                     RunSettings.Default.Port = this.textBoxPort.Text;
                 }
                 else
@@ -118,7 +118,7 @@ namespace Valvario.Window.Controls
                 RunSettings.Default.Save();
                 if (this.NetTcp.IsChecked==true)
                 {
-                    netClient = NetClientManage.CreateNetClient(this.iptext.Text, this.usernametext.Text, passwordtext.Password, Client.NetType.Tcp, this.textBoxPort.Text);
+                    netClient = NetClientManage.CreateNetClient(this.iptext.Text, this.usernametext.Text, passwordtext.Password, Client.NetType.NetTcp, this.textBoxPort.Text);
                 }
                 else
                 {
@@ -238,7 +238,7 @@ namespace Valvario.Window.Controls
         /// Returns the stored text unchanged if it is not Base64 or cannot be decrypted for the
         /// current Windows user, so a plain-text value loads as is.
         /// </summary>
-        private static string UnprotectPassword(string stored)
+        internal static string UnprotectPassword(string stored)
         {
             if (string.IsNullOrEmpty(stored))
             {

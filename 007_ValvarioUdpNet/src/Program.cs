@@ -7,13 +7,6 @@ using System.Net;
 using System.Net.Sockets;
 using Valvario.Common;
 using Valvario.DataContract;
-using Valvario.DataContract.CommonRealTime;
-using Valvario.DataContract.DataBase;
-using Valvario.DataContract.DataBaseBuffer;
-using Valvario.DataContract.HistoryData;
-using Valvario.DataContract.PointBase;
-using Valvario.DataContract.PointBase.Config;
-using Valvario.DataContract.PointNode;
 
 #endregion
 

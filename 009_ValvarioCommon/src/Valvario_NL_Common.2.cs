@@ -17,13 +17,13 @@ namespace Valvario.Common
         public bool StartregByDirectoryName = false;
 
         /// <summary>
-        /// Opens serviceType at the two addresses clients dial, net.tcp://BindingAddress:TcpPort/path
+        /// Opens service (a type, or a singleton instance) at the two addresses clients dial, net.tcp://BindingAddress:TcpPort/path
         /// and http://BindingAddress:HttpPort/path, listening on the ports that VALVARIO_LISTEN maps
         /// for path ("path=httpPort/tcpPort ..."), else on those same ports. The listen ports are kept
         /// in BindingHttpPort/BindingTcpPort. transactionFlow as the client's binding has it (the
         /// main DDM's HTTP endpoint).
         /// </summary>
-        public ServiceHost OpenHost(Type serviceType, Type contractType, string path, bool transactionFlow = false)
+        public ServiceHost OpenHost(object service, Type contractType, string path, bool transactionFlow = false)
         {
             BindingHttpPort = BaseConfig.HttpPort;
             BindingTcpPort = BaseConfig.TcpPort;
@@ -45,7 +45,7 @@ namespace Valvario.Common
             http.TransactionFlow = transactionFlow;
             http.MaxReceivedMessageSize = http.MaxBufferPoolSize = 2073741824;
             http.ReaderQuotas.MaxArrayLength = http.ReaderQuotas.MaxStringContentLength = int.MaxValue;
-            ServiceHost host = new ServiceHost(serviceType);
+            ServiceHost host = service is Type ? new ServiceHost((Type)service) : new ServiceHost(service);
             host.AddServiceEndpoint(contractType, tcp, new Uri(string.Format("net.tcp://{0}:{1}/{2}", BindingAddress, BaseConfig.TcpPort, path)), new Uri(string.Format("net.tcp://{0}:{1}/{2}", BindingAddress, BindingTcpPort, path)));
             host.AddServiceEndpoint(contractType, http, new Uri(string.Format("http://{0}:{1}/{2}", BindingAddress, BaseConfig.HttpPort, path)), new Uri(string.Format("http://{0}:{1}/{2}", BindingAddress, BindingHttpPort, path)));
             host.Open();

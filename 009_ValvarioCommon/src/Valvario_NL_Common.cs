@@ -418,7 +418,7 @@ namespace Valvario.Common
         /// <summary>
         /// The order of entries is fixed, so callers that pick a language by index depend on it.
         /// </summary>
-        public static string[] CalcLanguage = new string[] { "Valvario","VB","MIXALL","VC++ BigNum" };
+        public static string[] CalcLanguage = new string[] { "C#","VB","JScript" };
 
         /// <summary>
         /// Fixed field widths in characters. Changing any of them changes the stored record layout.

@@ -8,6 +8,7 @@ using Valvario.Common.ConfigWork.DDMConfig;
 using System.Xml;
 using Valvario.Common;
 using System.Runtime.InteropServices;
+using System.IO;
 
 namespace Valvario.Algorithm
 {
@@ -27,6 +28,55 @@ namespace Valvario.Algorithm
         #endregion
 
         static System.ServiceModel.ServiceHost _serviceRealHost;
+
+        /// <summary>
+        /// Signature SetConsoleCtrlHandler calls back with; true marks the event as handled.
+        /// </summary>
+        delegate bool ConsoleCtrlDelegate(int CtrlType);
+
+        static StartupInfo _StartupInfo = new StartupInfo();
+
+        /// <summary>
+        /// The Service made at start: it runs the calculations and holds the folder watchers.
+        /// </summary>
+        static Service _Service;
+
+        static bool HandlerRoutine(int CtrlType)
+        {
+            switch (CtrlType)
+            {
+                case CTRL_C_EVENT:
+                case CTRL_BREAK_EVENT:
+                case CTRL_CLOSE_EVENT:
+                case CTRL_LOGOFF_EVENT:
+                case CTRL_SHUTDOWN_EVENT:
+                    Stop();
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Starts the calculations (Service) and serves IAigorithmContract at /CalcService/{dir} (both endpoints).
+        /// </summary>
+        static void Run()
+        {
+            _Service = new Service();
+            _serviceRealHost = _StartupInfo.OpenHost(typeof(Service), typeof(IAigorithmContract), "CalcService/" + _StartupInfo.AddressServiceDir);
+        }
+
+        static void Stop()
+        {
+            if (_serviceRealHost != null)
+            {
+                _serviceRealHost.Close();
+                _serviceRealHost = null;
+            }
+            if (Service.CalcDomain != null)
+            {
+                Service.CalcDomain.Dispose();
+            }
+        }
        
         /// <summary>
         /// 算法端启动执行入口
@@ -57,7 +107,7 @@ namespace Valvario.Algorithm
                 valvarioDDM _ddm = new valvarioDDM(root, null, "valvario.DDM");
 
                 strReadLine = args[0];
-                foreach (var item in _ddm.localHost.directorys.Items)
+                foreach (directory item in _ddm.localHost.directorys.Items)
                 {
                     // Names are matched case-insensitively, and only the first matching directory
                     // is used because of the break.
@@ -66,14 +116,14 @@ namespace Valvario.Algorithm
                         _StartupInfo.AddressServiceDir = item.name;
                         _StartupInfo.BindingAddress = _ddm.localHost.bindAddress;
                         // A blank dataDir or a single backslash falls back to the default path.
-                        // With BaseDir "D:\DDM\" and name "A", that gives "D:\DDM\A\Calc\".
+                        // With BaseDir "D:\DDM\" and name "A", that gives "D:\DDM\A\Calc\" (separators of the system).
                         if (item.valvarioAlgorithm.dataDir.Trim() != string.Empty && item.valvarioAlgorithm.dataDir != "\\")
                         {
                             BaseConfig.BaseDir = item.valvarioAlgorithm.dataDir;
                         }
                         else
                         {
-                            BaseConfig.BaseDir = BaseConfig.BaseDir + item.name + "\\Calc\\";
+                            BaseConfig.BaseDir = Path.Combine(BaseConfig.BaseDir, item.name, "Calc") + Path.DirectorySeparatorChar;
                         }
 
                         BaseConfig.RunInfo = item.valvarioAlgorithm;
@@ -127,7 +177,7 @@ namespace Valvario.Algorithm
                     // This reply is not lowercased, but the comparison below lowercases both
                     // sides.
                     strReadLine = Console.ReadLine();
-                    foreach (var item in _ddm.localHost.directorys.Items)
+                    foreach (directory item in _ddm.localHost.directorys.Items)
                     {
                         if (item.name.ToLower().Equals(strReadLine.ToLower()))
                         {
@@ -139,7 +189,7 @@ namespace Valvario.Algorithm
                             }
                             else
                             {
-                                BaseConfig.BaseDir = BaseConfig.BaseDir + item.name + "\\Calc\\";
+                                BaseConfig.BaseDir = Path.Combine(BaseConfig.BaseDir, item.name, "Calc") + Path.DirectorySeparatorChar;
                             }
 
                             BaseConfig.HttpPort = _ddm.localHost.HttpPort;

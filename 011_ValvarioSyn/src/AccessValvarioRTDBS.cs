@@ -1,9 +1,5 @@
 using Valvario.Common.ConfigWork;
-using Valvario.DataContract.Runtime;
-using Valvario.DataContract.TableData;
-using Valvario.Common.Data.DDM;
 using System.Timers;
-using Valvario.Common.Data;
 using Valvario.DataContract.FileData;
 
 namespace Valvario.Syn

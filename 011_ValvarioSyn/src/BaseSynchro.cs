@@ -1,13 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
+using System.Linq;
+using System.Reflection;
 using System.Timers;
+using Valvario.Client;
+using Valvario.Common;
 using Valvario.Common.ConfigWork;
-using Valvario.Common.Data;
-using Valvario.DataContract.Runtime;
-using Valvario.DataContract.TableData;
-using Valvario.Common.Data.DDM;
+using Valvario.Common.Error;
 using Valvario.DataContract.FileData;
+using DDMConfig = Valvario.Common.ConfigWork.DDMConfig;
 
 namespace Valvario.Syn
 {
@@ -70,6 +72,132 @@ namespace Valvario.Syn
         {
             Stop();
         }
+
+        /// <summary>
+        /// Starts the period timer (synchroSpace seconds) when the item's activation is auto
+        /// (StartupType); handiwork and forbid items stay idle.
+        /// </summary>
+        public virtual void Start()
+        {
+            StartupType type;
+            if (!Enum.TryParse(_processContext.GetAttribute("activation"), out type) || type != StartupType.auto)
+                return;
+            lock (this)
+            {
+                _timer = new System.Timers.Timer(int.Parse(_processContext.GetAttribute("synchroSpace")) * 1000);
+                _timer.AutoReset = false;
+                _timer.Elapsed += Synchro;
+                _timer.Start();
+            }
+        }
+
+        public virtual void Stop()
+        {
+            lock (this)
+            {
+                if (_timer != null)
+                {
+                    _timer.Dispose();
+                    _timer = null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// One period: GetSynchroData, then OnSynchro hands the data to the item's delivery; a failure
+        /// is logged and the next period tries again.
+        /// </summary>
+        private void Synchro(object sender, ElapsedEventArgs e)
+        {
+            try
+            {
+                List<McbData> data = GetSynchroData(); Console.WriteLine("DBG " + GetType().Name + " " + data.Count + " tx=" + (System.Transactions.Transaction.Current != null));
+                if (OnSynchro != null)
+                    OnSynchro(this, new SynchroEventArgs() { DataBody = data });
+            }
+            catch (Exception er)
+            {
+                LogEvents.writeSysLog(BaseConfig.ServiceName, "synchro " + BaseConfig.ServiceDirName + ": " + er);
+            }
+            lock (this)
+            {
+                if (_timer != null)
+                    _timer.Start();
+            }
+        }
+
+        private static NetClient _net;
+
+        /// <summary>
+        /// This process's NetClient, logged in on first use to the DDM the app.config's
+        /// Valvario.Client section names.
+        /// </summary>
+        protected static NetClient Net
+        {
+            get
+            {
+                lock (typeof(BaseSynchro))
+                {
+                    if (_net == null)
+                    {
+                        ServiceNode node = ValvarioNetConfigSection.GetServiceNode;
+                        NetClient net = NetClient.CreateNet(node.DDMIPAddress, node.UserName, node.PassWord, node.NetType, node.IsBuffer, node.Port);
+                        net.Open();
+                        _net = net;
+                    }
+                    return _net;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The points of this directory's MCB the rules select, each once; RuleShape and rule text
+        /// as 002's McbViewForm finds them (SuitedOperationCodeAndType: "code,type").
+        /// </summary>
+        protected List<McbData> GetRulesData()
+        {
+            Dictionary<string, McbData> data = new Dictionary<string, McbData>();
+            string service = BaseConfig.ServiceName, dir = BaseConfig.ServiceDirName;
+            foreach (DDMConfig.rule item in rules)
+            {
+                McbData[] found = null;
+                string[] keys = item.Text.Split(',');
+                switch ((RuleShape)Enum.Parse(typeof(RuleShape), item.RuleShape))
+                {
+                    case RuleShape.ComprisePointName: found = Net.FindPointName(service, dir, item.Text); break;
+                    case RuleShape.ComprisePointDescribe: found = Net.FindPointDescribe(service, dir, item.Text); break;
+                    case RuleShape.RegexPointName: found = Net.FindPointNameRegex(service, dir, item.Text); break;
+                    case RuleShape.RegexPointDescribe: found = Net.FindPointDescribeRegex(service, dir, item.Text); break;
+                    case RuleShape.SuitedOperationType: found = Net.FindOperationType(service, dir, item.Text); break;
+                    case RuleShape.SuitedOperationCode: found = Net.FindOperationCode(service, dir, item.Text); break;
+                    case RuleShape.SuitedOperationCodeAndType:
+                        if (keys.Length == 2) found = Net.FindOperationCodeAndType(service, dir, keys[0], keys[1]);
+                        break;
+                }
+                foreach (McbData d in found ?? new McbData[0])
+                    data[d.PointName] = d;
+            }
+            return data.Values.ToList();
+        }
+
+        /// <summary>
+        /// The McbData property a dataFormat field names (last part of a dotted name, any case); null if none.
+        /// </summary>
+        protected static PropertyInfo Field(string name)
+        {
+            name = name.Trim();
+            return typeof(McbData).GetProperty(name.Substring(name.LastIndexOf('.') + 1), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+        }
+
+        /// <summary>
+        /// One line per point: the values of the dataFormat fields (comma list, e.g.
+        /// "PointName,Time,PointValue"), joined by separator; an unknown field gives an empty value.
+        /// </summary>
+        protected static List<string> FormatRows(List<McbData> data, string dataFormat, string separator)
+        {
+            PropertyInfo[] fields = dataFormat.Split(',').Select(Field).ToArray();
+            return data.Select(d => string.Join(separator, fields.Select(f => f == null ? null : f.GetValue(d, null)))).ToList();
+        }
     }
 
     /// <summary>
@@ -87,6 +215,7 @@ namespace Valvario.Syn
         /// </summary>
         public List<McbData> DataBody
         {
+            get { return _dataBody; }
             set { _dataBody = value;  }
         }
     }

@@ -1,9 +1,11 @@
-using Valvario.DataContract.TableData;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Valvario.Common.ConfigWork;
-using Valvario.DataContract.Runtime;
-using Valvario.Common.Data.DDM;
 using System.Data.OracleClient;
 using Valvario.DataContract.FileData;
+using DDMConfig = Valvario.Common.ConfigWork.DDMConfig;
 
 namespace Valvario.Syn
 {
@@ -29,7 +31,7 @@ namespace Valvario.Syn
         /// A getter-only auto-property with no initializer, so rules stays null unless set in this
         /// class.
         /// </summary>
-        protected override BaseElement[] rules { get;}
+        protected override BaseElement[] rules { get { return _onlydatasource.synchroRule.Items.ToArray(); } }
 
         #endregion
 
@@ -41,6 +43,58 @@ namespace Valvario.Syn
             // This method hides the base Dispose; a call through a BaseSynchro reference runs the
             // base one, and both end in Stop.
             Stop();
+        }
+
+        public override void Start()
+        {
+            OnSynchro += WriteTable;
+            base.Start();
+        }
+
+        protected override List<McbData> GetSynchroData()
+        {
+            return GetRulesData();
+        }
+
+        /// <summary>
+        /// Inserts one row per point into tableName through the ADO.NET provider providerName names
+        /// (DbProviderFactories, registered in the app.config): columns and McbData fields from the
+        /// dataFormat pairs {Field=>Column},..., the values as parameters; unless IsAppend is "true"
+        /// the table's rows are deleted first (the table holds the latest values), in one transaction.
+        /// </summary>
+        private void WriteTable(object sender, SynchroEventArgs e)
+        {
+            Match[] map = Regex.Matches(_onlydatasource.dataFormat.Text, @"\{(?<Source>(\w+\.)*\w+)=\>(?<Target>(\w+\.)*\w+)\}").Cast<Match>().ToArray();
+            using (DbConnection connection = DbProviderFactories.GetFactory(_onlydatasource.providerName).CreateConnection())
+            {
+                connection.ConnectionString = _onlydatasource.connectionString;
+                connection.Open();
+                using (DbTransaction transaction = connection.BeginTransaction())
+                {
+                    DbCommand command = connection.CreateCommand();
+                    command.Transaction = transaction;
+                    if (_onlydatasource.IsAppend.ToLower() != "true")
+                    {
+                        command.CommandText = "DELETE FROM " + _onlydatasource.tableName;
+                        command.ExecuteNonQuery();
+                    }
+                    command.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2})", _onlydatasource.tableName,
+                        string.Join(",", map.Select(m => m.Groups["Target"].Value)), string.Join(",", map.Select((m, i) => "@p" + i)));
+                    foreach (McbData d in e.DataBody)
+                    {
+                        command.Parameters.Clear();
+                        for (int i = 0; i < map.Length; i++)
+                        {
+                            DbParameter parameter = command.CreateParameter();
+                            parameter.ParameterName = "@p" + i;
+                            parameter.Value = Field(map[i].Groups["Source"].Value).GetValue(d, null);
+                            command.Parameters.Add(parameter);
+                        }
+                        command.ExecuteNonQuery();
+                    }
+                    transaction.Commit();
+                }
+            }
         }
 
         /// <summary>

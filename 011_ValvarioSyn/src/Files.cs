@@ -1,8 +1,11 @@
-using Valvario.DataContract.TableData;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using Valvario.Common;
 using Valvario.Common.ConfigWork;
-using Valvario.DataContract.Runtime;
-using Valvario.Common.Data.DDM;
 using Valvario.DataContract.FileData;
+using DDMConfig = Valvario.Common.ConfigWork.DDMConfig;
 
 namespace Valvario.Syn
 {
@@ -32,7 +35,36 @@ namespace Valvario.Syn
             Stop();
         }
 
-        protected override BaseElement[] rules { get; }
+        protected override BaseElement[] rules { get { return _onlyfile.synchroRule.Items.ToArray(); } }
+
+        public override void Start()
+        {
+            OnSynchro += WriteFile;
+            base.Start();
+        }
+
+        protected override List<McbData> GetSynchroData()
+        {
+            return GetRulesData();
+        }
+
+        /// <summary>
+        /// Appends one line per point (the dataFormat fields joined by partition) to
+        /// writedirectory/{dir}_{period}.txt; the strategy (SynchroFileStrategy name, else Cycle) sets
+        /// the period: Cycle a new file each write, Hour/Day/Week/Month/Year one file per period.
+        /// </summary>
+        private void WriteFile(object sender, SynchroEventArgs e)
+        {
+            SynchroFileStrategy strategy;
+            if (!Enum.TryParse(_onlyfile.strategy, true, out strategy))
+                strategy = SynchroFileStrategy.Cycle;
+            DateTime now = DateTime.Now;
+            string period = strategy == SynchroFileStrategy.Week
+                ? now.ToString("yyyy") + "W" + CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(now, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday).ToString("00")
+                : now.ToString(new string[] { "yyyyMMddHHmmss", "yyyyMMddHH", "yyyyMMdd", "yyyyMM", "yyyy" }[(int)strategy]);
+            Directory.CreateDirectory(_onlyfile.writedirectory);
+            File.AppendAllLines(Path.Combine(_onlyfile.writedirectory, BaseConfig.ServiceDirName + "_" + period + ".txt"), FormatRows(e.DataBody, _onlyfile.dataFormat.Text, _onlyfile.partition));
+        }
 
         /// <summary>
         /// 停止Files服务

@@ -1,9 +1,8 @@
-using Valvario.DataContract.TableData;
+using System.Collections.Generic;
 using Valvario.Common.ConfigWork;
-using Valvario.DataContract.Runtime;
-using Valvario.Common.Data.DDM;
 using System.Messaging;
 using Valvario.DataContract.FileData;
+using DDMConfig = Valvario.Common.ConfigWork.DDMConfig;
 
 namespace Valvario.Syn
 {
@@ -33,7 +32,34 @@ namespace Valvario.Syn
             Stop();
         }
 
-        protected override BaseElement[] rules {get;}
+        protected override BaseElement[] rules { get { return _onlymsmq.synchroRule.Items.ToArray(); } }
+
+        public override void Start()
+        {
+            OnSynchro += SendMessage;
+            base.Start();
+        }
+
+        protected override List<McbData> GetSynchroData()
+        {
+            return GetRulesData();
+        }
+
+        /// <summary>
+        /// Sends one message to the queue at path (created if missing): a string[] of one line per
+        /// point, the dataFormat fields joined by ",", BinaryMessageFormatter.
+        /// </summary>
+        private void SendMessage(object sender, SynchroEventArgs e)
+        {
+            string path = _onlymsmq.path.Text;
+            if (!MessageQueue.Exists(path))
+                MessageQueue.Create(path, false);
+            using (MessageQueue queue = new MessageQueue(path, false, true))
+            {
+                queue.Formatter = new BinaryMessageFormatter();
+                queue.Send(FormatRows(e.DataBody, _onlymsmq.dataFormat.Text, ",").ToArray());
+            }
+        }
 
         /// <summary>
         /// 停止MSMQ服务

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Valvario.Common.ConfigWork;
 using Valvario.Common;
+using Valvario.Common.Error;
 using System.Xml;
+using DDMConfig = Valvario.Common.ConfigWork.DDMConfig;
 
 namespace Valvario.Syn
 {
@@ -56,6 +58,8 @@ namespace Valvario.Syn
                         AddProcess(item.valvarioRTDBS.synchro.RDBMS);
                         AddProcess(item.valvarioRTDBS.synchro.RTDBS);
                         AddProcess(item.valvarioRTDBS.synchro.UDPS);
+                        AddProcess(item.valvarioRTDBS.synchro.WebPage);
+                        BaseConfig.RunInfo = item.valvarioRTDBS.synchro;
                     }
 	            }
 
@@ -79,8 +83,8 @@ namespace Valvario.Syn
             while (true)
             {
                 Console.Write(">");
-                // Commands are lower-cased, so "INFO" and "Exit" are accepted.
-                string cmd = Console.ReadLine().ToLower();
+                // Commands are lower-cased, so "INFO" and "Exit" are accepted; end of input is exit.
+                string cmd = (Console.ReadLine() ?? "exit").ToLower();
                 if (cmd.EndsWith("http://www.syncvendor.example"))
                 {
                     XmlDocument xmldoc = new XmlDocument();
@@ -101,6 +105,8 @@ namespace Valvario.Syn
                             AddProcess(item.valvarioRTDBS.synchro.RDBMS);
                             AddProcess(item.valvarioRTDBS.synchro.RTDBS);
                             AddProcess(item.valvarioRTDBS.synchro.UDPS);
+                            AddProcess(item.valvarioRTDBS.synchro.WebPage);
+                            BaseConfig.RunInfo = item.valvarioRTDBS.synchro;
                         }
                     }
                     // Unlike the startup path, an unmatched name here ends the program.
@@ -145,5 +151,60 @@ namespace Valvario.Syn
         /// Signature required by SetConsoleCtrlHandler; returning true marks the event as handled.
         /// </summary>
         internal delegate bool ConsoleCtrlDelegate(int CtrlType);
+
+        static bool HandlerRoutine(int CtrlType)
+        {
+            switch (CtrlType)
+            {
+                case CTRL_C_EVENT:
+                case CTRL_BREAK_EVENT:
+                case CTRL_CLOSE_EVENT:
+                case CTRL_LOGOFF_EVENT:
+                case CTRL_SHUTDOWN_EVENT:
+                    Stop();
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Starts every synchronizer; one whose item cannot start is logged and left idle.
+        /// </summary>
+        static void Run()
+        {
+            foreach (ISynchroContract item in synchroServices)
+            {
+                try
+                {
+                    item.Start();
+                }
+                catch (Exception er)
+                {
+                    LogEvents.writeSysLog(BaseConfig.ServiceName, "synchro " + BaseConfig.ServiceDirName + ": " + er.Message);
+                }
+            }
+        }
+
+        static void Stop()
+        {
+            foreach (ISynchroContract item in synchroServices)
+                item.Stop();
+        }
+
+        /// <summary>
+        /// Adds one synchronizer per item of a synchro list, of the item's kind.
+        /// </summary>
+        static void AddProcess(BaseElementList items)
+        {
+            foreach (BaseElement item in items.Items)
+            {
+                if (item is DDMConfig.OnlyFILE) synchroServices.Add(new Files(item));
+                else if (item is DDMConfig.OnlyMSMQ) synchroServices.Add(new MSMQ(item));
+                else if (item is DDMConfig.OnlydataSource) synchroServices.Add(new DBMS(item));
+                else if (item is DDMConfig.OnlyRTDBS) synchroServices.Add(new RTDBS(item));
+                else if (item is DDMConfig.OnlyUDP) synchroServices.Add(new UDP(item));
+                else if (item is DDMConfig.OnlyWebPage) synchroServices.Add(new WebPage(item));
+            }
+        }
     }
 }

@@ -1,9 +1,9 @@
-using Valvario.DataContract.TableData;
+using System.Collections.Generic;
+using System.Linq;
 using Valvario.Common.ConfigWork;
-using Valvario.DataContract.Runtime;
-using Valvario.Common.Data.DDM;
 using System.Data.OracleClient;
 using Valvario.DataContract.FileData;
+using DDMConfig = Valvario.Common.ConfigWork.DDMConfig;
 
 namespace Valvario.Syn
 {
@@ -33,7 +33,28 @@ namespace Valvario.Syn
             Stop();
         } 
 
-        protected override BaseElement[] rules {get;}
+        protected override BaseElement[] rules { get { return _onlyrtdbs.synchroRule.Items.ToArray(); } }
+
+        public override void Start()
+        {
+            OnSynchro += WriteRealData;
+            base.Start();
+        }
+
+        protected override List<McbData> GetSynchroData()
+        {
+            return GetRulesData();
+        }
+
+        /// <summary>
+        /// Writes the values (time and value) into the MCB of serviceName.directoryName, each point
+        /// under its own point name in that directory.
+        /// </summary>
+        private void WriteRealData(object sender, SynchroEventArgs e)
+        {
+            string target = _onlyrtdbs.serviceName.Text + "." + _onlyrtdbs.directoryName.Text;
+            Net.SetRealDataCollect(e.DataBody.Select(d => new McbData() { PointName = target + "." + d.BindingName, PointTime = d.PointTime, PointValue = d.PointValue }).ToArray(), target);
+        }
 
         /// <summary>
         /// 停止RTDBS服务

@@ -19,8 +19,8 @@ namespace Valvario.Alarm
         }
         private List<AlarmMessage> _dataBody = new List<AlarmMessage>();
         /// <summary>
-        /// Write-only; replaces the whole list rather than adding to it.
+        /// Setting replaces the whole list rather than adding to it.
         /// </summary>
-        public List<AlarmMessage> AlarmMessage { set { _dataBody = value; } }
+        public List<AlarmMessage> AlarmMessage { get { return _dataBody; } set { _dataBody = value; } }
     }
 }

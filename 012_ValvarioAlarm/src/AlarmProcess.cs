@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Timers;
 using Valvario.Client;
 using Valvario.DataContract.FileData;
@@ -16,11 +17,11 @@ namespace Valvario.Alarm
         /// <summary>
         /// Static, so one list is shared by every AlarmProcess in the process.
         /// </summary>
-        public static List<AlarmMessage> bufferAlarmMessageList;//缓存所有的告警集合
+        public static List<AlarmMessage> bufferAlarmMessageList = new List<AlarmMessage>();//缓存所有的告警集合
         /// <summary>
         /// Keyed by the numeric scheme folder name; shared across all instances.
         /// </summary>
-        public static Dictionary<int, AlarmProcess> clascoll;//缓存类
+        public static Dictionary<int, AlarmProcess> clascoll = new Dictionary<int, AlarmProcess>();//缓存类
         static AlarmProcess()
         {
              RenravanServer.Startup();
@@ -39,6 +40,23 @@ namespace Valvario.Alarm
             // The path must be set before initAlarmElement, which builds the alarm list from it.
             this.watcherPath = watcherPath;
             this.initAlarmElement();
+            this.OnSynchro += new AlarmEventHandler(AlarmProcess_OnSynchro);
+        }
+        //读取本方案目录下的告警定义文件
+        protected override void initAlarmElement()
+        {
+            foreach (string file in Directory.GetFiles(watcherPath))
+            {
+                AlarmElementCollections alarm = AlarmElementCollections.Create(file);
+                if (alarm != null && alarm.AlarmCode != null)
+                    _AlarmElements[alarm.AlarmCode] = alarm;
+            }
+        }
+        //新告警进入告警集合
+        void AlarmProcess_OnSynchro(object sender, AlarmEventArgs e)
+        {
+            lock (bufferAlarmMessageList)
+                bufferAlarmMessageList.AddRange(e.AlarmMessage);
         }
         //停止本对象
         public override void Stop()

@@ -61,9 +61,9 @@ namespace Valvario.Alarm
                         _StartupInfo.AddressServiceDir = pit.name;
                         _StartupInfo.BindingAddress = valvarioDDM.localHost.bindAddress;
                         //新的数据存放路径
-                        if (pit.valvarioAlarm.dataDir.Trim() != string.Empty && pit.valvarioAlgorithm.dataDir != "\\")
+                        if (pit.valvarioAlarm.dataDir.Trim() != string.Empty && pit.valvarioAlarm.dataDir != "\\")
                         {
-                            BaseConfig.BaseDir = pit.valvarioAlgorithm.dataDir;
+                            BaseConfig.BaseDir = pit.valvarioAlarm.dataDir;
                         }
                         else
                         {
@@ -73,7 +73,7 @@ namespace Valvario.Alarm
                         }
                         BaseConfig.HttpPort = valvarioDDM.localHost.HttpPort;
                         BaseConfig.TcpPort = valvarioDDM.localHost.TcpPort;
-                        BaseConfig.RunInfo = pit.valvarioAlgorithm;
+                        BaseConfig.RunInfo = pit.valvarioAlarm;
                         BaseConfig.ServiceName = valvarioDDM.localHost.serviceName;
                         // Run comes last so that every BaseConfig value is set before the service
                         // starts.
@@ -124,9 +124,9 @@ namespace Valvario.Alarm
                             _StartupInfo.AddressServiceDir = pit.name;
                             _StartupInfo.BindingAddress = valvarioDDM.localHost.bindAddress;
                             //新的数据存放路径
-                            if (pit.valvarioAlarm.dataDir.Trim() != string.Empty && pit.valvarioAlgorithm.dataDir != "\\")
+                            if (pit.valvarioAlarm.dataDir.Trim() != string.Empty && pit.valvarioAlarm.dataDir != "\\")
                             {
-                                BaseConfig.BaseDir = pit.valvarioAlgorithm.dataDir;
+                                BaseConfig.BaseDir = pit.valvarioAlarm.dataDir;
                             }
                             else
                             {
@@ -134,7 +134,7 @@ namespace Valvario.Alarm
                             }
                             BaseConfig.HttpPort = valvarioDDM.localHost.HttpPort;
                             BaseConfig.TcpPort = valvarioDDM.localHost.TcpPort;
-                            BaseConfig.RunInfo = pit.valvarioAlgorithm;
+                            BaseConfig.RunInfo = pit.valvarioAlarm;
                             BaseConfig.ServiceName = valvarioDDM.localHost.serviceName;
                             BaseConfig.DDMServerInfo = BaseConfig.GetDDMServerInfo(doc);
                             BaseConfig.ServiceDirName = serviceDirName;
@@ -165,6 +165,44 @@ namespace Valvario.Alarm
                     Console.WriteLine("error dictate");
                 }
             }
+        }
+
+        /// <summary>
+        /// Signature SetConsoleCtrlHandler calls back with; true marks the event as handled.
+        /// </summary>
+        delegate bool ConsoleCtrlDelegate(int CtrlType);
+
+        static StartupInfo _StartupInfo = new StartupInfo();
+
+        static bool HandlerRoutine(int CtrlType)
+        {
+            switch (CtrlType)
+            {
+                case CTRL_C_EVENT:
+                case CTRL_BREAK_EVENT:
+                case CTRL_CLOSE_EVENT:
+                case CTRL_LOGOFF_EVENT:
+                case CTRL_SHUTDOWN_EVENT:
+                    Stop();
+                    return true;
+            }
+            return false;
+        }
+
+        static void Run()
+        {
+            _serviceRealHost = _StartupInfo.OpenHost(typeof(Service), typeof(Valvario.DataContract.Service.IAlarmContract), "AlarmService/" + _StartupInfo.AddressServiceDir);
+        }
+
+        static void Stop()
+        {
+            if (_serviceRealHost != null)
+            {
+                _serviceRealHost.Close();
+                _serviceRealHost = null;
+            }
+            foreach (AlarmProcess process in AlarmProcess.clascoll.Values)
+                process.Stop();
         }
     }
 }

@@ -26,7 +26,7 @@ namespace Valvario.Alarm
         public Service()
         {
 
-            // Throws if BaseDir does not exist, before the Exists check further down is reached.
+            Directory.CreateDirectory(BaseConfig.BaseDir);
             string[] paths = Directory.GetDirectories(BaseConfig.BaseDir);
             foreach (string path in paths)
             {

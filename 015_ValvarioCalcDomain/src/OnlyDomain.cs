@@ -1,7 +1,7 @@
 using System;
-using Valvario.Data;
-using Valvario.Data.FileUtils;
+using System.IO;
 using Valvario.CalcBase;
+using Valvario.Common;
 using Valvario.DataContract.FileData;
 
 namespace Valvario.CalcDomain
@@ -57,6 +57,83 @@ namespace Valvario.CalcDomain
                 CalcElement[] result = this.mCalcProxy.GetCalcElements;
                 return result;
             }
+        }
+
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Creates the domain of the folder AlgorithmDir\language\cycle (its ApplicationBase, the exe's
+        /// config file) with ContextFiles copied there from the exe's folder, unwraps its
+        /// Valvario.CalcProxy.CalcProcess, loads the folder's rules and starts it; nothing when loaded.
+        /// </summary>
+        public void Load(string AlgorithmDir, string[] ContextFiles)
+        {
+            if (!IsUnDomain)
+            {
+                return;
+            }
+            string path = Path.Combine(Path.Combine(AlgorithmDir, language), cycle.ToString());
+            Directory.CreateDirectory(path);
+            foreach (string file in ContextFiles)
+            {
+                string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
+                string target = Path.Combine(path, file);
+                if (!File.Exists(target) || File.GetLastWriteTimeUtc(source) > File.GetLastWriteTimeUtc(target))
+                {
+                    File.Copy(source, target, true);
+                }
+            }
+            AppDomainSetup setup = new AppDomainSetup();
+            setup.ApplicationBase = path;
+            setup.ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            mDomain = AppDomain.CreateDomain(language + "." + cycle, null, setup);
+            try
+            {
+                mCalcProxy = (BaseCalc)mDomain.CreateInstanceAndUnwrap("Valvario.CalcProxy", "Valvario.CalcProxy.CalcProcess");
+                mCalcProxy.LoadCalcProcess(cycle, BaseConfig.BaseDir, BaseConfig.ServiceDirName);
+                mCalcProxy.Start();
+            }
+            catch
+            {
+                AppDomain.Unload(mDomain);
+                throw;
+            }
+            IsUnDomain = false;
+        }
+
+        /// <summary>
+        /// Stops the calculation and unloads its domain (with the compiled programs).
+        /// </summary>
+        public void UnLoad()
+        {
+            if (IsUnDomain)
+            {
+                return;
+            }
+            try
+            {
+                mCalcProxy.Stop();
+            }
+            catch (Exception)
+            {
+            }
+            AppDomain.Unload(mDomain);
+            mDomain = null;
+            mCalcProxy = null;
+            IsUnDomain = true;
+        }
+
+        public string Check(CalcElement calc)
+        {
+            return mCalcProxy.CheckCalcElement(calc);
+        }
+
+        public string CheckPublicCode(string Code)
+        {
+            return mCalcProxy.CheckPublicCode(Code, language);
         }
 
     }

@@ -8,7 +8,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Valvario.Client;
 using Valvario.Common;
-using Valvario.KafkaComponents;
+using System.Configuration;
 
 namespace Valvario.CalcBase
 {
@@ -17,6 +17,8 @@ namespace Valvario.CalcBase
     /// </summary>
     public abstract partial class BaseCalc : MarshalByRefObject, IDisposable
     {
+        public delegate void CalcEventHandler(object sender, CalcEventArgs e);
+
         #region 属性
         private System.Timers.Timer _timer;
         public static String writeServiceDirName = "";
@@ -42,12 +44,13 @@ namespace Valvario.CalcBase
         public event CalcEventHandler OnSynchro;
         public int Interval { set { _interval = value; } }
         private Dictionary<string, XslCompiledTransform> ExeCode = new Dictionary<string, XslCompiledTransform>();
-        public static Dictionary<string, McbData> _DataBuffer;// 数据缓存
+        public static Dictionary<string, McbData> _DataBuffer = new Dictionary<string, McbData>();// 数据缓存
         private XmlReader Getxmlread
         {
             get
             {
-                return xmlread;
+                // A reader is read once: every transform gets a new one over the interval's Config.xml.
+                return xmlread = XmlReader.Create(new StringReader(ConfigXml));
             }
         }
         private int _interval;
@@ -55,6 +58,19 @@ namespace Valvario.CalcBase
         private XmlReader xmlread = null;
         private BaseCalc.CalcEventHandler _synchroHandler;
         private bool isStop = false;
+        protected string ConfigXml = "<Config />";
+        private bool IsInitCalc = true;
+        private Dictionary<string, int> AllageTime = new Dictionary<string, int>();
+        private NetClient Client;
+        protected List<CalcElement> CalcElements = new List<CalcElement>();
+        private List<string> InputPoints = new List<string>();
+
+        /// <summary>
+        /// 配置目录: the folder of this interval and language (definitions, PublicCode.txt, Config.xml, assemblies)
+        /// </summary>
+        public string GetConfigFileDir { get { return _watcherPath; } }
+
+        public CalcElement[] GetCalcElements { get { return CalcElements.ToArray(); } }
         #endregion
 
         #region 成员
@@ -82,25 +98,25 @@ namespace Valvario.CalcBase
                 //获得点数据
 
                 System.IO.StringWriter writer = new System.IO.StringWriter();
-                // Only points whose GUID has an entry in ExeCode can be computed; a missing key
+                // Only points whose full name has an entry in ExeCode can be computed; a missing key
                 // throws and lands in the catch path below, which returns "0".
-                ExeCode[point.PointGuid].Transform(Getxmlread, null, writer);
+                ExeCode[TargetServiceDir + "." + point.PointName].Transform(Getxmlread, null, writer);
                 // The transform output must parse as a decimal, e.g. "12.5" gives 12.5; empty or
                 // non-numeric output throws and also ends in the catch path.
-                point.Val = Convert.ToDecimal(writer.GetStringBuilder().ToString());
+                decimal Val = Convert.ToDecimal(writer.GetStringBuilder().ToString());
                 try
                 {
                     // The setting is read on every call, so toggling AllPointValue takes effect
                     // without a restart; a failure here is logged but does not fail the
                     // calculation.
-                    if (ConfigurationAndConstant.String2Boolean(AppConfig.getAppSetting("AllPointValue")))
+                    if (Convert.ToBoolean(ConfigurationManager.AppSettings["AllPointValue"] ?? "false"))
                     {
-                        Allpointvalues.Add(point.PointCode + ":" + point.PointName + ":" + point.Val);
+                        Allpointvalues.Add(TargetServiceDir + ":" + point.PointName + ":" + Val);
                     }
                 }
                 catch (Exception exp)
                 {
-                    ConsoleLogManager.GeneralLogger.Error("计算" + point.PointCode + "来源" + point.CollPointCode + "值为：" + point.Val + "失败。异常：" + exp.Message);
+                    Console.WriteLine("计算" + TargetServiceDir + "来源" + point.PointName + "值为：" + Val + "失败。异常：" + exp.Message);
                 }
                 //返回计算得到的数据,如果获取数据为空，则取0
                 return writer.GetStringBuilder().ToString();
@@ -109,26 +125,26 @@ namespace Valvario.CalcBase
             catch (Exception exp)
             {
                 // Failures during the initial calculation pass are not logged.
-                if (!point.IsInitCalc)
+                if (!IsInitCalc)
                 {
-                    ConsoleLogManager.GeneralLogger.Error("计算" + point.From + "来源" + point.Point_Code + "失败。异常：" + exp.Message);
+                    Console.WriteLine("计算" + TargetServiceDir + "来源" + point.PointName + "失败。异常：" + exp.Message);
                 }
                 //返回0值
                 try
                 {
                     // With CalcRetry unset the limit is 0, so the first failure sets AllageTime to
-                    // 0 and only a later failure marks the point.
+                    // 0 and only a later failure marks the point (AllageTime is kept per output point).
                     int calcretry = 0;
-                    string calcRetry = AppConfig.getAppSetting("CalcRetry");
+                    string calcRetry = ConfigurationManager.AppSettings["CalcRetry"];
                     if (!String.IsNullOrEmpty(calcRetry))
                     {
                         calcretry = Convert.ToInt32(calcRetry);
                     }
                     // The first failure only stores the retry limit in AllageTime; the buffered
                     // point is marked only when AllageTime already equals that limit.
-                    if (point.AllageTime != calcretry)
+                    if (!AllageTime.ContainsKey(TargetServiceDir + "." + point.PointName) || AllageTime[TargetServiceDir + "." + point.PointName] != calcretry)
                     {
-                        point.AllageTime = calcretry;
+                        AllageTime[TargetServiceDir + "." + point.PointName] = calcretry;
                     }
                     else
                     {
@@ -140,9 +156,8 @@ namespace Valvario.CalcBase
                         // McbData is written back after changing its fields, so a copy held in the
                         // buffer is replaced rather than edited in place.
                         McbData sPoint = _DataBuffer[pointGuid];
-                        sPoint.BaseValue = -1;
-                        sPoint.Status = 1;
-                        sPoint.Type = (PointType)point.PointType;
+                        sPoint.PointValue = -1;
+                        sPoint.PointState = 1;
                         _DataBuffer[pointGuid] = sPoint;
                         return "0";
                      }
@@ -166,9 +181,14 @@ namespace Valvario.CalcBase
             this.Stop();
         }
 
-        internal void Stop()
+        public virtual void Stop()
         {
             isStop = true;
+            if (_timer != null)
+            {
+                _timer.Dispose();
+                _timer = null;
+            }
             // 动态计算点的写回，释放事件，及时释放内存
             if (OnSynchro != null)
             {
@@ -211,12 +231,17 @@ namespace Valvario.CalcBase
             ExeCode.Clear();
             try
             {
-                ClusterMemoryObjectCache.Instance.DisposeInstance();
+                if (Client != null)
+                {
+                    NetClient client = Client;
+                    Client = null;
+                    client.Close();
+                }
             }
             catch (Exception)
             {
             }
-            ConsoleLogManager.GeneralLogger.Info("释放资源" + writeServiceDirName);
+            Console.WriteLine("释放资源" + writeServiceDirName);
 
         }
 

@@ -31,7 +31,7 @@ namespace Valvario.Tests
         public ValvarioSystem(int basePort, Action<XmlDocument> editConfig = null)
         {
             BasePort = basePort;
-            string bin = Path.GetDirectoryName(typeof(ValvarioSystem).Assembly.Location);
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
             Folder = Path.Combine(Path.GetTempPath(), "valvario" + basePort + "-" + Guid.NewGuid().ToString("N"));
             nginxDir = Path.Combine(Folder, "nginx");
             Directory.CreateDirectory(Path.Combine(Folder, "Config"));
@@ -87,7 +87,7 @@ namespace Valvario.Tests
             {
                 string log = File.Exists(Path.Combine(Folder, "ddm.log")) ? File.ReadAllText(Path.Combine(Folder, "ddm.log")) : "";
                 Dispose();
-                throw new InvalidOperationException("Valvario DDM did not start: " + e.Message + "\n" + log, e);
+                throw new InvalidOperationException("Valvario DDM did not start: " + e.Message + (ddm != null && ddm.HasExited ? " (exit " + ddm.ExitCode + ")" : "") + "\n" + log, e);
             }
         }
 
@@ -101,10 +101,11 @@ namespace Valvario.Tests
             return client;
         }
 
-        static void Run(string file, string arguments)
+        void Run(string file, string arguments)
         {
             ProcessStartInfo start = new ProcessStartInfo(file, arguments);
             start.UseShellExecute = false;
+            start.EnvironmentVariables["VALVARIO_LISTEN"] = Listen;
             using (Process process = Process.Start(start))
             {
                 process.WaitForExit();

@@ -80,7 +80,7 @@ namespace Valvario.DataContract.FileData
                             Statistics.GetCorrelation(CompareData, this.HisData.ToArray(), ref a, ref R);
                             // CorrelValue is a percentage. For example, 85 requires a correlation
                             // R of at least 0.85.
-                            if (!((a == 0 && R == double.NaN) || R >= CorrelValue / 100f)) return false;
+                            if (!((a == 0 && double.IsNaN(R)) || R >= CorrelValue / 100f)) return false;
                             // For contrast the band check is optional. It only applies when both
                             // bounds are set and TopValue is above BottomValue.
                             if (TopValue != null && BottomValue != null && TopValue > BottomValue)
@@ -138,11 +138,6 @@ namespace Valvario.DataContract.FileData
                                 }
 
                                 if (CompareData[i] < CompareData[i - 1] && this.HisData[i] >= CompareData[i - 1])
-                                {
-                                    return false;
-                                }
-
-                                if (!(this.HisData[i] == CompareData[i - 1]))
                                 {
                                     return false;
                                 }

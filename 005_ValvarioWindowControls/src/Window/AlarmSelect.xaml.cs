@@ -37,14 +37,14 @@ namespace Valvario.Window.Controls.Window
             else
             {
                 // 不存在创建一个netclient
-                if (Valvario.Window.Controls.Window.RunSettings.Default.IsSaveLog)
+                if (RunSettings.Default.IsSaveLog)
                 {
                     proxyClient = NetClientManage.CreateNetClient(
-                      Valvario.Window.Controls.Window.RunSettings.Default.IpAddress,
-                      Valvario.Window.Controls.Window.RunSettings.Default.LogName,
-                      Valvario.Window.Controls.Window.RunSettings.Default.LogPassWord,
-                      (NetType)Enum.Parse(typeof(NetType), Valvario.Window.Controls.Window.RunSettings.Default.NetType)
-                      , Valvario.Window.Controls.Window.RunSettings.Default.Port);
+                      RunSettings.Default.IpAddress,
+                      RunSettings.Default.LogName,
+                      Login.UnprotectPassword(RunSettings.Default.LogPassWord),
+                      (NetType)Enum.Parse(typeof(NetType), RunSettings.Default.NetType)
+                      , RunSettings.Default.Port);
                 }
                 else
                 {
