@@ -12,6 +12,7 @@ using Valvario.Common;
 
 namespace Valvario.ClientTools
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// AssemblysList.xaml 的交互逻辑
     /// </summary>

@@ -7,6 +7,7 @@ using Valvario.Common;
 
 namespace Valvario.ClientTools
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// AttributeEdit.xaml 的交互逻辑
     /// </summary>

@@ -14,6 +14,7 @@ using MessageBox = System.Windows.MessageBox;
 
 namespace Valvario.ClientTools
 {
+    using Window = System.Windows.Window;
     /// <summary>
     ///     相对服务计算算法
     /// </summary>

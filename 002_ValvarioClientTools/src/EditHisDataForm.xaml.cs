@@ -7,6 +7,7 @@ using System.Windows;
 
 namespace Valvario.ClientTools
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// 历史数据编辑窗体
     /// </summary>

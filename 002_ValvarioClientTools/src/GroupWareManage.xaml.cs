@@ -15,6 +15,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 namespace Valvario.ClientTools
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// GroupWareManage.xaml 的交互逻辑
     /// </summary>

@@ -19,6 +19,7 @@ using System.Security.Cryptography;
 
 namespace Valvario.ClientTools
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// Interaction logic for HisDataForm.xaml
     /// </summary>

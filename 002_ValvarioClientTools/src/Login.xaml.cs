@@ -8,10 +8,10 @@ using System.ServiceModel.Channels;
 using Valvario.Client;
 using Valvario.ClientTools.Setting;
 using Valvario.Common;
-using Valvario.Client.Logic;
 
 namespace Valvario.ClientTools
 {
+    using Window = System.Windows.Window;
     public partial class Login : Window
     {
         /// <summary>
@@ -136,7 +136,7 @@ namespace Valvario.ClientTools
                 {
                     netClient = Valvario.Client.NetClient.CreateNet(this.iptext.Text, usernametext.Text,
                                                                 passwordtext.Password,
-                                                                NetType.NetHttp, false, this.textBoxPort.Text);
+                                                                NetType.Http, false, this.textBoxPort.Text);
                 }
                 // Open and IsRegister can throw; either handler below returns early and keeps this
                 // window open.

@@ -9,6 +9,7 @@ using System.Xml;
 
 namespace Valvario.ClientTools
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// MCBAttributeEdit.xaml 的交互逻辑
     /// </summary>

@@ -20,6 +20,7 @@ using Valvario.Compress;
 using Valvario.Client.McbService;
 namespace Valvario.ClientTools
 {
+    using Window = System.Windows.Window;
 	/// <summary>
 	/// Interaction logic for McbViewForm.xaml
 	/// </summary>

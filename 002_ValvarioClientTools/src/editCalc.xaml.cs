@@ -17,6 +17,7 @@ using System.Xml;
 
 namespace Valvario.ClientTools
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// editCalc.xaml 的交互逻辑
     /// </summary>

@@ -9,6 +9,7 @@ using System.Security;
 
 namespace Valvario.ClientTools
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// MainForm.xaml 的交互逻辑
     /// </summary>

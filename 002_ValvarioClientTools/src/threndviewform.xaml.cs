@@ -1,4 +1,3 @@
-using Valvario.Client.HisDataService;
 using Valvario.Client.McbService;
 using Valvario.Common;
 using Valvario.Compress;

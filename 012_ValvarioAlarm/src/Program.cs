@@ -191,7 +191,7 @@ namespace Valvario.Alarm
 
         static void Run()
         {
-            _serviceRealHost = _StartupInfo.OpenHost(typeof(Service), typeof(Valvario.DataContract.Service.IAlarmContract), "AlarmService/" + _StartupInfo.AddressServiceDir);
+            _serviceRealHost = _StartupInfo.OpenHost(new Service(), typeof(Valvario.DataContract.Service.IAlarmContract), "AlarmService/" + _StartupInfo.AddressServiceDir);
         }
 
         static void Stop()

@@ -237,11 +237,12 @@ namespace Valvario.CalcBase
                     Client = null;
                     client.Close();
                 }
+                // In a domain being unloaded the console is already closed.
+                Console.WriteLine("释放资源" + writeServiceDirName);
             }
             catch (Exception)
             {
             }
-            Console.WriteLine("释放资源" + writeServiceDirName);
 
         }
 

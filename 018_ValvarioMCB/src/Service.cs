@@ -73,7 +73,7 @@ namespace Valvario.MCB
                 foreach (PcmData p in PcmData.ReadAll(stream))
                     points[p.PointName] = NewPoint(p);
             }
-            sendTimer = new Timer(SendHis, null, mcbSendHisTimeSpace * 1000, Timeout.Infinite);
+            sendTimer = new Timer(SendHis, true, mcbSendHisTimeSpace * 1000, Timeout.Infinite);
         }
 
         internal static void Stop()
@@ -112,9 +112,9 @@ namespace Valvario.MCB
         /// <summary>
         /// Sends at most mcbSendMaxHisCount buffered rows to the HIS (AddNewRowStream, plain
         /// HisRowData.WriteAll records); rows leave the buffer once sent, and stay for the next round when
-        /// the HIS cannot be reached.
+        /// the HIS cannot be reached. From the timer (again = true) it then waits for its next round.
         /// </summary>
-        static void SendHis(object state)
+        static void SendHis(object again)
         {
             List<HisRowData> rows = new List<HisRowData>();
             lock (points)
@@ -133,7 +133,7 @@ namespace Valvario.MCB
                 }
             }
             catch { }
-            if (state != null) sendTimer.Change(mcbSendHisTimeSpace * 1000, Timeout.Infinite);
+            if (again != null) sendTimer.Change(mcbSendHisTimeSpace * 1000, Timeout.Infinite);
         }
 
         static Point NewPoint(PcmData info)

@@ -30,6 +30,8 @@ namespace Valvario.Tests
 
         public ValvarioSystem(int basePort, Action<XmlDocument> editConfig = null)
         {
+            // A run beside another one on this machine moves its ports by VALVARIO_TEST_PORT_OFFSET.
+            basePort += int.Parse(Environment.GetEnvironmentVariable("VALVARIO_TEST_PORT_OFFSET") ?? "0");
             BasePort = basePort;
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             Folder = Path.Combine(Path.GetTempPath(), "valvario" + basePort + "-" + Guid.NewGuid().ToString("N"));
@@ -40,6 +42,15 @@ namespace Valvario.Tests
                 string name = Path.GetFileName(file);
                 if (!name.StartsWith("xunit") && !name.StartsWith("Valvario.Tests") && !name.StartsWith("testhost"))
                     File.Copy(file, Path.Combine(Folder, name));
+            }
+            // The components' own NetClient (Valvario.Client section of their exe.config) dials this host's port.
+            foreach (string file in Directory.GetFiles(Folder, "Valvario.*.exe.config"))
+            {
+                XmlDocument client = new XmlDocument();
+                client.Load(file);
+                foreach (XmlElement node in client.SelectNodes("configuration/Valvario.Client/ServiceNode"))
+                    node.SetAttribute("Port", basePort.ToString());
+                client.Save(file);
             }
 
             XmlDocument doc = new XmlDocument();

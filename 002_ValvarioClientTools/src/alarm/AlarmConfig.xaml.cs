@@ -161,7 +161,7 @@ namespace Valvario.ClientTools.alarm
             }
             editAlarm win = new editAlarm(alarm, ServiceDirsCombox.Text);
             win.WindowStyle = WindowStyle.SingleBorderWindow;
-            win.Opentype = edittype.add;
+            win.Opentype = edittype.addnew;
             win.ShowInTaskbar = false;
             win.Owner = this;
             win.ShowDialog();

@@ -17,6 +17,7 @@ using Valvario.DataContract;
 
 namespace Valvario.ClientTools.alarm
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// editAlarm.xaml 的交互逻辑
     /// </summary>
@@ -560,17 +561,17 @@ namespace Valvario.ClientTools.alarm
                 bindingPointName.Text = workAlarm.PointName;
                 // Only the radio button for the stored method is checked. If none of the three
                 // matches, the radio buttons are left as they were.
-                if (workAlarm.CheckMethod == ArarmCheckMethod.对照法)
+                if (workAlarm.CheckMethod == ArarmCheckMethod.contrast)
                 {
                     contrastMethod.IsChecked = true;
                     return;
                 }
-                if (workAlarm.CheckMethod == ArarmCheckMethod.区间法)
+                if (workAlarm.CheckMethod == ArarmCheckMethod.area)
                 {
                     areaMethod.IsChecked = true;
                     return;
                 }
-                if (workAlarm.CheckMethod == ArarmCheckMethod.波动法)
+                if (workAlarm.CheckMethod == ArarmCheckMethod.popple)
                 {
                     poppleMethod.IsChecked = true;
                     return;
@@ -656,7 +657,7 @@ namespace Valvario.ClientTools.alarm
 
                 if (contrastMethod.IsChecked.Value)
                 {
-                    workAlarm.CheckMethod = ArarmCheckMethod.对照法;
+                    workAlarm.CheckMethod = ArarmCheckMethod.contrast;
                 }
                 else if (areaMethod.IsChecked.Value)
                 {
@@ -669,12 +670,12 @@ namespace Valvario.ClientTools.alarm
 
                     else
                     {
-                        workAlarm.CheckMethod = ArarmCheckMethod.区间法;
+                        workAlarm.CheckMethod = ArarmCheckMethod.area;
                     }
                 }
                 else if (poppleMethod.IsChecked.Value)
                 {
-                    workAlarm.CheckMethod = ArarmCheckMethod.波动法;
+                    workAlarm.CheckMethod = ArarmCheckMethod.popple;
                 }
                 if (float.TryParse(corlValue.Text, out fvalue))
                 {
@@ -690,7 +691,7 @@ namespace Valvario.ClientTools.alarm
                         MessageBox.Show("时间范围跨度大小必须大于设定检测步长" + workAlarm.Step + "秒.");
                         ivalue = workAlarm.Step;
                     }
-                    else if (workAlarm.CheckMethod == ArarmCheckMethod.对照法 || workAlarm.CheckMethod == ArarmCheckMethod.波动法)
+                    else if (workAlarm.CheckMethod == ArarmCheckMethod.contrast || workAlarm.CheckMethod == ArarmCheckMethod.popple)
                     {
                         if (ivalue < workAlarm.Step * 2)
                         {

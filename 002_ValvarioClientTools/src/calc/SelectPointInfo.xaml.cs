@@ -13,6 +13,7 @@ using Valvario.Compress;
 
 namespace Valvario.ClientTools.calc
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// SelectPointInfo.xaml 的交互逻辑
     /// </summary>

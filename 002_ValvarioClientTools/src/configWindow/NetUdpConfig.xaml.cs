@@ -6,6 +6,7 @@ using Valvario.Common;
 
 namespace Valvario.ClientTools.configWindow
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// Udp网络配置
     /// </summary>

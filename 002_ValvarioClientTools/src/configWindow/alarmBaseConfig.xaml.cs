@@ -7,6 +7,7 @@ using Valvario.Common;
 
 namespace Valvario.ClientTools.configWindow
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// alarmBaseConfig.xaml 的交互逻辑
     /// </summary>

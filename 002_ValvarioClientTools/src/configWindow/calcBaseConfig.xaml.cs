@@ -6,6 +6,8 @@ using Valvario.Common;
 
 namespace Valvario.ClientTools.configWindow
 {
+    using Window = System.Windows.Window;
+    using DDMConfig = Valvario.Common.ConfigWork.DDMConfig;
     /// <summary>
     /// calcBaseConfig.xaml 的交互逻辑
     /// </summary>

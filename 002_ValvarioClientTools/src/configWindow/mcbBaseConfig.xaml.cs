@@ -2,13 +2,11 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Valvario.Common;
-using Valvario.Common.Entity;
-using Valvario.Common.Entity.DDM;
-using Valvario.ClientTools.configWindow.baseConfig;
 using Valvario.Common.ConfigWork;
 using Valvario.Common.ConfigWork.DDMConfig;
 namespace Valvario.ClientTools.configWindow
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// mcbBaseConfig.xaml 的交互逻辑
     /// </summary>

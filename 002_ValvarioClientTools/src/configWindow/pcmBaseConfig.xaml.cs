@@ -6,6 +6,7 @@ using Valvario.Common;
 
 namespace Valvario.ClientTools.configWindow
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// pcmBaseConfig.xaml 的交互逻辑
     /// </summary>

@@ -8,6 +8,7 @@ using Valvario.Common.ConfigWork;
 
 namespace Valvario.ClientTools.configWindow
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// synBaseConfig.xaml 的交互逻辑
     /// </summary>

@@ -7,10 +7,10 @@ using System.Windows.Data;
 using System.Windows.Documents;
 using Valvario.DataContract.FileData;
 using Valvario.DataContract;
-using Valvario.Client.Contract;
 
 namespace Valvario.ClientTools.mcb
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// HisView.xaml 的交互逻辑
     /// </summary>

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 
 namespace Valvario.ClientTools.mcb
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// SettingStateColor.xaml 的交互逻辑
     /// </summary>

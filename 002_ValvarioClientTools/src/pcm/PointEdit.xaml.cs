@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using Valvario.DataContract;
-using WPFSamplesLib;
 using Valvario.DataContract.FileData;
 using Valvario.Common;
 

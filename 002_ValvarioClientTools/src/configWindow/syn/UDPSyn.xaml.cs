@@ -8,9 +8,6 @@ using Valvario.Common;
 using Valvario.Common.ConfigWork;
 using Valvario.Common.ConfigWork.DDMConfig;
 using System.Windows.Forms;
-using Valvario.Common.EnumType;
-using WPFSamplesLib;
-using WPFSamplesLib.Controls;
 using System.Windows.Shell;
 using System.ServiceModel;
 

@@ -7,6 +7,7 @@ using System.Windows;
 
 namespace Valvario.ClientTools.configWindow.syn
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// ValvarioSyn.xaml 的交互逻辑
     /// </summary>

@@ -9,6 +9,7 @@ using Valvario.Common.ConfigWork.DDMConfig;
 
 namespace Valvario.ClientTools.configWindow.syn
 {
+    using Window = System.Windows.Window;
     /// <summary>
     /// WebPageSyn.xaml 的交互逻辑
     /// </summary>
