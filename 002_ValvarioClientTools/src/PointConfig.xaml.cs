@@ -537,7 +537,7 @@ namespace Valvario.ClientTools
             }
             System.Windows.Forms.SaveFileDialog fd = new System.Windows.Forms.SaveFileDialog();
             fd.Filter = "文本文件.txt|*.txt|数据格式文件.xml|*.xml";
-            if (fd.ShowDialog() == DialogResult.OK)
+            if (fd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 string fileName = fd.FileName;
                 IList points = null;

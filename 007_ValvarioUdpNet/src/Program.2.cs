@@ -50,6 +50,21 @@ namespace Valvario.UdpNet
 		}
 
 		/// <summary>
+		/// Logs the NetClient out; its finalizer then has no DDM call left to make while the process ends.
+		/// </summary>
+		private static void CloseNet()
+		{
+			lock (ReceiveBuffer)
+			{
+				if (Net != null)
+				{
+					Net.Close();
+					GC.SuppressFinalize(Net);
+				}
+			}
+		}
+
+		/// <summary>
 		/// Writes the buffered values, at most OnlySubmitMaxCount per call, to the MCB of
 		/// {localHost serviceName}.{ServiceDirName} through NetClient (app.config section
 		/// Valvario.Client); what cannot be written stays buffered for the next datagram.

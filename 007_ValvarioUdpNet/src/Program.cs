@@ -56,6 +56,7 @@ namespace Valvario.UdpNet
 						// Blocks the main thread so the process stays alive while callbacks run;
 						// pressing Enter returns from Main.
 						Console.ReadLine();
+						CloseNet();
 					}
 				}
 			}

@@ -105,19 +105,23 @@ namespace Valvario.Syn
 
         /// <summary>
         /// One period: GetSynchroData, then OnSynchro hands the data to the item's delivery; a failure
-        /// is logged and the next period tries again.
+        /// is logged and the next period tries again. The periods of all items run one at a time, as
+        /// NetClient reads its proxy table outside its lock.
         /// </summary>
         private void Synchro(object sender, ElapsedEventArgs e)
         {
             try
             {
-                List<McbData> data = GetSynchroData(); Console.WriteLine("DBG " + GetType().Name + " " + data.Count + " tx=" + (System.Transactions.Transaction.Current != null));
-                if (OnSynchro != null)
-                    OnSynchro(this, new SynchroEventArgs() { DataBody = data });
+                lock (typeof(BaseSynchro))
+                {
+                    List<McbData> data = GetSynchroData();
+                    if (OnSynchro != null)
+                        OnSynchro(this, new SynchroEventArgs() { DataBody = data });
+                }
             }
             catch (Exception er)
             {
-                LogEvents.writeSysLog(BaseConfig.ServiceName, "synchro " + BaseConfig.ServiceDirName + ": " + er);
+                LogEvents.writeSysLog(BaseConfig.ServiceName, "synchro " + BaseConfig.ServiceDirName + ": " + er.Message);
             }
             lock (this)
             {
@@ -146,6 +150,21 @@ namespace Valvario.Syn
                         _net = net;
                     }
                     return _net;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Logs the NetClient out; its finalizer then has no DDM call left to make while the process ends.
+        /// </summary>
+        internal static void CloseNet()
+        {
+            lock (typeof(BaseSynchro))
+            {
+                if (_net != null)
+                {
+                    _net.Close();
+                    GC.SuppressFinalize(_net);
                 }
             }
         }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Transactions;
 using Valvario.Common.ConfigWork;
 using System.Data.OracleClient;
 using Valvario.DataContract.FileData;
@@ -60,9 +61,16 @@ namespace Valvario.Syn
         /// Inserts one row per point into tableName through the ADO.NET provider providerName names
         /// (DbProviderFactories, registered in the app.config): columns and McbData fields from the
         /// dataFormat pairs {Field=>Column},..., the values as parameters; unless IsAppend is "true"
-        /// the table's rows are deleted first (the table holds the latest values), in one transaction.
+        /// the table's rows are deleted first (the table holds the latest values), in one transaction
+        /// of its own (not the ambient one Mono's WCF client leaves on the thread).
         /// </summary>
         private void WriteTable(object sender, SynchroEventArgs e)
+        {
+            using (new TransactionScope(TransactionScopeOption.Suppress))
+                WriteRows(e.DataBody);
+        }
+
+        private void WriteRows(List<McbData> data)
         {
             Match[] map = Regex.Matches(_onlydatasource.dataFormat.Text, @"\{(?<Source>(\w+\.)*\w+)=\>(?<Target>(\w+\.)*\w+)\}").Cast<Match>().ToArray();
             using (DbConnection connection = DbProviderFactories.GetFactory(_onlydatasource.providerName).CreateConnection())
@@ -80,7 +88,7 @@ namespace Valvario.Syn
                     }
                     command.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2})", _onlydatasource.tableName,
                         string.Join(",", map.Select(m => m.Groups["Target"].Value)), string.Join(",", map.Select((m, i) => "@p" + i)));
-                    foreach (McbData d in e.DataBody)
+                    foreach (McbData d in data)
                     {
                         command.Parameters.Clear();
                         for (int i = 0; i < map.Length; i++)

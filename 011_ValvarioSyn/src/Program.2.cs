@@ -189,6 +189,7 @@ namespace Valvario.Syn
         {
             foreach (ISynchroContract item in synchroServices)
                 item.Stop();
+            BaseSynchro.CloseNet();
         }
 
         /// <summary>

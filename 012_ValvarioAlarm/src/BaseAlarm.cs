@@ -58,8 +58,8 @@ namespace Valvario.Alarm
         static object _netLock = new object();
 
         /// <summary>
-        /// The client of the DDM named in this exe's Valvario.Client config section, opened on first
-        /// use; a failed cycle drops it, so the next cycle logs in again.
+        /// The client of the DDM named in this exe's Valvario.Client config section, opened (logged
+        /// in) on first use; until that succeeds every cycle tries again.
         /// </summary>
         static NetClient GetNetClient()
         {
@@ -69,7 +69,15 @@ namespace Valvario.Alarm
                 {
                     ServiceNode node = ValvarioNetConfigSection.GetServiceNode;
                     NetClient client = NetClient.CreateNet(node.DDMIPAddress, node.UserName, node.PassWord, node.NetType, node.IsBuffer, node.Port);
-                    client.Open();
+                    try
+                    {
+                        client.Open();
+                    }
+                    catch
+                    {
+                        GC.SuppressFinalize(client);//未登录：析构时不再访问网络
+                        throw;
+                    }
                     _netClient = client;
                 }
                 return _netClient;
@@ -92,6 +100,12 @@ namespace Valvario.Alarm
             {
                 _timer.Enabled = false;
                 _timer.Dispose();
+            }
+            lock (_netLock)
+            {
+                if (_netClient != null)
+                    _netClient.Close();
+                _netClient = null;
             }
         }
 
@@ -117,7 +131,6 @@ namespace Valvario.Alarm
                 }
                 catch (Exception ex)
                 {
-                    _netClient = null;
                     Console.WriteLine("Alarm {0}: {1}", pInterval, ex.Message);
                     return;
                 }

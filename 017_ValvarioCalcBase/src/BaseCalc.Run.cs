@@ -144,6 +144,8 @@ namespace Valvario.CalcBase
                 {
                     ServiceNode node = ValvarioNetConfigSection.GetServiceNode;
                     NetClient client = NetClient.CreateNet(node.DDMIPAddress, node.UserName, node.PassWord, node.NetType, node.IsBuffer, node.Port);
+                    // ~NetClient logs out over the network, which blocks when it runs while the domain unloads.
+                    GC.SuppressFinalize(client);
                     client.Open();
                     Client = client;
                 }

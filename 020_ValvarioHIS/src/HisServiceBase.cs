@@ -36,7 +36,7 @@ namespace Valvario.HIS
                 if (int.TryParse(Path.GetFileNameWithoutExtension(path), out n)) fileName = Math.Max(fileName, n);
             }
             using (FileStream index = new FileStream(IndexPath, FileMode.OpenOrCreate))
-                first = new Dictionary<string, PcwData>();
+                first = PcwData.ReadAll(index);
             foreach (PcwData point in first.Values)
             {
                 PcwData block = point;

@@ -189,7 +189,7 @@ namespace Valvario.HIS
 
         static void Run()
         {
-            _serviceHisHost = _StartupInfo.OpenHost(typeof(Service), typeof(Valvario.DataContract.Service.IHistoryContract), "HistoryService/" + _StartupInfo.AddressServiceDir);
+            _serviceHisHost = _StartupInfo.OpenHost(new Service(), typeof(Valvario.DataContract.Service.IHistoryContract), "HistoryService/" + _StartupInfo.AddressServiceDir);
         }
 
         static void Stop()

@@ -93,7 +93,7 @@ namespace System.Messaging
             char[] name = path.ToLowerInvariant().ToCharArray();
             for (int i = 0; i < name.Length; i++)
                 if (!char.IsLetterOrDigit(name[i]) && name[i] != '.' && name[i] != '-') name[i] = '_';
-            return IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MSMQ", new string(name));
+            return IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MSMQ", new string(name).TrimStart('.', '_'));
         }
     }
 }
