@@ -69,15 +69,7 @@ namespace Valvario.Alarm
                 {
                     ServiceNode node = ValvarioNetConfigSection.GetServiceNode;
                     NetClient client = NetClient.CreateNet(node.DDMIPAddress, node.UserName, node.PassWord, node.NetType, node.IsBuffer, node.Port);
-                    try
-                    {
-                        client.Open();
-                    }
-                    catch
-                    {
-                        GC.SuppressFinalize(client);//未登录：析构时不再访问网络
-                        throw;
-                    }
+                    client.Open();
                     _netClient = client;
                 }
                 return _netClient;

@@ -10,16 +10,16 @@ using Xunit;
 namespace Valvario.Tests
 {
     /// <summary>
-    /// One host for the Syn and UdpNet tests (ports 27000-27999, UdpNet 28000): D1 and D2 with PCM
-    /// and MCB (S1.D1.A = 1, S1.D1.B = 5, S1.D2.B, S1.D1.U1, S1.D1.U2); D1's Syn (a FILE, an RTDBS
-    /// and a DBMS item, 1 s) and UdpNet started through the DDM once their app.config names the
-    /// host's port. The DBMS item writes to a new table of the PostgreSQL database valvario
-    /// (role valvario/valvario on 127.0.0.1:5432, which .ci/run starts).
+    /// One host for the Syn and UdpNet tests (ports 27000-27999, UdpNet base + 1000): D1 and D2 with
+    /// PCM and MCB (S1.D1.A = 1, S1.D1.B = 5, S1.D2.B, S1.D1.U1, S1.D1.U2), D1's Syn (a FILE, an
+    /// RTDBS and a DBMS item, 1 s) and UdpNet, all started by the DDM (auto). The DBMS item writes
+    /// to a new table of the PostgreSQL database valvario (role valvario/valvario on
+    /// 127.0.0.1:5432, which .ci/run starts).
     /// </summary>
     public sealed class SynHost : IDisposable
     {
         public const string Database = "Host=127.0.0.1;Username=valvario;Password=valvario;Database=valvario";
-        public const int UdpPort = 28000;
+        public int UdpPort;
         public readonly string Files = Path.Combine(Path.GetTempPath(), "valvario-syn-" + Guid.NewGuid().ToString("N"));
         public readonly string Table = "syn_" + Guid.NewGuid().ToString("N");
         public readonly ValvarioSystem System;
@@ -30,9 +30,12 @@ namespace Valvario.Tests
             Query("CREATE TABLE " + Table + " (name varchar(15), value double precision)");
             System = new ValvarioSystem(27000, doc =>
             {
-                foreach (XmlAttribute activation in doc.SelectNodes("//valvario.DHIS/@activation|//valvario.Algorithm/@activation|//valvario.Alarm/@activation|//synchro/@activation|//valvario.Udp/@activation"))
+                foreach (XmlAttribute activation in doc.SelectNodes("//valvario.DHIS/@activation|//valvario.Algorithm/@activation|//valvario.Alarm/@activation|//valvario.Udp/@activation"))
                     activation.Value = "handiwork";
-                ((XmlElement)doc.SelectSingleNode("//directory[@name='D1']/valvario.Udp")).SetAttribute("Port", UdpPort.ToString());
+                UdpPort = int.Parse(((XmlElement)doc.SelectSingleNode("valvario.DDM/localHost")).GetAttribute("HttpPort")) + 1000;
+                XmlElement udp = (XmlElement)doc.SelectSingleNode("//directory[@name='D1']/valvario.Udp");
+                udp.SetAttribute("activation", "auto");
+                udp.SetAttribute("Port", UdpPort.ToString());
                 doc.SelectSingleNode("//directory[@name='D1']//synchro").InnerXml =
                     "<FileItems><File synchroSpace=\"1\" activation=\"auto\" strategy=\"Cycle\" writedirectory=\"" + Files + "\" partition=\";\">" +
                     "<dataFormat>PointName,PointValue</dataFormat><synchroRule><rule RuleShape=\"ComprisePointName\">A</rule></synchroRule></File></FileItems>" +
@@ -47,13 +50,6 @@ namespace Valvario.Tests
                 Client.AddNewPoint(name, name, "m");
             Client.SetRealData("S1.D1.A", 1);
             Client.SetRealData("S1.D1.B", 5);
-            foreach (string config in new[] { "Valvario.Syn.exe.config", "Valvario.UdpNet.exe.config" })
-            {
-                string path = Path.Combine(System.Folder, config);
-                File.WriteAllText(path, File.ReadAllText(path).Replace("Port=\"7788\"", "Port=\"" + System.BasePort + "\""));
-            }
-            Client.RunServiceGroupWare("S1", "D1.Syn");
-            Client.RunServiceGroupWare("S1", "D1.Udp");
         }
 
         public static object Query(string sql)

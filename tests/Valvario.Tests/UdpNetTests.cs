@@ -9,7 +9,7 @@ using Xunit;
 namespace Valvario.Tests
 {
     /// <summary>
-    /// Valvario.UdpNet.exe D1 28000, started by the DDM of the Syn host, fed datagrams of McbData
+    /// Valvario.UdpNet.exe D1 {port}, started by the DDM of the Syn host, fed datagrams of McbData
     /// network records as the Syn UDP item sends them.
     /// </summary>
     [Collection("Syn")]
@@ -23,12 +23,12 @@ namespace Valvario.Tests
         }
 
         /// <summary>Sends one datagram of the values (time now); again on each poll, as UdpNet may still be starting.</summary>
-        static void Send(params McbData[] values)
+        void Send(params McbData[] values)
         {
             MemoryStream datagram = new MemoryStream();
             McbData.WriteNetWorkAll(datagram, values);
             using (UdpClient client = new UdpClient())
-                client.Send(datagram.ToArray(), (int)datagram.Length, "127.0.0.1", SynHost.UdpPort);
+                client.Send(datagram.ToArray(), (int)datagram.Length, "127.0.0.1", host.UdpPort);
         }
 
         static McbData Value(string name, double value)
@@ -66,7 +66,7 @@ namespace Valvario.Tests
         [Fact]
         public void WrongArgumentCountStartsNothing()
         {
-            ProcessStartInfo start = new ProcessStartInfo("mono", "Valvario.UdpNet.exe D1 28001 extra");
+            ProcessStartInfo start = new ProcessStartInfo("mono", "Valvario.UdpNet.exe D1 " + (host.UdpPort + 1) + " extra");
             start.UseShellExecute = false;
             start.RedirectStandardInput = true;
             start.WorkingDirectory = host.System.Folder;
