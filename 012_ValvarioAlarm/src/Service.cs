@@ -52,8 +52,9 @@ namespace Valvario.Alarm
             if (Directory.Exists(BaseConfig.BaseDir))
             {
                 Directory.CreateDirectory(BaseConfig.BaseDir);
-                // Watches BaseDir so that newly created items can be picked up as new schemes.
-                watcherAlarmFileDir = new FileSystemWatcher(BaseConfig.BaseDir);
+                // Watches BaseDir so that newly created items can be picked up as new schemes (with the
+                // system separator: MONO_IOMAP does not map the watcher's path).
+                watcherAlarmFileDir = new FileSystemWatcher(BaseConfig.BaseDir.Replace('\\', Path.DirectorySeparatorChar));
                 watcherAlarmFileDir.Created += new System.IO.FileSystemEventHandler(watcherAlarmFileDir_Created);
                 watcherAlarmFileDir.EnableRaisingEvents = true;
             }

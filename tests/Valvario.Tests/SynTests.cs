@@ -46,6 +46,18 @@ namespace Valvario.Tests
                     "<MSMQItems /><UDPItems /><WebPageItems />";
             });
             Client = System.Client();
+            foreach (string dir in new[] { "S1.D1.", "S1.D2." })
+                Wait(() =>
+                {
+                    try
+                    {
+                        return !Client.Contains(dir + "A") || true;
+                    }
+                    catch (Exception)
+                    {
+                        return false; // the MCB is still starting
+                    }
+                });
             foreach (string name in new[] { "S1.D1.A", "S1.D1.B", "S1.D2.B", "S1.D1.U1", "S1.D1.U2" })
                 Client.AddNewPoint(name, name, "m");
             Client.SetRealData("S1.D1.A", 1);
