@@ -54,16 +54,15 @@ namespace Valvario.MCB
             his = () => Factory<HisService.IHistoryContract>(dhis.NetType, address, dhis.Port, "HistoryService/" + dhis.directoryName.Text);
             hisServicePath = string.Format("{0}.{1}", dhis.serviceName.Text, dhis.directoryName.Text);
             Stream stream = null;
-            // The DDM starts the PCM just before the MCB: give it ten seconds to come up.
+            // The DDM starts the PCM just before the MCB: give it thirty seconds to come up.
             for (int i = 0; stream == null; i++)
             {
                 try
                 {
                     Use(pcm, c => stream = BaseConfig.ReadNetStreamToMemory(c.GetAllPointStream(pcfg.serviceName.Text, pcfg.directoryName.Text), false));
                 }
-                catch (CommunicationException)
+                catch (Exception) when (i < 30)
                 {
-                    if (i == 10) throw;
                     Thread.Sleep(1000);
                 }
             }

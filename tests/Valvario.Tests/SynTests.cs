@@ -45,23 +45,33 @@ namespace Valvario.Tests
                     "<dataFormat>{PointName=&gt;name},{PointValue=&gt;value}</dataFormat><synchroRule><rule RuleShape=\"RegexPointName\">\\.B$</rule></synchroRule></dataSource></RDBMSItems>" +
                     "<MSMQItems /><UDPItems /><WebPageItems />";
             });
-            Client = System.Client();
-            foreach (string dir in new[] { "S1.D1.", "S1.D2." })
-                Wait(() =>
-                {
-                    try
+            try
+            {
+                Client = System.Client();
+                foreach (string dir in new[] { "S1.D1.", "S1.D2." })
+                    Wait(() =>
                     {
-                        return !Client.Contains(dir + "A") || true;
-                    }
-                    catch (Exception)
-                    {
-                        return false; // the MCB is still starting
-                    }
-                });
-            foreach (string name in new[] { "S1.D1.A", "S1.D1.B", "S1.D2.B", "S1.D1.U1", "S1.D1.U2" })
-                Client.AddNewPoint(name, name, "m");
-            Client.SetRealData("S1.D1.A", 1);
-            Client.SetRealData("S1.D1.B", 5);
+                        try
+                        {
+                            Client.Contains(dir + "A");
+                            return true;
+                        }
+                        catch (Exception)
+                        {
+                            return false; // the MCB is still starting
+                        }
+                    });
+                foreach (string name in new[] { "S1.D1.A", "S1.D1.B", "S1.D2.B", "S1.D1.U1", "S1.D1.U2" })
+                    Client.AddNewPoint(name, name, "m");
+                Client.SetRealData("S1.D1.A", 1);
+                Client.SetRealData("S1.D1.B", 5);
+            }
+            catch
+            {
+                System.Dispose();
+                Query("DROP TABLE " + Table);
+                throw;
+            }
         }
 
         public static object Query(string sql)
