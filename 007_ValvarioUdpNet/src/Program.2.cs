@@ -28,9 +28,9 @@ namespace Valvario.UdpNet
 
 		/// <summary>
 		/// One datagram = McbData network records as the Syn UDP item (011) sends them: 27 bytes each,
-		/// the full point name ("Service.Dir.Point") UTF-8 zero-padded to 15 bytes, int time, double value.
-		/// A value older than the point's last written time (PointTimeBuffer) is dropped; the rest are
-		/// buffered per point and written to the directory's MCB.
+		/// the point name ("Service.Dir.Point" or "Point") UTF-8 zero-padded to 15 bytes, int time,
+		/// double value. A value older than the point's last written time (PointTimeBuffer) is dropped;
+		/// the rest are buffered per point and written to the directory's MCB.
 		/// </summary>
 		private static void ReceiveCallback(IAsyncResult ar)
 		{
@@ -67,7 +67,8 @@ namespace Valvario.UdpNet
 		/// <summary>
 		/// Writes the buffered values, at most OnlySubmitMaxCount per call, to the MCB of
 		/// {localHost serviceName}.{ServiceDirName} through NetClient (app.config section
-		/// Valvario.Client); what cannot be written stays buffered for the next datagram.
+		/// Valvario.Client), each to the point of that directory its name's last part names; what
+		/// cannot be written stays buffered for the next datagram.
 		/// </summary>
 		private static void Submit()
 		{
@@ -86,7 +87,7 @@ namespace Valvario.UdpNet
 				while (ReceiveBuffer.Count > 0)
 				{
 					McbData[] values = ReceiveBuffer.Values.Take(OnlySubmitMaxCount).ToArray();
-					Net.SetRealDataCollect(values, TargetServiceDir);
+					Net.SetRealDataCollect(values.Select(d => new McbData() { PointName = TargetServiceDir + "." + d.PointName.Substring(d.PointName.LastIndexOf('.') + 1), PointTime = d.PointTime, PointValue = d.PointValue }).ToArray(), TargetServiceDir);
 					foreach (McbData data in values)
 					{
 						ReceiveBuffer.Remove(data.PointName);

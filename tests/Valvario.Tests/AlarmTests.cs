@@ -33,6 +33,8 @@ namespace Valvario.Tests
                 foreach (XmlElement part in doc.SelectNodes("//directory[@name='D1']/valvario.PCFG|//directory[@name='D1']/valvario.RTDBS"))
                     part.SetAttribute("activation", "auto");
             });
+            try
+            {
             Client = System.Client();
             foreach (string name in new[] { "S1.D1.High", "S1.D1.Low", "S1.D1.Over" })
                 Client.AddNewPoint(name, name, "m");
@@ -52,6 +54,12 @@ namespace Valvario.Tests
                 }
             }), "Alarm service did not answer");
             Alarm = Client.GetAlarmClient("S1", "D1");
+            }
+            catch (Exception)
+            {
+                System.Dispose();
+                throw;
+            }
         }
 
         /// <summary>True as soon as condition holds, false after 30 s.</summary>

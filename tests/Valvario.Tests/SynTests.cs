@@ -74,9 +74,13 @@ namespace Valvario.Tests
             }
         }
 
+        /// <summary>
+        /// Runs sql on a connection of its own: NetClient's WCF calls (Mono) leave an ambient
+        /// transaction on the thread, whose snapshot would hide the rows Syn commits.
+        /// </summary>
         public static object Query(string sql)
         {
-            using (NpgsqlConnection connection = new NpgsqlConnection(Database))
+            using (NpgsqlConnection connection = new NpgsqlConnection(Database + ";Enlist=false"))
             {
                 connection.Open();
                 using (NpgsqlCommand command = new NpgsqlCommand(sql, connection))

@@ -6,6 +6,9 @@ using System.Threading;
 using System.Xml;
 using Valvario.Client;
 
+// Each test class starts a whole host (nginx, DDM and its components): one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Valvario.Tests
 {
     /// <summary>
@@ -93,6 +96,12 @@ namespace Valvario.Tests
                     {
                     }
                 }
+                // Then until each server component set to auto listens on its port.
+                string[,] kinds = { { "valvario.PCFG", "PCollService" }, { "valvario.RTDBS", "RealService" }, { "valvario.DHIS", "HistoryService" }, { "valvario.Algorithm", "CalcService" }, { "valvario.Alarm", "AlarmService" } };
+                foreach (XmlElement directory in doc.SelectNodes("valvario.DDM/localHost/directorys/directory"))
+                    for (int k = 0; k < kinds.GetLength(0); k++)
+                        if (((XmlElement)directory.SelectSingleNode(kinds[k, 0])).GetAttribute("activation") == "auto")
+                            WaitListening(basePort + 10 + 2 * paths.IndexOf(kinds[k, 1] + "/" + directory.GetAttribute("name")));
             }
             catch (Exception e)
             {
@@ -110,6 +119,21 @@ namespace Valvario.Tests
             NetClient client = NetClient.CreateNet("127.0.0.1", UserName, PassWord, NetType.Http, false, BasePort.ToString());
             client.Open();
             return client;
+        }
+
+        void WaitListening(int port)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(60); ; Thread.Sleep(500))
+            {
+                try
+                {
+                    new System.Net.Sockets.TcpClient("127.0.0.1", port).Close();
+                    return;
+                }
+                catch (System.Net.Sockets.SocketException) when (DateTime.Now < end && !ddm.HasExited)
+                {
+                }
+            }
         }
 
         void Run(string file, string arguments)
