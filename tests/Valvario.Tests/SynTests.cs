@@ -48,19 +48,6 @@ namespace Valvario.Tests
             try
             {
                 Client = System.Client();
-                foreach (string dir in new[] { "S1.D1.", "S1.D2." })
-                    Wait(() =>
-                    {
-                        try
-                        {
-                            Client.Contains(dir + "A");
-                            return true;
-                        }
-                        catch (Exception)
-                        {
-                            return false; // the MCB is still starting
-                        }
-                    });
                 foreach (string name in new[] { "S1.D1.A", "S1.D1.B", "S1.D2.B", "S1.D1.U1", "S1.D1.U2" })
                     Client.AddNewPoint(name, name, "m");
                 Client.SetRealData("S1.D1.A", 1);
