@@ -278,11 +278,6 @@ namespace Valvario.Window.Controls
         }
 
         public event EventHandler DataChange;
-
-        protected void OnDataChange()
-        {
-            if (DataChange != null) DataChange(this, EventArgs.Empty);
-        }
         #endregion
 
         #region 画刷与文本体

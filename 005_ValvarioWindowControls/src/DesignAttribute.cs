@@ -3,7 +3,7 @@ using System;
 namespace Valvario.Window.Controls
 {
     /// <summary>
-    /// 标记可放入工具箱的控件：显示名、创建用的类型名（"类型,程序集"）、分组，以及可选的默认宽高。
+    /// 标记可放入工具箱的控件：显示名与创建用的类型名（"类型,程序集"）；分组与默认宽高只随写不读。
     /// </summary>
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
     public class DesignAttribute : Attribute
@@ -12,24 +12,15 @@ namespace Valvario.Window.Controls
         {
             Name = name;
             TypeName = typeName;
-            Group = group;
         }
 
         public DesignAttribute(string name, string typeName, string group, double width, double height)
             : this(name, typeName, group)
         {
-            Width = width;
-            Height = height;
         }
 
         public string Name { get; private set; }
 
         public string TypeName { get; private set; }
-
-        public string Group { get; private set; }
-
-        public double Width { get; private set; }
-
-        public double Height { get; private set; }
     }
 }

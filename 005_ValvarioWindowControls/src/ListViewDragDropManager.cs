@@ -8,7 +8,7 @@ namespace Valvario.Window.Controls
 {
     /// <summary>
     /// 在 ListView 内拖动项目以调整次序。ItemsSource 须为 ObservableCollection&lt;ItemType&gt;。
-    /// 放下时若有 ProcessDrop 的处理者则交给它，否则把项目移到放下处。
+    /// 放下时由 ProcessDrop 的处理者调整次序。
     /// </summary>
     public class ListViewDragDropManager<ItemType> where ItemType : class
     {
@@ -83,12 +83,6 @@ namespace Valvario.Window.Controls
                 ProcessDropEventArgs<ItemType> args = new ProcessDropEventArgs<ItemType>(items, item, oldIndex, newIndex, e.AllowedEffects);
                 ProcessDrop(this, args);
                 e.Effects = args.Effects;
-            }
-            else
-            {
-                if (oldIndex < 0) items.Insert(newIndex, item);
-                else items.Move(oldIndex, newIndex);
-                e.Effects = DragDropEffects.Move;
             }
         }
 

@@ -5,8 +5,8 @@ using System.Windows;
 namespace Valvario.Window.Controls
 {
     /// <summary>
-    /// Event data for a drag-and-drop reorder within an ObservableCollection. Everything except
-    /// Effects is fixed at construction.
+    /// Event data for a drag-and-drop reorder within an ObservableCollection. Only this assembly
+    /// can create it, and everything except Effects is fixed at construction.
     /// </summary>
     public class ProcessDropEventArgs<ItemType> : EventArgs where ItemType : class
     {
@@ -19,7 +19,7 @@ namespace Valvario.Window.Controls
         /// Starts as None until a handler sets the resulting effect.
         /// </summary>
         private DragDropEffects effects = DragDropEffects.None;
-        public ProcessDropEventArgs(ObservableCollection<ItemType> itemsSource, ItemType dataItem, int oldIndex, int newIndex, DragDropEffects allowedEffects)
+        internal ProcessDropEventArgs(ObservableCollection<ItemType> itemsSource, ItemType dataItem, int oldIndex, int newIndex, DragDropEffects allowedEffects)
         {
             this.itemsSource = itemsSource;
             this.dataItem = dataItem;

@@ -36,7 +36,6 @@ namespace Valvario.Window.Controls
         internal static OPResult Init(string path)
         {
             IsInit = false;
-            if (!File.Exists(path)) return OPResult.IS_NOLICENCE;
             byte[] enlicence = File.ReadAllBytes(path);
             byte[] machinecode = new byte[MAXBYTES];
             byte[] licence = new byte[MAXBYTES];

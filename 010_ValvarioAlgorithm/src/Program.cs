@@ -36,11 +36,6 @@ namespace Valvario.Algorithm
 
         static StartupInfo _StartupInfo = new StartupInfo();
 
-        /// <summary>
-        /// The Service made at start: it runs the calculations and holds the folder watchers.
-        /// </summary>
-        static Service _Service;
-
         static bool HandlerRoutine(int CtrlType)
         {
             switch (CtrlType)
@@ -61,8 +56,7 @@ namespace Valvario.Algorithm
         /// </summary>
         static void Run()
         {
-            _Service = new Service();
-            _serviceRealHost = _StartupInfo.OpenHost(typeof(Service), typeof(IAigorithmContract), "CalcService/" + _StartupInfo.AddressServiceDir);
+            _serviceRealHost = _StartupInfo.OpenHost(new Service(), typeof(IAigorithmContract), "CalcService/" + _StartupInfo.AddressServiceDir);
         }
 
         static void Stop()

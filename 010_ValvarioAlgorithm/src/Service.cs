@@ -55,13 +55,8 @@ namespace Valvario.Algorithm
 
         public Service()
         {
-            // The field is static and set by the first construction, which Program.Run makes so the
-            // calculations start with the process (WCF on Mono makes its single instance only at the
-            // first call); that instance serves with the running engine.
-            if (CalcDomain != null)
-            {
-                return;
-            }
+            // The field is static and is replaced on every construction.
+            // InstanceContextMode.Single keeps it to one instance per host.
             CalcDomain = new DomainManage(BaseConfig.BaseDir);//注意，是静态变量。
 
             #region alarm file alarmFileDir

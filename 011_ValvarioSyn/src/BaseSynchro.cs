@@ -75,12 +75,13 @@ namespace Valvario.Syn
 
         /// <summary>
         /// Starts the period timer (synchroSpace seconds) when the item's activation is auto
-        /// (StartupType); handiwork and forbid items stay idle.
+        /// (StartupType) or "true" (as ClientTools' synchro windows write it); other items stay idle.
         /// </summary>
         public virtual void Start()
         {
             StartupType type;
-            if (!Enum.TryParse(_processContext.GetAttribute("activation"), out type) || type != StartupType.auto)
+            string activation = _processContext.GetAttribute("activation");
+            if (activation != "true" && (!Enum.TryParse(activation, out type) || type != StartupType.auto))
                 return;
             lock (this)
             {

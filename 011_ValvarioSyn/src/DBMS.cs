@@ -29,8 +29,7 @@ namespace Valvario.Syn
         #region 解决方案中的类的配置
 
         /// <summary>
-        /// A getter-only auto-property with no initializer, so rules stays null unless set in this
-        /// class.
+        /// The rule entries of the item's synchroRule.
         /// </summary>
         protected override BaseElement[] rules { get { return _onlydatasource.synchroRule.Items.ToArray(); } }
 

@@ -52,6 +52,7 @@ namespace Valvario.Syn
         /// Appends one line per point (the dataFormat fields joined by partition) to
         /// writedirectory/{dir}_{period}.txt; the strategy (SynchroFileStrategy name, else Cycle) sets
         /// the period: Cycle a new file each write, Hour/Day/Week/Month/Year one file per period.
+        /// ClientTools writes "create" (= Cycle) or "append": every write to writedirectory/{dir}.txt.
         /// </summary>
         private void WriteFile(object sender, SynchroEventArgs e)
         {
@@ -63,7 +64,7 @@ namespace Valvario.Syn
                 ? now.ToString("yyyy") + "W" + CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(now, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday).ToString("00")
                 : now.ToString(new string[] { "yyyyMMddHHmmss", "yyyyMMddHH", "yyyyMMdd", "yyyyMM", "yyyy" }[(int)strategy]);
             Directory.CreateDirectory(_onlyfile.writedirectory);
-            File.AppendAllLines(Path.Combine(_onlyfile.writedirectory, BaseConfig.ServiceDirName + "_" + period + ".txt"), FormatRows(e.DataBody, _onlyfile.dataFormat.Text, _onlyfile.partition));
+            File.AppendAllLines(Path.Combine(_onlyfile.writedirectory, BaseConfig.ServiceDirName + (_onlyfile.strategy == "append" ? "" : "_" + period) + ".txt"), FormatRows(e.DataBody, _onlyfile.dataFormat.Text, _onlyfile.partition));
         }
 
         /// <summary>

@@ -45,13 +45,13 @@ namespace Valvario.Syn
                 XmlNode ddmnode = xmldoc.SelectSingleNode("valvario.DDM");
                 DDMConfig.valvarioDDM ddm = new DDMConfig.valvarioDDM(ddmnode, null, "valvario.DDM");
                 string tigger = args[0];
-                // Names are compared case-insensitively; every matching directory adds all five
+                // Names are compared case-insensitively; every matching directory adds all six
                 // synchronizer kinds.
                 foreach (DDMConfig.directory item in ddm.localHost.directorys.Items)
 	            {
                     if (item.name.ToLower().Equals(tigger.ToLower()))
                     {
-                        // AddProcess is called for each kind, so a directory may start up to five
+                        // AddProcess is called for each kind, so a directory may start up to six
                         // synchronizers.
                         AddProcess(item.valvarioRTDBS.synchro.FILES);
                         AddProcess(item.valvarioRTDBS.synchro.MSMQ);

@@ -69,6 +69,8 @@ namespace Valvario.Alarm
                 {
                     ServiceNode node = ValvarioNetConfigSection.GetServiceNode;
                     NetClient client = NetClient.CreateNet(node.DDMIPAddress, node.UserName, node.PassWord, node.NetType, node.IsBuffer, node.Port);
+                    // ~NetClient logs out over the network, which hangs the process while it ends (Stop logs out).
+                    GC.SuppressFinalize(client);
                     client.Open();
                     _netClient = client;
                 }

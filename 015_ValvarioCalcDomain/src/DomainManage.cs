@@ -35,12 +35,12 @@ namespace Valvario.CalcDomain
                 {
                     // Language folders are created up front so GetDirectories below never throws
                     // for a missing one.
-                    string language_Path = Path.Combine(this.AlgorithmDir, language);
+                    string language_Path = string.Format("{0}\\{1}", this.AlgorithmDir, language);
                     if (!Directory.Exists(language_Path))
                     {
                         Directory.CreateDirectory(language_Path);
                     }
-                    string[] paths = Directory.GetDirectories(language_Path);
+                    string[] paths = Directory.GetDirectories(this.AlgorithmDir + "\\" + language);
                     foreach (string path in paths)
                     {
                         DirectoryInfo directoryInfo = new DirectoryInfo(path);

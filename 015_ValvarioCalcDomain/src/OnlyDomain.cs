@@ -59,11 +59,6 @@ namespace Valvario.CalcDomain
             }
         }
 
-        public override object InitializeLifetimeService()
-        {
-            return null;
-        }
-
         /// <summary>
         /// Creates the domain of the folder AlgorithmDir\language\cycle (its ApplicationBase, the exe's
         /// config file) with ContextFiles copied there from the exe's folder, unwraps its

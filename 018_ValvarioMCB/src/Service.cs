@@ -109,20 +109,21 @@ namespace Valvario.MCB
         }
 
         /// <summary>
-        /// Sends at most mcbSendMaxHisCount buffered rows to the HIS (AddNewRowStream, plain
-        /// HisRowData.WriteAll records); rows leave the buffer once sent, and stay for the next round when
-        /// the HIS cannot be reached. From the timer (again = true) it then waits for its next round.
+        /// Sends the buffered rows to the HIS (AddNewRowStream, plain HisRowData.WriteAll records) in
+        /// calls of at most mcbSendMaxHisCount rows; rows leave the buffer once sent, and stay for the next
+        /// round when the HIS cannot be reached. From the timer (again = true) it then waits for its next round.
         /// </summary>
         static void SendHis(object again)
         {
-            List<HisRowData> rows = new List<HisRowData>();
-            lock (points)
-                foreach (Point p in points.Values)
-                    rows.AddRange(p.Buffer.Take(mcbSendMaxHisCount - rows.Count));
             try
             {
-                if (rows.Count > 0)
+                for (int count = mcbSendMaxHisCount; count == mcbSendMaxHisCount; )
                 {
+                    List<HisRowData> rows = new List<HisRowData>();
+                    lock (points)
+                        foreach (Point p in points.Values)
+                            rows.AddRange(p.Buffer.Take(mcbSendMaxHisCount - rows.Count));
+                    if ((count = rows.Count) == 0) break;
                     MemoryStream ms = new MemoryStream();
                     HisRowData.WriteAll(ms, rows);
                     Use(his, c => c.AddNewRowStream(ms));
@@ -138,6 +139,14 @@ namespace Valvario.MCB
         static Point NewPoint(PcmData info)
         {
             return new Point { Info = info, Data = new McbData { PointName = info.PointName, PointDescribe = info.PointDescribe, PointUnit = info.PointUnit } };
+        }
+
+        /// <summary>New configuration of a point; its value, time, state and buffered rows stay.</summary>
+        static void SetInfo(Point p, PcmData info)
+        {
+            p.Info = info;
+            p.Data.PointDescribe = info.PointDescribe;
+            p.Data.PointUnit = info.PointUnit;
         }
 
         /// <summary>
@@ -318,14 +327,18 @@ namespace Valvario.MCB
             return true;
         }
 
-        /// <summary>Plain PcmData records; each is added or replaces the point of its name.</summary>
+        /// <summary>Plain PcmData records; each is added or replaces the configuration of the point of its name.</summary>
         public void AddNewPointStream(Stream Stream)
         {
             PcmData[] list = PcmData.ReadAll(BaseConfig.ReadNetStreamToMemory(Stream, false));
             MemoryStream ms = new MemoryStream();
             lock (points)
                 foreach (PcmData p in list)
-                    if (PcmData.WriteOnly(ms, p)) points[p.PointName] = NewPoint(p);
+                    if (PcmData.WriteOnly(ms, p))
+                    {
+                        if (!points.ContainsKey(p.PointName)) points[p.PointName] = NewPoint(p);
+                        SetInfo(points[p.PointName], p);
+                    }
             ToPcm(ms);
         }
 
@@ -335,10 +348,7 @@ namespace Valvario.MCB
             lock (points)
             {
                 if (value == null || !Contains(value.PointName) || !PcmData.WriteOnly(ms, value)) return false;
-                Point p = points[value.PointName];
-                p.Info = value;
-                p.Data.PointDescribe = value.PointDescribe;
-                p.Data.PointUnit = value.PointUnit;
+                SetInfo(points[value.PointName], value);
             }
             ToPcm(ms);
             return true;

@@ -10,7 +10,6 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml;
 using Valvario.Common.Error;
-using Valvario.Common.ConfigWork;
 using DDMConfig = Valvario.Common.ConfigWork.DDMConfig;
 
 namespace Valvario.DDM
@@ -51,7 +50,6 @@ namespace Valvario.DDM
             BaseConfig.HttpPort = DDMConfigInfo.localHost.HttpPort;
             BaseConfig.TcpPort = DDMConfigInfo.localHost.TcpPort;
             BaseConfig.ServiceName = DDMConfigInfo.localHost.serviceName;
-            BaseConfig.DDMServerInfo = BaseConfig.GetDDMServerInfo(doc);
         }
 
         /// <summary>

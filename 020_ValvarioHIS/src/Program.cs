@@ -199,11 +199,6 @@ namespace Valvario.HIS
                 _serviceHisHost.Close();
                 _serviceHisHost = null;
             }
-            if (_serviceSelHisHost != null)
-            {
-                _serviceSelHisHost.Close();
-                _serviceSelHisHost = null;
-            }
         }
     }
 }

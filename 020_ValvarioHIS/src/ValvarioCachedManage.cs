@@ -30,7 +30,7 @@ namespace Valvario.Cached
         public static void Set(int file, int offset, byte[] block)
         {
             if (cached == null) return;
-            if (cached.blocks.Count >= cached.size)
+            while (cached.blocks.Count >= cached.size)
                 cached.blocks.Remove(cached.order.Dequeue());
             cached.blocks[Key(file, offset)] = block;
             cached.order.Enqueue(Key(file, offset));

@@ -45,7 +45,6 @@ namespace System.Messaging
         public object Body
         {
             get { return body ?? (BodyStream == null ? null : body = Formatter.Read(this)); }
-            set { body = value; BodyStream = null; }
         }
     }
 }

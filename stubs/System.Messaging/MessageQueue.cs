@@ -22,12 +22,10 @@ namespace System.Messaging
 
         public MessageQueue(string path, bool sharedModeDenyReceive, bool enableCache)
         {
-            Path = path;
             folder = FolderOf(path);
             Formatter = new BinaryMessageFormatter();
         }
 
-        public string Path { get; private set; }
         public IMessageFormatter Formatter { get; set; }
         public event ReceiveCompletedEventHandler ReceiveCompleted;
 
@@ -41,8 +39,8 @@ namespace System.Messaging
 
         public void Send(object obj)
         {
-            Message message = obj as Message ?? new Message(obj, Formatter);
-            if (message.BodyStream == null) (message.Formatter ?? Formatter).Write(message, message.Body);
+            Message message = new Message(obj, Formatter);
+            Formatter.Write(message, obj);
             string name = string.Format("{0:D19}-{1:D7}-{2:D9}", DateTime.UtcNow.Ticks,
                 Diagnostics.Process.GetCurrentProcess().Id, Interlocked.Increment(ref sequence));
             string temp = IO.Path.Combine(folder, name + ".tmp");

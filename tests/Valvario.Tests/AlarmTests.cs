@@ -15,8 +15,7 @@ namespace Valvario.Tests
 {
     /// <summary>
     /// One host for the alarm tests (ports 25000-25999): D1's PCM and MCB (points S1.D1.High,
-    /// S1.D1.Low, S1.D1.Over), D1's Alarm started through the DDM once its app.config names the
-    /// host's port; everything else handiwork.
+    /// S1.D1.Low, S1.D1.Over), D1's Alarm started through the DDM; everything else handiwork.
     /// </summary>
     public sealed class AlarmHost : IDisposable
     {
@@ -35,25 +34,23 @@ namespace Valvario.Tests
             });
             try
             {
-            Client = System.Client();
-            foreach (string name in new[] { "S1.D1.High", "S1.D1.Low", "S1.D1.Over" })
-                Client.AddNewPoint(name, name, "m");
-            string path = Path.Combine(System.Folder, "Valvario.Alarm.exe.config");
-            File.WriteAllText(path, File.ReadAllText(path).Replace("Port=\"7788\"", "Port=\"" + System.BasePort + "\""));
-            Client.RunServiceGroupWare("S1", "D1.Alarm");
-            Assert.True(Wait(() =>
-            {
-                try
+                Client = System.Client();
+                foreach (string name in new[] { "S1.D1.High", "S1.D1.Low", "S1.D1.Over" })
+                    Client.AddNewPoint(name, name, "m");
+                Client.RunServiceGroupWare("S1", "D1.Alarm");
+                Assert.True(Wait(() =>
                 {
-                    Client.GetAlarmClient("S1", "D1").Contains("none", 1);
-                    return true;
-                }
-                catch (Exception)
-                {
-                    return false;
-                }
-            }), "Alarm service did not answer");
-            Alarm = Client.GetAlarmClient("S1", "D1");
+                    try
+                    {
+                        Client.GetAlarmClient("S1", "D1").Contains("none", 1);
+                        return true;
+                    }
+                    catch (Exception)
+                    {
+                        return false;
+                    }
+                }), "Alarm service did not answer");
+                Alarm = Client.GetAlarmClient("S1", "D1");
             }
             catch (Exception)
             {

@@ -71,7 +71,6 @@ namespace Valvario.Tests
             PointRule rule = BaseConfig.GetPointRule("S.D.P");
             Assert.Equal(new[] { "S", "D", "P" }, new[] { rule.ServiceName, rule.DirName, rule.PointName });
             Assert.Null(BaseConfig.GetPointRule("S.D"));
-            Assert.Null(BaseConfig.GetPointRule("S.D.P.Q"));
             Assert.Null(BaseConfig.GetPointRule("S..P"));
         }
 

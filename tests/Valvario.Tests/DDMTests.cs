@@ -11,7 +11,7 @@ namespace Valvario.Tests
     /// <summary>
     /// The DDM started by mono-service (its own OnStart) behind the nginx stand-in, driven through
     /// NetClient over HTTP (ports 21000-21999). Config: one remote host S2; D1's PCM auto, every
-    /// other component handiwork, D2's Alarm and Udp forbidden (as shipped).
+    /// other component handiwork, D2's Syn, Alarm and Udp forbidden (as shipped).
     /// </summary>
     public class DDMTests : IClassFixture<DDMTests.Host>
     {

@@ -13,9 +13,9 @@ namespace Valvario.Tests
         {
             var ms = new MemoryStream();
             McbData.WriteAll(ms, new[] { new McbData { PointName = "S1.D1.P1", PointTime = 1000, PointValue = 2.5, PointState = 3 } });
-            McbData d = McbData.ReadAllKeyValue(ms)["S1.D1.P1"];
+            McbData d = McbData.ReadAll(ms).Single();
             Assert.Equal(McbData.Length, ms.Length);
-            Assert.Equal(new object[] { 1000, 2.5, (byte)3, "", "" }, new object[] { d.PointTime, d.PointValue, d.PointState, d.PointDescribe, d.PointUnit });
+            Assert.Equal(new object[] { "S1.D1.P1", 1000, 2.5, (byte)3, "", "" }, new object[] { d.PointName, d.PointTime, d.PointValue, d.PointState, d.PointDescribe, d.PointUnit });
         }
 
         [Fact]
@@ -24,7 +24,7 @@ namespace Valvario.Tests
             var ms = new MemoryStream();
             PcmData.WriteAll(ms, new[] { new PcmData { PointName = "S1.D1.P1", PointDescribe = "flow", HighAlarm = 9, BosomAlarm = 5, LowAlarm = 1,
                 PointUnit = "m3", AllowMaxValue = 10, AllowMinValue = -1, OperationType = "t", OperationCode = "c", DataShape = 1, StaticValue = 4, Precision = 2, HisStartTiem = 77 } });
-            PcmData p = PcmData.ReadAll(ms, 1).Single();
+            PcmData p = PcmData.ReadAll(ms).Single();
             Assert.Equal(PcmData.Length, ms.Length);
             Assert.Equal(new object[] { "S1.D1.P1", "flow", 9d, 5d, 1d, "m3", 10d, -1d, "t", "c", (byte)1, 4d, (byte)2, 77 },
                 new object[] { p.PointName, p.PointDescribe, p.HighAlarm, p.BosomAlarm, p.LowAlarm, p.PointUnit, p.AllowMaxValue, p.AllowMinValue,
@@ -32,18 +32,19 @@ namespace Valvario.Tests
         }
 
         [Fact]
-        public void PackedHisRowReadsBackBehindItsHead()
+        public void PackedHisRowsReadBackBehindTheirHead()
         {
-            var head = new HisData { Time = 1000, Value = 1.2, LasTime = 1000, LasValue = 1.2 };
+            // As the HIS writes a block (GetBufferData) and NetClient reads it.
+            var head = new HisData();
             var body = new MemoryStream();
-            HisRowData.WriteOnly(body, head, new HisRowData { PointTime = 1060, PointValue = 1.3, PointState = 2 });
-            head.BodySize = (int)body.Length;
+            HisRowData.WriteAll(body, head, new[] { new HisRowData { PointTime = 1000, PointValue = 1.2 }, new HisRowData { PointTime = 1060, PointValue = 1.3, PointState = 2 } });
             var ms = new MemoryStream();
             HisData.WriteOnly(ms, head);
             body.WriteTo(ms);
             ms.Position = 0;
-            HisRowData r = HisRowData.ReadAll(ms, true).Last();
-            Assert.Equal(new object[] { 1060, 1.3, (byte)2 }, new object[] { r.PointTime, r.PointValue, r.PointState });
+            var rows = HisRowData.ReadAll(ms, true);
+            Assert.Equal(new[] { 1000, 1060 }, rows.Select(r => r.PointTime));
+            Assert.Equal(new object[] { 1.3, (byte)2 }, new object[] { rows[1].PointValue, rows[1].PointState });
         }
 
         [Fact]

@@ -66,13 +66,13 @@ namespace Valvario.Tests
             return new ChannelFactory<T>(binding, "http://127.0.0.1:" + port + "/PCollService/D1").CreateChannel();
         }
 
-        static PcmData[] All(IPointCollocateContract pcm)
+        static PcmData[] All(Valvario.MCB.PCollService.IPointCollocateContract pcm)
         {
             return PcmData.ReadAll(BaseConfig.ReadNetStreamToMemory(pcm.GetAllPointStream("S1", "D1"), false));
         }
 
         /// <summary>Waits for the host to answer, then until the one-way calls before have been applied.</summary>
-        static PcmData[] AllWhen(IPointCollocateContract pcm, int count)
+        static PcmData[] AllWhen(Valvario.MCB.PCollService.IPointCollocateContract pcm, int count)
         {
             PcmData[] all = null;
             for (int i = 0; i < 200 && (all == null || all.Length != count); i++)
@@ -94,7 +94,7 @@ namespace Valvario.Tests
             Process pcm = Start();
             try
             {
-                var client = Client<IPointCollocateContract>();
+                var client = Client<Valvario.MCB.PCollService.IPointCollocateContract>();
                 AllWhen(client, 0);
                 var body = new MemoryStream();
                 PcmData.WriteAll(body, new[] { Point("S1.D1.P1", "one"), Point("S1.D1.P2", "two") });
@@ -111,7 +111,7 @@ namespace Valvario.Tests
             pcm = Start();
             try
             {
-                PcmData p2 = Assert.Single(AllWhen(Client<IPointCollocateContract>(), 1));
+                PcmData p2 = Assert.Single(AllWhen(Client<Valvario.MCB.PCollService.IPointCollocateContract>(), 1));
                 Assert.Equal("S1.D1.P2", p2.PointName);
                 Assert.Equal(9, p2.HighAlarm);
             }
@@ -125,7 +125,7 @@ namespace Valvario.Tests
             try
             {
                 var client = Client<IPointCollocateContract>();
-                AllWhen(client, 0);
+                AllWhen(Client<Valvario.MCB.PCollService.IPointCollocateContract>(), 0);
                 Assert.True(client.AddPointInfo(Point("S1.D1.P1", "old"), AddOptions.None));
                 Assert.False(client.AddPointInfo(Point("S1.D1.P1", "new"), AddOptions.None));
                 Assert.Equal("old", client.GetPointInfo("S1.D1.P1").PointDescribe);

@@ -11,10 +11,10 @@ namespace Valvario.Tests
 {
     /// <summary>
     /// One host for the Syn and UdpNet tests (ports 27000-27999, UdpNet base + 1000): D1 and D2 with
-    /// PCM and MCB (S1.D1.A = 1, S1.D1.B = 5, S1.D2.B, S1.D1.U1, S1.D1.U2), D1's Syn (a FILE, an
-    /// RTDBS and a DBMS item, 1 s) and UdpNet, all started by the DDM (auto). The DBMS item writes
-    /// to a new table of the PostgreSQL database valvario (role valvario/valvario on
-    /// 127.0.0.1:5432, which .ci/run starts).
+    /// PCM and MCB (S1.D1.A = 1, S1.D1.B = 5, S1.D2.B, S1.D1.U1, S1.D1.U2), D1's Syn (a FILE item as
+    /// ClientTools writes it: activation true, strategy append; an RTDBS and a DBMS item; 1 s) and
+    /// UdpNet, all started by the DDM (auto). The DBMS item writes to a new table of the PostgreSQL
+    /// database valvario (role valvario/valvario on 127.0.0.1:5432, which .ci/run starts).
     /// </summary>
     public sealed class SynHost : IDisposable
     {
@@ -37,7 +37,7 @@ namespace Valvario.Tests
                 udp.SetAttribute("activation", "auto");
                 udp.SetAttribute("Port", UdpPort.ToString());
                 doc.SelectSingleNode("//directory[@name='D1']//synchro").InnerXml =
-                    "<FileItems><File synchroSpace=\"1\" activation=\"auto\" strategy=\"Cycle\" writedirectory=\"" + Files + "\" partition=\";\">" +
+                    "<FileItems><File synchroSpace=\"1\" activation=\"true\" strategy=\"append\" writedirectory=\"" + Files + "\" partition=\";\">" +
                     "<dataFormat>PointName,PointValue</dataFormat><synchroRule><rule RuleShape=\"ComprisePointName\">A</rule></synchroRule></File></FileItems>" +
                     "<RTDBSItems><RTDBS synchroSpace=\"1\" activation=\"auto\"><directoryName>D2</directoryName><serviceName>S1</serviceName>" +
                     "<synchroRule><rule RuleShape=\"ComprisePointName\">B</rule></synchroRule></RTDBS></RTDBSItems>" +
@@ -121,6 +121,7 @@ namespace Valvario.Tests
             Assert.DoesNotContain(Lines(), line => line.StartsWith("S1.D1.B"));
             host.Client.SetRealData("S1.D1.A", 42);
             Assert.True(SynHost.Wait(() => Lines().Contains("S1.D1.A;42")));
+            Assert.Single(Directory.GetFiles(host.Files));
         }
 
         [Fact]

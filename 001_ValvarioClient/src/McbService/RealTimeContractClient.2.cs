@@ -12,8 +12,7 @@ namespace Valvario.Client.McbService {
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> NewRealDataValueAnyCompleted;
         
         /// <summary>
-        /// Handlers added here are raised when a server-time request completes. Add and remove go
-        /// through the same lock-free loop as every other event in this class.
+        /// Handlers added here are raised when a server-time request completes.
         /// </summary>
         public event System.EventHandler<GetSystemTimeCompletedEventArgs> GetSystemTimeCompleted;
         
@@ -31,8 +30,7 @@ namespace Valvario.Client.McbService {
         
         /// <summary>
         /// Completion notice for the point-identifier request. Each event in this class owns a
-        /// separate backing field, and every change to that field must go through CompareExchange
-        /// to keep the retry loop valid.
+        /// separate backing field.
         /// </summary>
         public event System.EventHandler<GetPointsGuidCompletedEventArgs> GetPointsGuidCompleted;
         

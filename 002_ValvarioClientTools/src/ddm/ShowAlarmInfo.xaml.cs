@@ -23,8 +23,6 @@ namespace Valvario.ClientTools.ddm
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            if (alarmTarge == null)
-                return;
             textAlarm.Text = string.Format("告警标示：{0}  应用标示：{1}  描述：{2}", alarmTarge.AlarmCode, alarmTarge.AppCode, alarmTarge.Describe);
             foreach (AlarmElement element in alarmTarge)
             {

@@ -8,14 +8,14 @@ namespace Valvario.Window.Controls.CustomType
     public class PointItemCollection : List<string>
     {
         /// <summary>
-        /// 把各点名中的 pointName 文本替换为 replacePointName。
+        /// 把各点名中的 pointName 文本替换为 replacePointName；替换窗口的查找框为空时不替换。
         /// </summary>
         public void ReplacePointName(string pointName, string replacePointName)
         {
             if (string.IsNullOrEmpty(pointName)) return;
             for (int i = 0; i < Count; i++)
             {
-                if (this[i] != null) this[i] = this[i].Replace(pointName, replacePointName ?? string.Empty);
+                this[i] = this[i].Replace(pointName, replacePointName);
             }
         }
 
@@ -27,7 +27,7 @@ namespace Valvario.Window.Controls.CustomType
             for (int i = 0; i < Count; i++)
             {
                 string name;
-                if (this[i] != null && pointMaping.TryGetValue(this[i], out name)) this[i] = name;
+                if (pointMaping.TryGetValue(this[i], out name)) this[i] = name;
             }
         }
 
@@ -38,7 +38,7 @@ namespace Valvario.Window.Controls.CustomType
         {
             foreach (string item in this)
             {
-                if (item != null && item.ToUpper().IndexOf(pointName.ToUpper()) != -1) return true;
+                if (item.ToUpper().IndexOf(pointName.ToUpper()) != -1) return true;
             }
             return false;
         }
