@@ -5,8 +5,9 @@ using Xunit;
 
 namespace Valvario.Tests
 {
-    public class ConfigToolsTests
+    public class ConfigToolsTests : IDisposable
     {
+        string dir;
         const string Ddm = "<valvario.DDM><localHost serviceName=\"S0\" bindAddress=\"0.0.0.0\" HttpPort=\"1\" TcpPort=\"2\">"
             + "<security><userName>u</userName><PassWord>p</PassWord></security><directorys><directory name=\"D0\"><valvario.RTDBS>"
             + "<dependPCFG NetType=\"NetHttp\" Port=\"1\"><serviceName>S0</serviceName><directoryName>D0</directoryName></dependPCFG>"
@@ -14,9 +15,14 @@ namespace Valvario.Tests
             + "</valvario.RTDBS></directory></directorys></localHost></valvario.DDM>";
         const string Client = "<configuration><Valvario.Client><ServiceNode UserName=\"u\" PassWord=\"p\" Port=\"2\" /></Valvario.Client></configuration>";
 
-        static string Run(params string[] args)
+        public void Dispose()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "cfgtools" + Guid.NewGuid().ToString("N"));
+            Directory.Delete(dir, true);
+        }
+
+        string Run(params string[] args)
+        {
+            dir = Path.Combine(Path.GetTempPath(), "cfgtools" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(dir, "Config"));
             File.WriteAllText(Path.Combine(dir, "Config", "Valvario.DDM.config"), Ddm);
             File.WriteAllText(Path.Combine(dir, "Valvario.Alarm.exe.config"), Client);
