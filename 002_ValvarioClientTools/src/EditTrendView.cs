@@ -21,6 +21,9 @@ namespace Valvario.ClientTools
         {
             markers = true;
             Precision = 2;
+            // 默认大小（同 threndviewform 的 TrendView）：放在不限大小的 Viewbox 里时由它缩放。
+            Width = 900;
+            Height = 400;
             MouseLeftButtonDown += EditTrendView_MouseLeftButtonDown;
             MouseMove += EditTrendView_MouseMove;
             MouseLeftButtonUp += (s, e) => { dragRow = null; ReleaseMouseCapture(); };

@@ -20,6 +20,9 @@ namespace Valvario.Tests
 
             points.MapingPointName(new Dictionary<string, string> { { "S2.D3.Flow", "S9.D9.Level" }, { "S2.D3.Temp", "x" } });
             Assert.Equal(new[] { "S2.D3.Temp01", "S9.D9.Level" }, points);
+
+            points.ReplacePointName("temp", "Heat");
+            Assert.Equal(new[] { "S2.D3.Heat01", "S9.D9.Level" }, points);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 namespace Valvario.Window.Controls.CustomType
 {
@@ -8,14 +9,14 @@ namespace Valvario.Window.Controls.CustomType
     public class PointItemCollection : List<string>
     {
         /// <summary>
-        /// 把各点名中的 pointName 文本替换为 replacePointName；替换窗口的查找框为空时不替换。
+        /// 把各点名中的 pointName 文本（同 FindPointName 不分大小写）替换为 replacePointName；替换窗口的查找框为空时不替换。
         /// </summary>
         public void ReplacePointName(string pointName, string replacePointName)
         {
             if (string.IsNullOrEmpty(pointName)) return;
             for (int i = 0; i < Count; i++)
             {
-                this[i] = this[i].Replace(pointName, replacePointName);
+                this[i] = Regex.Replace(this[i], Regex.Escape(pointName), m => replacePointName, RegexOptions.IgnoreCase);
             }
         }
 
