@@ -39,7 +39,7 @@ namespace Valvario.MCB
                         BaseConfig.DDMServerInfo = BaseConfig.GetDDMServerInfo(doc);
                         BaseConfig.ServiceDirName = d.name;
                         BaseConfig.ServiceName = info.localHost.serviceName;
-                        Run();
+                        Run(info);
                         _StartupInfo.StartregByDirectoryName = true;
                         break;
                     }
@@ -65,9 +65,9 @@ namespace Valvario.MCB
             Stop();
         }
 
-        static void Run()
+        static void Run(DDMConfig.valvarioDDM info)
         {
-            Service.Start((DDMConfig.valvarioRTDBS)BaseConfig.RunInfo, _StartupInfo.BindingAddress);
+            Service.Start((DDMConfig.valvarioRTDBS)BaseConfig.RunInfo, info);
             _serviceMcbHost = _StartupInfo.OpenHost(typeof(Service), typeof(IRealTimeContract), "RealService/" + _StartupInfo.AddressServiceDir);
             Console.WriteLine("Valvario.MCB {0}.{1} listens on http {2}, tcp {3}", BaseConfig.ServiceName, BaseConfig.ServiceDirName, _StartupInfo.BindingHttpPort, _StartupInfo.BindingTcpPort);
         }

@@ -43,15 +43,16 @@ namespace Valvario.MCB
         static Timer sendTimer;
 
         /// <summary>
-        /// Opens the ways to the PCM and the HIS the directory's valvario.RTDBS names, loads the points from
-        /// the PCM and starts sending buffered rows to the HIS.
+        /// Opens the ways to the PCM and the HIS the directory's valvario.RTDBS names, each on the host its
+        /// serviceName names in the DDM config, loads the points from the PCM and starts sending buffered rows to the HIS.
         /// </summary>
-        internal static void Start(Valvario.Common.ConfigWork.DDMConfig.valvarioRTDBS info, string address)
+        internal static void Start(Valvario.Common.ConfigWork.DDMConfig.valvarioRTDBS info, Valvario.Common.ConfigWork.DDMConfig.valvarioDDM ddm)
         {
             var pcfg = info.dependPCFG;
             var dhis = info.dependDHIS;
-            pcm = () => Factory<PCollService.IPointCollocateContract>(pcfg.NetType, address, pcfg.Port, "PCollService/" + pcfg.directoryName.Text);
-            his = () => Factory<HisService.IHistoryContract>(dhis.NetType, address, dhis.Port, "HistoryService/" + dhis.directoryName.Text);
+            string pcmAddress = HostAddress(ddm, pcfg.serviceName.Text), hisAddress = HostAddress(ddm, dhis.serviceName.Text);
+            pcm = () => Factory<PCollService.IPointCollocateContract>(pcfg.NetType, pcmAddress, pcfg.Port, "PCollService/" + pcfg.directoryName.Text);
+            his = () => Factory<HisService.IHistoryContract>(dhis.NetType, hisAddress, dhis.Port, "HistoryService/" + dhis.directoryName.Text);
             hisServicePath = string.Format("{0}.{1}", dhis.serviceName.Text, dhis.directoryName.Text);
             Stream stream = null;
             // The DDM starts the PCM just before the MCB: give it thirty seconds to come up.
@@ -79,6 +80,16 @@ namespace Valvario.MCB
         {
             if (sendTimer != null) sendTimer.Dispose();
             SendHis(null);
+        }
+
+        /// <summary>
+        /// The bindAddress of the host serviceName names, as the DDM's ServiceAddress reports it: that
+        /// remoteHost Service's, else the local host's.
+        /// </summary>
+        static string HostAddress(Valvario.Common.ConfigWork.DDMConfig.valvarioDDM ddm, string serviceName)
+        {
+            var remote = ddm.remoteHost.Items.Cast<Valvario.Common.ConfigWork.DDMConfig.Service>().LastOrDefault(s => s.serviceName == serviceName);
+            return remote != null ? remote.bindAddress : ddm.localHost.bindAddress;
         }
 
         /// <summary>Bindings as NetClient sets them; "NetTcp" picks net.tcp, anything else (NetHttp) HTTP.</summary>
