@@ -179,6 +179,8 @@ namespace Valvario.Client
                         if (!ddm.Login(UserName, Compress.MD5Encryption.StringToMD5(PassWord), AppDomain.CurrentDomain.FriendlyName))
                         {
                             //登录错误
+                            ddm.Abort();
+                            ddm = null;
                             throw new Exception("用户名密码错误!");
                         }
                     }
@@ -195,6 +197,8 @@ namespace Valvario.Client
                         if (!ddm.Login(UserName, Compress.MD5Encryption.StringToMD5(PassWord), AppDomain.CurrentDomain.FriendlyName))
                         {
                             //登录错误
+                            ddm.Abort();
+                            ddm = null;
                             throw new Exception("用户名密码错误!");
                         }
                     }
@@ -211,6 +215,8 @@ namespace Valvario.Client
             if (!ServiceAddressTable.ContainsKey(ServiceName))
                 return null;
             var tempServiceInfo = ServiceAddressTable[ServiceName];
+            lock (_lock)
+            {
             if (sonddm.ContainsKey(ServiceName))
             {
                 if (tempServiceInfo.Ipaddress == IPAddress)
@@ -266,6 +272,7 @@ namespace Valvario.Client
                     return GetSonDDMClient(ServiceName);
                 }
             }
+            }
         }
         /// <summary>
         /// 获取分布式报警服务
@@ -274,6 +281,8 @@ namespace Valvario.Client
         public AlarmService.AlarmContractClient GetAlarmClient(string serviceName, string dirName)
         {
             string tempKey = string.Format("{0}.{1}", serviceName, dirName);
+            lock (_lock)
+            {
             if (alarm.ContainsKey(tempKey))
             {
                 if (alarm[tempKey] == null || alarm[tempKey].State == CommunicationState.Closed || alarm[tempKey].State == CommunicationState.Faulted)
@@ -315,6 +324,7 @@ namespace Valvario.Client
                 }
  
             }
+            }
         }
         /// <summary>
         /// 获取分布式计算服务
@@ -323,6 +333,8 @@ namespace Valvario.Client
         public AigorithmContractClient GetCalcClient(string serviceName, string dirName)
         {
             string tempKey = string.Format("{0}.{1}", serviceName, dirName);
+            lock (_lock)
+            {
             if (calc.ContainsKey(tempKey))
             {
                 if (calc[tempKey] == null || calc[tempKey].State == CommunicationState.Closed || calc[tempKey].State == CommunicationState.Faulted)
@@ -364,6 +376,7 @@ namespace Valvario.Client
                 }
  
             }
+            }
         }
         /// <summary>
         /// 查询历史服务的网络对象
@@ -374,6 +387,8 @@ namespace Valvario.Client
         public HistoryContractClient GetHisClient(string serviceName, string dirName)
         {
             string tempKey = GetHisServicePath(serviceName, dirName);
+            lock (_lock)
+            {
             if (his.ContainsKey(tempKey))
             {
                 if (his[tempKey] == null || his[tempKey].State == CommunicationState.Closed || his[tempKey].State == CommunicationState.Faulted)
@@ -429,6 +444,7 @@ namespace Valvario.Client
                 }
 
             }
+            }
         }
         /// <summary>
         /// 实时服务器服务访问对象
@@ -471,6 +487,8 @@ namespace Valvario.Client
         public RealTimeContractClient GetMcbClient(RemoteService serviceinfo, string serviceDirName)
         {
             string tempKey = string.Format("{0}.{1}", serviceinfo.Ipaddress, serviceDirName);
+            lock (_lock)
+            {
             if (mcb.ContainsKey(tempKey))
             {
                 string ipaddress = serviceinfo.Ipaddress;
@@ -526,6 +544,7 @@ namespace Valvario.Client
                     mcb.Add(tempKey, null);
                     return GetMcbClient(serviceinfo, serviceDirName);
                 }
+            }
             }
         }
         /// <summary>

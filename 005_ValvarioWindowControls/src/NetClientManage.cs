@@ -11,9 +11,8 @@ namespace Valvario.Window.Controls
         private static NetClient netClient;
 
         /// <summary>
-        /// 创建客户端并登录 DDM（Open），作为共用客户端返回。登录失败时换成一个新的未打开客户端
-        /// （失败的客户端仍留着它的 DDM 连接，再 Open 只返回 false）：Login 随后的 Open 会再试并报错，
-        /// 选点、选报警窗口在其首次调用处报错。
+        /// 创建客户端并登录 DDM（Open），作为共用客户端返回。登录失败时换成一个新的未打开客户端：
+        /// Login 随后的 Open 会再试并报错，选点、选报警窗口在其首次调用处报错。
         /// </summary>
         public static NetClient CreateNetClient(string ip, string userName, string passWord, NetType netType, string port)
         {

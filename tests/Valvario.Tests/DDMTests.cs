@@ -54,6 +54,8 @@ namespace Valvario.Tests
         {
             NetClient client = NetClient.CreateNet("127.0.0.1", ValvarioSystem.UserName, "wrong", NetType.Http, false, system.BasePort.ToString());
             Assert.Throws<Exception>(() => client.Open());
+            // The refused client is dropped, so a second Open logs in again and is refused again.
+            Assert.Throws<Exception>(() => client.Open());
         }
 
         [Fact]
