@@ -86,8 +86,10 @@ namespace Valvario.ClientTools
         {
             // Attributes are written only here, on Closed, so every way of closing the window
             // saves the current values; there is no cancel path.
-            _objectAttr.SetAttribute("activation", this.comStartType.SelectedItem.ToString());
-            _objectAttr.SetAttribute("isBueffer", this.comIsBureff.SelectedItem.ToString());
+            if (this.comStartType.SelectedItem != null)
+                _objectAttr.SetAttribute("activation", this.comStartType.SelectedItem.ToString());
+            if (this.comIsBureff.SelectedItem != null)
+                _objectAttr.SetAttribute("isBueffer", this.comIsBureff.SelectedItem.ToString());
             _objectAttr.SetAttribute("dataDir", this.textDataDir.Text);
             _objectAttr.SetAttribute("maxPointCount", this.textMaxPointCount.Text);
         }
