@@ -255,6 +255,7 @@ namespace Valvario.ClientTools
                 {
                     fl = new FileStream(odlg.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1024 * 1, false);
                     var bf = new BinaryFormatter();
+                    bf.Binder = new DataContractBinder();
                     calcelements = (List<CalcElement>) bf.Deserialize(fl);
                     var isreplace = false;
                     var isexit = false;
