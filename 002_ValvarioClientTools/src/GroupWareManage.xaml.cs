@@ -24,6 +24,7 @@ namespace Valvario.ClientTools
         Dictionary<string, ListView> listviews = new Dictionary<string, ListView>();
         DispatcherTimer snydate = new DispatcherTimer();
         int tabSelIndex = -1;
+        TabControl tabSelControl = null;
         public GroupWareManage()
         {
             InitializeComponent();
@@ -50,6 +51,7 @@ namespace Valvario.ClientTools
         void snydate_Tick(object sender, EventArgs e)
         {
             snydate.Stop();
+            bool disconnected = false;
             try
             {
                 
@@ -86,10 +88,14 @@ namespace Valvario.ClientTools
             {
                 MessageBox.Show("远程服务器断开连接,请检测网络", "断开", MessageBoxButton.OK, MessageBoxImage.Error);
                 snydate.Stop();
+                disconnected = true;
             }
             finally
             {
-                snydate.Start();
+                if (!disconnected)
+                {
+                    snydate.Start();
+                }
             }
            
         }
@@ -240,10 +246,11 @@ namespace Valvario.ClientTools
             ListView view =null;
             var tag = ((TabControl)sender).Tag.ToString();
             var tabItem = ((TabControl)sender).SelectedItem as TabItem;
-            if (tabSelIndex == ((TabControl)sender).SelectedIndex)
+            if (tabSelControl == sender && tabSelIndex == ((TabControl)sender).SelectedIndex)
             {
                 return;
             }
+            tabSelControl = (TabControl)sender;
             tabSelIndex = ((TabControl)sender).SelectedIndex;
             
             //日志
@@ -482,12 +489,12 @@ namespace Valvario.ClientTools
                 if (((ProcessRunInfo)listview.SelectedValue).HasExited)
                 {
                     ((MenuItem)listview.ContextMenu.Items[0]).Header = "启动";
-                    ((MenuItem)listview.ContextMenu.Items[1]).IsEnabled = false;
+                    ((MenuItem)listview.ContextMenu.Items[2]).IsEnabled = false;
                 }
                 else
                 {
                     ((MenuItem)listview.ContextMenu.Items[0]).Header = "停止";
-                    ((MenuItem)listview.ContextMenu.Items[1]).IsEnabled = true;
+                    ((MenuItem)listview.ContextMenu.Items[2]).IsEnabled = true;
                 }
             }
         }
