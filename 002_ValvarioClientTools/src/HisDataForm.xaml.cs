@@ -236,8 +236,8 @@ namespace Valvario.ClientTools
         private void ShowHisData()
         {
             // With a date, history for that day is loaded; with no date, the second branch loads
-            // the point's buffered data instead. The second branch has no try, so a server failure
-            // there is not caught here.
+            // the point's buffered data instead. In both branches a server failure is caught and
+            // reported.
             if (this.McbListView.SelectedItem != null && this.selTime.Value != null)
             {
                 try
@@ -273,6 +273,8 @@ namespace Valvario.ClientTools
             }
             if (this.McbListView.SelectedItem != null && this.selTime.Value == null)
             {
+                try
+                {
                 string name = ((McbData)this.McbListView.SelectedItem).PointName;
                 var rule = BaseConfig.GetPointRule(name);
                 var datas = Login.netClient.GetHisClient(rule.ServiceName, rule.DirName).GetBufferData(name);
@@ -289,6 +291,11 @@ namespace Valvario.ClientTools
                     var rows = HisRowData.ReadAll(datas, this.hishead);
                     this.HisListView.ItemsSource = rows;
                     this.HisrowCounttext.Content = rows.Count().ToString();
+                }
+                }
+                catch
+                {
+                    MessageBox.Show("历史服务器拒绝访问", "服务", MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 }
             }
 
@@ -360,12 +367,12 @@ namespace Valvario.ClientTools
                     return;
                 }
 
-                // Only rows currently visible are refreshed; an empty list returns without
-                // restarting the timer, so refresh resumes only after the next
-                // GetPointsStreamCompleted or another start.
+                // Only rows currently visible are refreshed; an empty list restarts the timer and
+                // returns, so refresh is tried again on the next tick.
                 var items = GetRectViewPointNames();
                 if (items.Length == 0)
                 {
+                    this.update.Start();
                     return;
                 }
                 var rule = BaseConfig.GetServieDirRule(this.ServiceDirsCombox.SelectedValue.ToString());
@@ -892,7 +899,7 @@ namespace Valvario.ClientTools
         private void ExportText()
         {
             IList<HisRowData> datas = (IList<HisRowData>)this.HisListView.ItemsSource;
-            string title = ((McbData)this.McbListView.SelectedItem).PointName;
+            string title = this.McbListView.SelectedItem != null ? ((McbData)this.McbListView.SelectedItem).PointName : string.Empty;
             if (datas != null && datas.Count > 0)
             {
                 System.Windows.Forms.SaveFileDialog save = new System.Windows.Forms.SaveFileDialog();
@@ -933,7 +940,7 @@ namespace Valvario.ClientTools
         private void ExportXML()
         {
             IList<HisRowData> datas = (IList<HisRowData>)this.HisListView.ItemsSource;
-            string title = ((McbData)this.McbListView.SelectedItem).PointName;
+            string title = this.McbListView.SelectedItem != null ? ((McbData)this.McbListView.SelectedItem).PointName : string.Empty;
             if (datas != null && datas.Count > 0)
             {
                 System.Windows.Forms.SaveFileDialog save = new System.Windows.Forms.SaveFileDialog();
@@ -974,7 +981,7 @@ namespace Valvario.ClientTools
         private void ExportXSL()
         {
             IList<HisRowData> datas = (IList<HisRowData>)this.HisListView.ItemsSource;
-            string title = ((McbData)this.McbListView.SelectedItem).PointName;
+            string title = this.McbListView.SelectedItem != null ? ((McbData)this.McbListView.SelectedItem).PointName : string.Empty;
             if (datas != null && datas.Count > 0)
             {
                 System.Windows.Forms.SaveFileDialog save = new System.Windows.Forms.SaveFileDialog();
