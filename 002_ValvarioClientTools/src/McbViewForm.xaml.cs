@@ -31,7 +31,7 @@ namespace Valvario.ClientTools
         DispatcherTimer update = new DispatcherTimer(DispatcherPriority.ApplicationIdle);
 		#endregion
 		#region 实时数据
-		BackgroundWorker gainPointWorker = new BackgroundWorker ( );
+		BackgroundWorker gainPointWorker = new BackgroundWorker { WorkerSupportsCancellation = true };
 		#endregion
 		#region 创建、销毁事件
 		/// <summary>
@@ -59,6 +59,11 @@ namespace Valvario.ClientTools
 		        {
 		            ServiceDirsCombox.ItemsSource = new string[] { ServiceDirName };
 		            ServiceDirRule dirrule = BaseConfig.GetServieDirRule ( ServiceDirName );
+		            if ( ! eventclient.Contains ( Login.netClient.GetMcbClient ( dirrule ) ) )
+		            {
+		                Login.netClient.GetMcbClient ( dirrule ).GetPointsStreamCompleted += McbViewForm_GetPointsCompleted;
+		                eventclient.Add ( Login.netClient.GetMcbClient ( dirrule ) );
+		            }
 		            ServiceDirsCombox.Text = ServiceDirName;
 		            switch ( FindType )
 		            {
@@ -159,7 +164,7 @@ namespace Valvario.ClientTools
 
         /// <summary>
         /// Applies a partial refresh for the visible points. Rows whose time differs from the fresh
-        /// data are rebound, every visible row is recoloured by state, and then the new values are
+        /// data take the new values and are rebound, every visible row is recoloured by state, and then the new values are
         /// copied into the existing McbData objects. Errors are swallowed so one bad reply does not
         /// stop the one-second polling.
         /// </summary>
@@ -176,6 +181,12 @@ namespace Valvario.ClientTools
                         McbData data = (McbData)row.Content;
                         if (newdatas.ContainsKey(data.PointName) && data.PointTime != newdatas[data.PointName].PointTime)
                         {
+                            McbData fresh = newdatas[data.PointName];
+                            datas[data.PointName].PointState = fresh.PointState;
+                            datas[data.PointName].PointTime = fresh.PointTime;
+                            datas[data.PointName].PointValue = fresh.PointValue;
+                            datas[data.PointName].PointUnit = fresh.PointUnit;
+                            datas[data.PointName].PointDescribe = fresh.PointDescribe;
                             // Setting Content to null before reassigning forces the presenter to
                             // rebind. Assigning the same object again would not refresh the cells.
                             row.Content = null;
