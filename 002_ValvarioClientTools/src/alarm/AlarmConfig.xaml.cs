@@ -114,6 +114,7 @@ namespace Valvario.ClientTools.alarm
                     var service = Valvario.Common.BaseConfig.GetServieDirRule(ServiceDirsCombox.SelectedValue.ToString());
                     Stream stream = Login.netClient.GetAlarmClient(service.ServiceName, service.DirName).GetAllAlarm();
                     BinaryFormatter binFormat = new BinaryFormatter();
+                    binFormat.Binder = new Valvario.DataContract.FileData.DataContractBinder();
                     stream = Valvario.Common.BaseConfig.ReadNetStreamToMemory(stream, false); //转化成客户端数据，否则反序列化会失败               
                     Object obj = binFormat.Deserialize(stream);
                     if (obj != null)
@@ -312,6 +313,7 @@ namespace Valvario.ClientTools.alarm
                 {
                     nFileStream = new FileStream(fileDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1024, false);
                     BinaryFormatter deserializer = new BinaryFormatter();
+                    deserializer.Binder = new Valvario.DataContract.FileData.DataContractBinder();
                     nContent = (List<Valvario.DataContract.FileData.AlarmElementCollections>)deserializer.Deserialize(nFileStream);
                     var isreplace = false;//针对已经存在的告警
                     var isexist=false;
