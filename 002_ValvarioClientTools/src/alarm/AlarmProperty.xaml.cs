@@ -80,7 +80,7 @@ namespace Valvario.ClientTools.alarm {
 
         private void textInterval_TextChanged(object sender, TextChangedEventArgs e) {
             uint value = 0u;
-            if (uint.TryParse(textInterval.Text, out value)) {
+            if (uint.TryParse(textInterval.Text, out value) && value <= int.MaxValue) {
                 workAlarm.Overdue = Convert.ToInt32(value);
                 return;
             }
@@ -90,7 +90,7 @@ namespace Valvario.ClientTools.alarm {
 
         private void textStepLeng_TextChanged(object sender, TextChangedEventArgs e) {
             uint value = 0u;
-            if (uint.TryParse(textStepLeng.Text, out value)) {
+            if (uint.TryParse(textStepLeng.Text, out value) && value <= int.MaxValue) {
                 workAlarm.Step = Convert.ToInt32(value);
                 return;
             }
