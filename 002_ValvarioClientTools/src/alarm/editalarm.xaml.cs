@@ -763,9 +763,9 @@ namespace Valvario.ClientTools.alarm
         {
             uint result = 0;
             // uint parsing rejects negative and empty input, and the warning appears on every such
-            // keystroke, including while the box is cleared. Convert.ToInt32 throws
-            // OverflowException above int.MaxValue.
-            if (uint.TryParse(textInterval.Text, out result)) 
+            // keystroke, including while the box is cleared. Values above int.MaxValue are
+            // rejected the same way.
+            if (uint.TryParse(textInterval.Text, out result) && result <= int.MaxValue)
                     workAlarm.Overdue = Convert.ToInt32(result);
             else
                 MessageBox.Show("输入控制错误，过期时间必须为大于零的数值型", "过期时间", MessageBoxButton.OK);
