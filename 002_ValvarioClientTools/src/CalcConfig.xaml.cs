@@ -55,6 +55,7 @@ namespace Valvario.ClientTools
                 if (FindNameBox.Text != findtext)
                 {
                     findtext = FindNameBox.Text;
+                    FindCurrently = null;
                     findobject = calcelement.Where(info => info.CalcPointName.IndexOf(findtext) != -1).ToList();
                     if (findobject.Count() > 0)
                     {
@@ -94,6 +95,7 @@ namespace Valvario.ClientTools
                     {
                         calcelement = (List<CalcElement>) result;
                         McbListView.ItemsSource = calcelement;
+                        findtext = string.Empty;
                     }
                 }
             }

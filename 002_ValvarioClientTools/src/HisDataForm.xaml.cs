@@ -392,6 +392,7 @@ namespace Valvario.ClientTools
                 if (FindNameBox.Text != findtext)
                 {
                     findtext = FindNameBox.Text;
+                    FindCurrently = null;
                     // A new search text rebuilds the match list with a case-sensitive substring
                     // test on the point name and jumps to the first hit.
                     findobject = this.datas.Values.Where(info => info.PointName.IndexOf(findtext) == -1 ? false : true).ToList();

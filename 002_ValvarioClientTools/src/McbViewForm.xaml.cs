@@ -288,6 +288,7 @@ namespace Valvario.ClientTools
 				if ( FindNameBox.Text != findtext )
 				{
 					findtext = FindNameBox.Text;
+					FindCurrently = null;
 					findobject =
 							datas.Values.Where ( delegate ( McbData info )
 							{

@@ -165,6 +165,7 @@ namespace Valvario.ClientTools
             PointListView.ItemsSource = null;
             bindingData = ((PcmData[])e.Result).ToList(); ;
             PointListView.ItemsSource = bindingData;
+            findtext = string.Empty;
 
             ServiceDirsCombox.IsEnabled = true;
             // A page that comes back exactly full may have more points after it, so Next stays
@@ -472,6 +473,7 @@ namespace Valvario.ClientTools
             if (FindNameBox.Text != findtext)
             {
                 findtext = FindNameBox.Text;
+                FindCurrently = null;
                 // The search covers only the points loaded for the current page. The match is
                 // case-sensitive and ordinal, and it looks for a substring of the point name.
                 this.findobject = bindingData.Where(info => info.PointName.IndexOf(findtext) != -1).ToList<PcmData>();

@@ -179,12 +179,11 @@ namespace Valvario.ClientTools
                 if (FindNameBox.Text != findtext)
                 {
                     findtext = FindNameBox.Text;
+                    FindCurrently = null;
                     findobject = (from info in datas.Values where info.PointName.IndexOf(findtext) != -1 select info).ToList();
                     //判断是否有查询到的数据
                     if (findobject.Count() > 0)
                     {
-                        // When nothing matches, FindCurrently keeps its previous value, so the
-                        // earlier selection is shown again.
                         FindCurrently = findobject.First();
                     }
                 }

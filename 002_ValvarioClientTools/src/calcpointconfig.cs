@@ -347,11 +347,10 @@ namespace Valvario.ClientTools
                 if (FindNameBox.Text != findtext)
                 {
                     findtext = FindNameBox.Text;
+                    FindCurrently = null;
                     // Matches are taken once, when the text changes. Points added or deleted
                     // afterwards are not seen until the search text changes again.
                     findobject = bindingData.Where(info => info.PointName.IndexOf(findtext) != -1).ToList();
-                    // With no matches, FindCurrently keeps the result of the previous search, so
-                    // line 319 still selects that old point.
                     if (findobject.Count() > 0) FindCurrently = findobject.First();
                 }
                 else

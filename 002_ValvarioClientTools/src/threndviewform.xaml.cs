@@ -442,13 +442,12 @@ namespace Valvario.ClientTools
                 if (FindNameBox.Text != findtext)
                 {
                     findtext = FindNameBox.Text;
+                    FindCurrently = null;
                     // The match is a case-sensitive, ordinal-culture substring search on PointName
                     // over the whole loaded set, not only the visible rows.
                     findobject = (from McbData info in datas.Values
                                   where info.PointName.IndexOf(findtext) != -1
                                   select info).ToList<McbData>();
-                    // If there are no matches, FindCurrently keeps the earlier hit, and that row
-                    // is selected again below.
                     if (findobject.Count() > 0)
                         FindCurrently = findobject.First<McbData>();
                 }

@@ -77,6 +77,7 @@ namespace Valvario.ClientTools.alarm
                 if (FindNameBox.Text != findtext)
                 {
                     findtext = FindNameBox.Text;
+                    findCurrently = null;
                     findobject = alarmElementCollections.Where(info => info.AlarmCode.IndexOf(findtext) != -1).ToList();
                     if (findobject.Count() > 0)
                     {
@@ -121,6 +122,7 @@ namespace Valvario.ClientTools.alarm
                     {
                         alarmElementCollections = (List<Valvario.DataContract.FileData.AlarmElementCollections>)obj;
                         McbListView.ItemsSource = alarmElementCollections;
+                        findtext = string.Empty;
                     }
                 }
             }

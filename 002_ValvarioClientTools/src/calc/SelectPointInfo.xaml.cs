@@ -151,6 +151,7 @@ namespace Valvario.ClientTools.calc
                     // notifications; reassigning is what makes the ListView refresh.
                     bindingData = new List<PcmData>(transData);
                     PointListView.ItemsSource = bindingData;
+                    findtext = string.Empty;
                 }
                 else
                 {
@@ -218,6 +219,7 @@ namespace Valvario.ClientTools.calc
                 if (FindNameBox.Text != findtext)
                 {
                     findtext = FindNameBox.Text;
+                    FindCurrently = null;
                     // Matches the text anywhere within the point name.
                     findobject = bindingData.Where(info => info.PointName.IndexOf(findtext) != -1).ToList();
                     if (findobject.Count() > 0)
