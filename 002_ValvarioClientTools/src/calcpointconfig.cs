@@ -152,7 +152,7 @@ namespace Valvario.ClientTools
                 
                 // GetListViewItem returns null until the generator has built containers, and
                 // ContainerFromIndex also returns null for a virtualized row that is off screen.
-                // In either case item.Content below throws.
+                // In either case the entry is read from SelectedItem, and item is only updated if present.
                 ListViewItem item =GetListViewItem(PointListView.SelectedIndex);
                 PcmData info = new PcmData();
                 info.PointName =pname.Text;
@@ -186,10 +186,10 @@ namespace Valvario.ClientTools
                         info.PointName = string.Empty;
                         return;
                     }
-                    int sel = bindingData.IndexOf((PcmData)item.Content);
+                    int sel = bindingData.IndexOf((PcmData)PointListView.SelectedItem);
                     // Rebinding the ItemsSource to the same list forces the view to redraw.
                     // bindingData is a plain List and raises no change notifications.
-                    item.Content = info;
+                    if (item != null) item.Content = info;
                     if (sel != -1)
                     {
                         bindingData[sel] = info;
@@ -201,8 +201,8 @@ namespace Valvario.ClientTools
                 }
                 else
                 {
-                    int sel = bindingData.IndexOf((PcmData)item.Content);
-                    item.Content = info;
+                    int sel = bindingData.IndexOf((PcmData)PointListView.SelectedItem);
+                    if (item != null) item.Content = info;
                     if (sel != -1)
                     {
                         bindingData[sel] = info;
@@ -416,8 +416,8 @@ namespace Valvario.ClientTools
 
         /// <summary>
         /// Copies the fields of the point picked in the SelectPointInfo dialog into the form.
-        /// Nothing is saved until Save is pressed. The name is taken from BindingName, so the
-        /// duplicate check in SaveButton_Click still applies if the selected point is new.
+        /// Nothing is saved until Save is pressed. The name is taken from BindingName only while the
+        /// name box is enabled (a new point), so the duplicate check in SaveButton_Click applies.
         /// </summary>
         private void SelBindPoint_Click(object sender, RoutedEventArgs e)
         {
@@ -427,7 +427,7 @@ namespace Valvario.ClientTools
             info.ShowDialog();
             if(info.SelectPointInf!=null)
             {
-                 pname.Text=info.SelectPointInf.BindingName;
+                 if (pname.IsEnabled) pname.Text=info.SelectPointInf.BindingName;
                  popcode.Text=info.SelectPointInf.OperationCode;
                  poptype.Text=info.SelectPointInf.OperationType;
                  phialarm.Text=info.SelectPointInf.HighAlarm.ToString();
