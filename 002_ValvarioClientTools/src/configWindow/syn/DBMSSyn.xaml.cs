@@ -208,16 +208,22 @@ namespace Valvario.ClientTools.configWindow.syn
 
         private void button1_Click(object sender, RoutedEventArgs e)
         {
-            // The lookup needs exactly one selected rule with a non-empty type. Enum.Parse throws
-            // if the type text is not a FindType name.
+            // The lookup needs exactly one selected rule with a non-empty type. A type text that
+            // is not a FindType name is reported with a message.
             if (this.RuleListView.SelectedItem != null && this.RuleListView.SelectedItems.Count == 1 && !string.IsNullOrEmpty((RuleListView.SelectedItem as Mapping).Sname))
             {
+                FindType findType;
+                if (!Enum.TryParse((RuleListView.SelectedItem as Mapping).Sname, out findType))
+                {
+                    MessageBox.Show("规则类型错误.", "规则类型", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    return;
+                }
                 new McbViewForm()
                 {
                     // This expects the owner's owner to be a ServiceDirConfig.
                     ServiceDirName = (this.Owner.Owner as ServiceDirConfig).GetServiceDirName,
                     FindKey = (RuleListView.SelectedItem as Mapping).Tname,
-                    FindType = (FindType)Enum.Parse(typeof(FindType), (RuleListView.SelectedItem as Mapping).Sname),
+                    FindType = findType,
                     WindowStyle = WindowStyle.ToolWindow,
                     WindowStartupLocation = WindowStartupLocation.CenterScreen,
                     Owner = this

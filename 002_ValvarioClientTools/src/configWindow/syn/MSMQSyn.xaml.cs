@@ -207,16 +207,22 @@ namespace Valvario.ClientTools.configWindow.syn
         private void button1_Click(object sender, RoutedEventArgs e)
         {
             // Needs exactly one selected rule with a non-empty type; the type text must match a
-            // FindType name or Enum.Parse throws.
+            // FindType name or a message is shown.
             if (this.RuleListView.SelectedItem != null && this.RuleListView.SelectedItems.Count == 1 && !string.IsNullOrEmpty((this.RuleListView.SelectedItem as Mapping).Sname))
             {
+                FindType findType;
+                if (!Enum.TryParse((this.RuleListView.SelectedItem as Mapping).Sname, out findType))
+                {
+                    System.Windows.MessageBox.Show("规则类型错误.", "规则类型", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
+                    return;
+                }
                 // Expects this window's owner to be owned by a ServiceDirConfig; any other chain
                 // fails on the cast result.
                 McbViewForm mbform = new McbViewForm()
                 {
                     ServiceDirName = (Owner.Owner as ServiceDirConfig).GetServiceDirName,
                     FindKey = (this.RuleListView.SelectedItem as Mapping).Tname,
-                    FindType = (FindType)Enum.Parse(typeof(FindType), (this.RuleListView.SelectedItem as Mapping).Sname),
+                    FindType = findType,
                     WindowStyle = System.Windows.WindowStyle.ToolWindow,
                     WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen,
                     Owner = this

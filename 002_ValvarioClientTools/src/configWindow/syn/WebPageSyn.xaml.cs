@@ -217,12 +217,18 @@ namespace Valvario.ClientTools.configWindow.syn
                  && string.IsNullOrEmpty((RuleListView.SelectedItem as Mapping).Sname) == false)
             {
                 // Owner.Owner must be a ServiceDirConfig, or the cast result is null. Sname must
-                // exactly match a FindType name (case-sensitive), or Enum.Parse throws.
+                // exactly match a FindType name (case-sensitive), or a message is shown.
+                FindType findType;
+                if (!Enum.TryParse((RuleListView.SelectedItem as Mapping).Sname, out findType))
+                {
+                    MessageBox.Show("规则类型错误.", "规则类型", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    return;
+                }
                 McbViewForm viewfrom = new McbViewForm()
                 {
                     ServiceDirName = (this.Owner.Owner as ServiceDirConfig).GetServiceDirName,
                     FindKey = (RuleListView.SelectedItem as Mapping).Tname,
-                    FindType = (FindType)Enum.Parse(typeof(FindType), (RuleListView.SelectedItem as Mapping).Sname),
+                    FindType = findType,
                     WindowStyle = WindowStyle.ToolWindow,
                     WindowStartupLocation = WindowStartupLocation.CenterScreen,
                     Owner = this
