@@ -27,8 +27,8 @@ namespace Valvario.ClientTools
                 Service selectedItem = (Service) this.DDMListView.SelectedItem;
                 selectedItem.serviceName = this.ServiceNameText.Text;
                 selectedItem.bindAddress = this.IpText.Text;
-                // Ports are written after the list refresh and are not loaded into the port boxes
-                // when the selection changes, so those boxes keep whatever was last typed.
+                // Ports are written after the list refresh and are loaded into the port boxes
+                // when the selection changes.
                 selectedItem.userName.Text = this.UserNameText.Text;
                 selectedItem.PassWord.Text = this.PasswordBoxText.Password;
                 // Reassigns ItemsSource so the list shows the edited values; the selection is
@@ -110,7 +110,7 @@ namespace Valvario.ClientTools
         private void DDMListView_Loaded(object sender, RoutedEventArgs e)
         {
             // Runs later on the dispatcher, so the window finishes loading before the server call;
-            // any failure is swallowed and leaves mobj null and the list empty.
+            // any failure is reported and closes the window, since mobj stays null.
             LoadDataDelegate method = delegate {
                 try
                 {
@@ -125,6 +125,8 @@ namespace Valvario.ClientTools
                 }
                 catch
                 {
+                    MessageBox.Show("从远程服务器读取配置错误，请确保在联机状态下操作", "读取配置", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                    this.Close();
                 }
             };
             this.DDMListView.Dispatcher.BeginInvoke(method, new object[0]);
@@ -139,6 +141,8 @@ namespace Valvario.ClientTools
                 this.IpText.Text = selectedItem.bindAddress;
                 this.UserNameText.Text = selectedItem.userName.Text;
                 this.PasswordBoxText.Password = selectedItem.PassWord.Text;
+                this.textBoxHttp.Text = selectedItem.HttpPort.Text;
+                this.textBoxTcp.Text = selectedItem.TcpPort.Text;
                 this.buttonOK.IsEnabled = true;
             }
             else
@@ -149,8 +153,7 @@ namespace Valvario.ClientTools
 
         private void menuAdd_Click(object sender, RoutedEventArgs e)
         {
-            // Depends on mobj having loaded; if the initial load failed, mobj is null and this
-            // throws.
+            // Depends on mobj having loaded; a failed load closes the window.
             Service service = (Service) ((BaseElementList) this.mobj.remoteHost).AddItem(typeof(Service));
             service.serviceName = "ServiceName";
             service.bindAddress = "127.0.0.1";
