@@ -88,6 +88,7 @@ namespace Valvario.ClientTools
         {
             var cv = comboBoxLanguage.SelectedValue as ComboBoxItem;
             string current = cv.Content.ToString();
+            workInterval = 0;
             if (current == "C#")
             {
                 if (this.Opentype == edittype.edit && workCalc.Language == "C#")
