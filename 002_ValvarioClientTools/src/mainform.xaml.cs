@@ -162,9 +162,10 @@ namespace Valvario.ClientTools
                 p.StartInfo.FileName = AppDomain.CurrentDomain.BaseDirectory + "design\\Valvario.Design.exe";
                 p.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Maximized;
                 // The fields are separated by tab characters and each one starts with a one-letter
-                // switch. Login.netClient is dereferenced without a check, so this needs a
-                // finished login.
-                p.StartInfo.Arguments = string.Format("/a{0}\t/u{1}\t/p{2}\t/w{3}\t/m{4}", Login.netClient.IPAddress, Login.netClient.UserName, Login.netClient.Port, Login.netClient.PassWord, Login.netClient.NetType.ToString());
+                // switch. Without a finished login the designer starts with no arguments, as it
+                // does from the login window.
+                if (Login.netClient != null)
+                    p.StartInfo.Arguments = string.Format("/a{0}\t/u{1}\t/p{2}\t/w{3}\t/m{4}", Login.netClient.IPAddress, Login.netClient.UserName, Login.netClient.Port, Login.netClient.PassWord, Login.netClient.NetType.ToString());
                 p.Start();
             }
             else
@@ -248,10 +249,17 @@ namespace Valvario.ClientTools
             p.StartInfo.CreateNoWindow = true;
             // The bare file name is resolved by the shell, because UseShellExecute defaults to
             // true on .NET Framework. If Excel cannot be found, Start throws Win32Exception, and
-            // nothing here catches it.
+            // its message is shown.
             p.StartInfo.FileName = "Excel.exe";
             p.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Maximized;
-            p.Start();
+            try
+            {
+                p.Start();
+            }
+            catch (System.ComponentModel.Win32Exception ex)
+            {
+                MessageBox.Show(ex.Message, "系统提示", MessageBoxButton.OK, MessageBoxImage.Hand);
+            }
         }
 
         /// <summary>
