@@ -316,13 +316,12 @@ namespace Valvario.ClientTools
 
         /// <summary>
         /// Zoom steps by a fixed 10 pixels on both axes, so the aspect ratio drifts from 900:400 as
-        /// zoom goes on. Repeated zoom-out can drive the size to zero or below and make the
-        /// assignment throw.
+        /// zoom goes on. Repeated zoom-out stops at zero, so the size never goes negative.
         /// </summary>
         private void Zoom_Out()
         {
-            zoomtrendview.Width -= 10;
-            zoomtrendview.Height -= 10;
+            zoomtrendview.Width = Math.Max(0, zoomtrendview.Width - 10);
+            zoomtrendview.Height = Math.Max(0, zoomtrendview.Height - 10);
         }
 
         private void Zoom_In()
@@ -743,7 +742,7 @@ namespace Valvario.ClientTools
 
         void ShowBoutton_Click(object sender, RoutedEventArgs e)
         {
-            try { histrendView.StartTime = Convert.ToDateTime(starttime.Value.Value.ToLongDateString() + " " + starttime2.Text); histrendView.EndTime = Convert.ToDateTime(endtime.Value.Value.ToLongDateString() + " " + endtime2.Text); }
+            try { if (starttime.Value == null) histrendView.StartTime = Convert.ToDateTime(starttime.NullValueText + " " + starttime2.Text); else histrendView.StartTime = Convert.ToDateTime(starttime.Value.Value.ToLongDateString() + " " + starttime2.Text); if (endtime.Value == null) histrendView.EndTime = Convert.ToDateTime(endtime.NullValueText + " " + endtime2.Text); else histrendView.EndTime = Convert.ToDateTime(endtime.Value.Value.ToLongDateString() + " " + endtime2.Text); }
             catch { MessageBox.Show("错误的时间范围，请重新输入。", "时间范围", MessageBoxButton.OK, MessageBoxImage.Asterisk); }
         }
 
@@ -890,8 +889,8 @@ namespace Valvario.ClientTools
                 RenderTargetBitmap rtb = new RenderTargetBitmap((int)(histrendView.Width * 1.4), (int)(histrendView.Height * 1.4), 120, 120, System.Windows.Media.PixelFormats.Default);
                 rtb.Render(histrendView);
                 BitmapEncoder pngEncoder = null;
-                // Only .jpg, .gif and .png get an encoder. Any other extension leaves pngEncoder
-                // null, and the next line throws.
+                // Only .jpg, .gif and .png get an encoder. Any other extension shows a message
+                // and nothing is saved.
                 switch (System.IO.Path.GetExtension(FileName).ToLower())
                 {
                     case ".jpg":
@@ -905,12 +904,12 @@ namespace Valvario.ClientTools
                         pngEncoder = new PngBitmapEncoder();
                         break;
                     default:
-                        break;
+                        MessageBox.Show("不支持的图片格式", "保存图片", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                        return;
                 }
                 pngEncoder.Frames.Add(BitmapFrame.Create(rtb));
-                // OpenOrCreate does not truncate. Writing a smaller image over a larger existing
-                // file leaves the old trailing bytes in place.
-                FileStream stream1 = new FileStream(FileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                // Create truncates an existing file, so no old trailing bytes remain.
+                FileStream stream1 = new FileStream(FileName, FileMode.Create, FileAccess.ReadWrite);
                 pngEncoder.Save(stream1);
                 stream1.Close();
             }
@@ -938,10 +937,12 @@ namespace Valvario.ClientTools
         private void ContentControlInputData_Click(object sender, RoutedEventArgs e)
         {
             string FileType = ((ContentControl)sender).Tag.ToString();
-            // Tab 1 (data list) exports only the point chosen in comboDataPoints, which throws if
-            // none is chosen. Tab 0 exports all trend points.
+            // Tab 1 (data list) exports only the point chosen in comboDataPoints, and does nothing
+            // if none is chosen. Tab 0 exports all trend points.
             if (threndPage.SelectedIndex == 1)
             {
+                if (comboDataPoints.SelectedValue == null)
+                    return;
                 string point = comboDataPoints.SelectedValue.ToString();
                 switch (FileType)
                 {
@@ -1033,11 +1034,12 @@ namespace Valvario.ClientTools
                     lableRowCountText.Content = string.Format("最小值：{0}({1}) 最大值：{2}({3}) 平均值：{4} 记录数：{5}", mindate.PointValue.ToString(), mindate.Time.ToString(), maxdate.PointValue.ToString(), maxdate.Time.ToString(), avg.ToString("F2"), histrendView.darwList[selectPoint].hisData.Data.Count());
                     //选中并滚动到选择的数据项
                     DateTime selTime = histrendView.xMinValue;
-                    // The list scrolls to the first row at or after the chart's left edge. First
-                    // throws if every row is earlier than xMinValue.
-                    var maxValue = histrendView.darwList[selectPoint].hisData.Data.First<HisRowData>(key => key.Time >= selTime);
+                    // The list scrolls to the first row at or after the chart's left edge. Nothing
+                    // is selected if every row is earlier than xMinValue.
+                    var maxValue = histrendView.darwList[selectPoint].hisData.Data.FirstOrDefault<HisRowData>(key => key.Time >= selTime);
                     HisListView.SelectedValue = maxValue;
-                    HisListView.ScrollIntoView(HisListView.SelectedItem);
+                    if (maxValue != null)
+                        HisListView.ScrollIntoView(HisListView.SelectedItem);
                 }
             }
             else
@@ -1049,7 +1051,7 @@ namespace Valvario.ClientTools
 
         private void threndPage_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (threndPage.SelectedIndex == 1)
+            if (e.Source == threndPage && threndPage.SelectedIndex == 1)
             {
                 // The point list is refreshed on each switch to the data tab, so points added
                 // since the last switch appear.
