@@ -125,6 +125,7 @@ namespace Valvario.DataContract.FileData
         /// <param name="targerobject"></param>
         public static void Serializable(Stream writestream, AlarmElementCollections targerobject)
         {
+            targerobject = targerobject.CloneHis();
             foreach (var t in targerobject)
             {
                 t.HisData.Clear();
