@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Valvario.Compress;
@@ -31,20 +32,31 @@ namespace Valvario.Tests
                     p.OperationType, p.OperationCode, p.DataShape, p.StaticValue, p.Precision, p.HisStartTiem });
         }
 
-        [Fact]
-        public void PackedHisRowsReadBackBehindTheirHead()
+        [Theory]
+        [InlineData("")]
+        [InlineData("de-DE")]
+        public void PackedHisRowsReadBackBehindTheirHead(string culture)
         {
-            // As the HIS writes a block (GetBufferData) and NetClient reads it.
-            var head = new HisData();
-            var body = new MemoryStream();
-            HisRowData.WriteAll(body, head, new[] { new HisRowData { PointTime = 1000, PointValue = 1.2 }, new HisRowData { PointTime = 1060, PointValue = 1.3, PointState = 2 } });
-            var ms = new MemoryStream();
-            HisData.WriteOnly(ms, head);
-            body.WriteTo(ms);
-            ms.Position = 0;
-            var rows = HisRowData.ReadAll(ms, true);
-            Assert.Equal(new[] { 1000, 1060 }, rows.Select(r => r.PointTime));
-            Assert.Equal(new object[] { 1.3, (byte)2 }, new object[] { rows[1].PointValue, rows[1].PointState });
+            // As the HIS writes a block (GetBufferData) and NetClient reads it; a culture with a
+            // decimal comma must pack the same fractions.
+            CultureInfo.CurrentCulture = new CultureInfo(culture);
+            try
+            {
+                var head = new HisData();
+                var body = new MemoryStream();
+                HisRowData.WriteAll(body, head, new[] { new HisRowData { PointTime = 1000, PointValue = 1.2 }, new HisRowData { PointTime = 1060, PointValue = 1.3, PointState = 2 } });
+                var ms = new MemoryStream();
+                HisData.WriteOnly(ms, head);
+                body.WriteTo(ms);
+                ms.Position = 0;
+                var rows = HisRowData.ReadAll(ms, true);
+                Assert.Equal(new[] { 1000, 1060 }, rows.Select(r => r.PointTime));
+                Assert.Equal(new object[] { 1.3, (byte)2 }, new object[] { rows[1].PointValue, rows[1].PointState });
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            }
         }
 
         [Fact]

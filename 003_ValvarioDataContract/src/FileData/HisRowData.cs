@@ -6,6 +6,7 @@ using System.Text;
 using Valvario.Common;
 using System.Runtime.Serialization;
 using System.IO;
+using System.Globalization;
 
 namespace Valvario.DataContract.FileData
 {
@@ -403,10 +404,10 @@ namespace Valvario.DataContract.FileData
             // Decimal subtraction keeps the decimal digits exact, e.g. 1.3 - 1.2 gives 0.1 and not
             // a binary remainder.
             decimal value = (decimal)Data.PointValue - (decimal)head.LasValue;
-            int npoint = value.ToString().IndexOf('.');
+            int npoint = value.ToString(CultureInfo.InvariantCulture).IndexOf('.');
             // Counts digits after the point, e.g. "-0.25" gives 2, so the scale is 100 and the
             // integer -25.
-            NumberLen = npoint == -1 ? 0 : value.ToString().Length - npoint - 1;
+            NumberLen = npoint == -1 ? 0 : value.ToString(CultureInfo.InvariantCulture).Length - npoint - 1;
             long val = long.Parse(@"1".PadRight(NumberLen + 1, '0'));
             long valueInt = (long)(value * val);
             if (timeSpace > 0)
@@ -485,8 +486,8 @@ namespace Valvario.DataContract.FileData
             int NumberLen = 0;
             int timeSpace = Data.PointTime - head.LasTime;
             decimal value = (decimal)Data.PointValue - (decimal)head.LasValue;
-            int npoint = value.ToString().IndexOf('.');
-            NumberLen = npoint == -1 ? 0 : value.ToString().Length - npoint - 1;
+            int npoint = value.ToString(CultureInfo.InvariantCulture).IndexOf('.');
+            NumberLen = npoint == -1 ? 0 : value.ToString(CultureInfo.InvariantCulture).Length - npoint - 1;
             long val = long.Parse(@"1".PadRight(NumberLen + 1, '0'));
             long valueInt = (long)(value * val);
             if (timeSpace > 0)
@@ -625,8 +626,8 @@ namespace Valvario.DataContract.FileData
             int NumberLen = 0;
             int timeSpace = Data.PointTime - head.LasTime;
             decimal value = (decimal)Data.PointValue - (decimal)head.LasValue;
-            int npoint = value.ToString().IndexOf('.');
-            NumberLen = npoint == -1 ? 0 : value.ToString().Length - npoint - 1;
+            int npoint = value.ToString(CultureInfo.InvariantCulture).IndexOf('.');
+            NumberLen = npoint == -1 ? 0 : value.ToString(CultureInfo.InvariantCulture).Length - npoint - 1;
             // Scale or product may overflow for many decimals; NumberLen 255 then forces the raw
             // double form.
             long val = 0;
