@@ -193,11 +193,22 @@ namespace Valvario.DataContract.FileData
             return dm;
         }
 
+        private static int ReadFull(Stream Stream, byte[] buff)
+        {
+            int total = 0;
+            int n;
+            while (total < buff.Length && (n = Stream.Read(buff, total, buff.Length - total)) > 0)
+            {
+                total += n;
+            }
+            return total;
+        }
+
         public static IList<McbData> ReadNetWorkAll(Stream Stream)
         {
             List<McbData> dm = new List<McbData>();
             byte[] buff = new byte[McbData.NetWorkLength];
-            int flag = Stream.Read(buff, 0, buff.Length);
+            int flag = ReadFull(Stream, buff);
             while (flag == McbData.NetWorkLength)
             {
                 using (MemoryStream ms = new MemoryStream(buff))
@@ -205,7 +216,7 @@ namespace Valvario.DataContract.FileData
                     McbData d = McbData.ReadNetWorkOnly(ms);
                     dm.Add(d);
                 }
-                flag = Stream.Read(buff, 0, buff.Length);
+                flag = ReadFull(Stream, buff);
             }
             return dm;
         }
