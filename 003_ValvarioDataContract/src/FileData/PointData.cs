@@ -202,7 +202,7 @@ namespace Valvario.DataContract.FileData
                     PointData data = ReadOnly(Stream);
                     if (!string.IsNullOrEmpty(data.PointName))
                     {
-                        table.Add(data.PointName, data);
+                        table[data.PointName] = data;
                     }
                 }
             }
