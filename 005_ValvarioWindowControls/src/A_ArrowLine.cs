@@ -254,9 +254,9 @@ namespace Valvario.Window.Controls
         /// </summary>
         public override bool CheckIsAppointArea(double left, double right, double top, double bottom)
         {
-            if (X1 >= left && Y1 >= top)
+            if (Math.Min(X1, X2) >= left && Math.Min(Y1, Y2) >= top)
             {
-                if (Y2 <= bottom && X2 <= right)
+                if (Math.Max(Y1, Y2) <= bottom && Math.Max(X1, X2) <= right)
                 {
                     return true;
                 }

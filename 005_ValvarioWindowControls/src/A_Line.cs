@@ -229,12 +229,11 @@ namespace Valvario.Window.Controls
 
         public override bool CheckIsAppointArea(double left, double right, double top, double bottom)
         {
-            // Only the start point is tested against left and top, and only the end point against
-            // right and bottom. A line drawn from lower right to upper left can therefore fail the
-            // test. Comparisons with NaN are false, so an unplaced line never counts as inside.
-            if (X1 >= left && Y1 >= top)
+            // The box around both ends is tested, whichever way the line was drawn. Comparisons
+            // with NaN are false, so an unplaced line never counts as inside.
+            if (Math.Min(X1, X2) >= left && Math.Min(Y1, Y2) >= top)
             {
-                if (Y2 <= bottom && X2 <= right)
+                if (Math.Max(Y1, Y2) <= bottom && Math.Max(X1, X2) <= right)
                 {
                     return true;
                 }
