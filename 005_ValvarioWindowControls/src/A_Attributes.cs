@@ -187,6 +187,7 @@ namespace Valvario.Window.Controls
                     if (nowValue is Color)
                     {
                         List<string> colors = new List<string>();
+                        string selectedColor = null;
                         foreach (PropertyInfo info in typeof(Colors).GetProperties())
                         {
                             colors.Add(info.Name);
@@ -195,10 +196,11 @@ namespace Valvario.Window.Controls
                             // value, and the last matching name wins.
                             if (nowValue.ToString().Equals(((Color)info.GetValue(typeof(Color), null)).ToString()))
                             {
-                                ((ComboBox)control).SelectedItem = info.Name;
+                                selectedColor = info.Name;
                             }
                         }
                         ((ComboBox)control).ItemsSource = colors.Distinct();
+                        ((ComboBox)control).SelectedItem = selectedColor;
                         ((ComboBox)control).IsEditable = true;
                         ((ComboBox)control).KeyDown += new KeyEventHandler(A_Attributes_KeyDown);
                         ((ComboBox)control).SelectionChanged += new SelectionChangedEventHandler(A_Color_SelectionChanged);
@@ -493,9 +495,9 @@ namespace Valvario.Window.Controls
             System.Reflection.PropertyInfo info = selectUI[0].GetType().GetProperty(property);
             try
             {
-                // Text still holds the previous entry while SelectionChanged runs, so the reported
-                // colour may be the one before the new choice.
-                object obj = ColorConverter.ConvertFromString(box.Text);
+                // Text still holds the previous entry while SelectionChanged runs, so the colour
+                // is read from the selected item.
+                object obj = ColorConverter.ConvertFromString(box.SelectedItem.ToString());
                 if (PropertyChanged != null)
                 {
                     PropertyChanged(this, new DependencyPropertyChangedEventArgs(FrameworkElement.NameProperty, property, obj));
