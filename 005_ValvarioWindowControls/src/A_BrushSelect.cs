@@ -344,21 +344,22 @@ namespace Valvario.Window.Controls
             }
 
             // Tab indices are 0 solid, 1 gradient, 2 resource, 3 none and 4 image. isChanged is
-            // cleared so the handler skips the switch caused by code.
+            // cleared only when the index will change, so the handler skips the switch caused by
+            // code and no stale false is left for the user's next tab change.
             if (modeRect.Fill == null)
             {
-                isChanged = false;
+                isChanged = tabSel.SelectedIndex == 3;
                 tabSel.SelectedIndex = 3;
             }
             else if (modeRect.Fill is GradientBrush)
             {
-                isChanged = false;
+                isChanged = tabSel.SelectedIndex == 1;
                 tabSel.SelectedIndex = 1;
                 shadowSel.SetBrushValue(modeRect.Fill);
             }
             else if (modeRect.Fill is SolidColorBrush)
             {
-                isChanged = false;
+                isChanged = tabSel.SelectedIndex == 0;
                 tabSel.SelectedIndex = 0;
                 // The color picker is synced only for user clicks, not for automatic selection.
                 if (isSendEvents)
@@ -366,7 +367,7 @@ namespace Valvario.Window.Controls
             }
             else if (modeRect.Fill is ImageBrush)
             {
-                isChanged = false;
+                isChanged = tabSel.SelectedIndex == 4;
                 tabSel.SelectedIndex = 4;
             }
 
