@@ -44,11 +44,13 @@ namespace Valvario.Window.Controls
             ComboBoxElement.SelectedValuePath = "Value";
             // Items added before the template existed were not forwarded, because the collection
             // handlers skip a null element; reassigning through the setter copies them in now.
+            int index = SelectedIndex;
             if (StringItems != null && StringItems.Count > 0)
                 StringItems = StringItems;
+            ComboBoxElement.SelectedIndex = index;
         }
-        public Object SelectedValue { get { return ((CustomType.Item)ComboBoxElement.Items[ComboBoxElement.SelectedIndex]).Value; } }
-        public CustomType.Item SelectedItem { get { return (CustomType.Item)ComboBoxElement.Items[ComboBoxElement.SelectedIndex]; } }
+        public Object SelectedValue { get { CustomType.Item item = SelectedItem; return item == null ? null : item.Value; } }
+        public CustomType.Item SelectedItem { get { if (ComboBoxElement == null || ComboBoxElement.SelectedIndex < 0) return null; return (CustomType.Item)ComboBoxElement.Items[ComboBoxElement.SelectedIndex]; } }
         void _StringItems_OnClear(object sender, EventArgs e)
         {
             if (ComboBoxElement != null) ComboBoxElement.Items.Clear();
@@ -139,6 +141,18 @@ namespace Valvario.Window.Controls
                     {
                         ComboBoxElement.Items.Add(d);
                     }
+                }
+                if (_StringItems != null)
+                {
+                    _StringItems.OnAdd -= _StringItems_OnAdd;
+                    _StringItems.OnRemove -= _StringItems_OnRemove;
+                    _StringItems.OnClear -= _StringItems_OnClear;
+                }
+                if (value != null)
+                {
+                    value.OnAdd += new EventHandler(_StringItems_OnAdd);
+                    value.OnRemove += new EventHandler(_StringItems_OnRemove);
+                    value.OnClear += new EventHandler(_StringItems_OnClear);
                 }
                 // Stored even when null or empty, so the getter returns exactly what was set.
                 _StringItems = value;
