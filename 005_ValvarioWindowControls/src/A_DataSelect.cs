@@ -101,7 +101,7 @@ namespace Valvario.Window.Controls
         /// </summary>
         public UIElement[] SelectUI
         {
-            set { selectUI = value; analyse(); }
+            set { selectUI = value; if (apacedata != null) analyse(); }
         }
         string sort;
         /// <summary>

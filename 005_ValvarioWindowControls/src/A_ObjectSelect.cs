@@ -53,7 +53,8 @@ namespace Valvario.Window.Controls
             viewRectangle = (Rectangle)this.GetTemplateChild("viewRectangle");
             controlName.LostFocus += textValue_LostFocus;
             controlType = (Label)this.GetTemplateChild("controlType");
-
+            // Shows a selection that was set before the template loaded.
+            analyse();
         }
         private void textValue_LostFocus(object sender, RoutedEventArgs e)
         {
@@ -84,14 +85,15 @@ namespace Valvario.Window.Controls
             }
         }
         /// <summary>
-        /// Assigning refreshes the display at once, so the template must already be applied.
+        /// Assigning refreshes the display once the template is applied; a selection set earlier
+        /// is shown by OnApplyTemplate.
         /// </summary>
         public UIElement[] SelectUI
         {
             set
             {
                 selectUI = value;
-                analyse();
+                if (controlName != null) analyse();
             }
         }
         private void analyse()
