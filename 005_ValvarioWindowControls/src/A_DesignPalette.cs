@@ -537,7 +537,7 @@ namespace Valvario.Window.Controls
             WebRequest request = asyncResult.AsyncState as WebRequest;
             try
             {
-                Stream webStream = request.GetRequestStream();
+                Stream webStream = request.EndGetRequestStream(asyncResult);
                 using (StreamWriter sw = new StreamWriter(webStream))
                 {
                     if (imageUrl.Count > 0)
@@ -566,7 +566,7 @@ namespace Valvario.Window.Controls
             try
             {
                 WebRequest request = asyncResult.AsyncState as WebRequest;
-                WebResponse response = request.GetResponse();
+                WebResponse response = request.EndGetResponse(asyncResult);
                 using (Stream webStream = response.GetResponseStream())
                 {
                     StreamReader sr = new StreamReader(webStream);
@@ -1535,6 +1535,7 @@ namespace Valvario.Window.Controls
                 PngBitmapEncoder pngImage = new PngBitmapEncoder() { Interlace = PngInterlaceOption.Off };
                 pngImage.Frames.Add(BitmapFrame.Create(renderBitmap));
                 pngImage.Save(stream);
+                stream.Position = 0;
                 BitmapImage bi = new BitmapImage();
                 bi.BeginInit();
                 bi.StreamSource = stream;
