@@ -164,7 +164,15 @@ namespace Valvario.Window.Controls
                     // The picture is rendered at 96 DPI using Width and Height cast to int, which
                     // truncates them, so 100.7 becomes 100.
                     RenderTargetBitmap tagetImage = new RenderTargetBitmap((Int32)(Width), (Int32)Height, 96, 96, PixelFormats.Pbgra32);
-                    tagetImage.Render(this);
+                    VisualBrush vb = new VisualBrush(this);
+                    vb.ViewboxUnits = BrushMappingMode.Absolute;
+                    vb.Viewbox = new Rect(0, 0, Width, Height);
+                    DrawingVisual dv = new DrawingVisual();
+                    using (DrawingContext dc = dv.RenderOpen())
+                    {
+                        dc.DrawRectangle(vb, null, new Rect(0, 0, Width, Height));
+                    }
+                    tagetImage.Render(dv);
                     FileStream fs = null;
                     try
                     {
