@@ -111,9 +111,9 @@ namespace Valvario.Window.Controls
                 // shown, and the previous image stays.
                 if (((Panel)FE.Parent).ActualWidth == 0 || ((Panel)FE.Parent).ActualHeight == 0)
                     return;
-                ShowImage.Width = ((Panel)FE.Parent).Width;
-                ShowImage.Height = ((Panel)FE.Parent).Height;
-                // Sized from the parent's Width and Height at 96 DPI, one pixel per unit, so a
+                ShowImage.Width = ((Panel)FE.Parent).ActualWidth;
+                ShowImage.Height = ((Panel)FE.Parent).ActualHeight;
+                // Sized from the parent's ActualWidth and ActualHeight at 96 DPI, one pixel per unit, so a
                 // 400×300 panel gives a 400×300 bitmap.
                 RenderTargetBitmap renderTarget = new RenderTargetBitmap((int)ShowImage.Width, (int)ShowImage.Height, 96, 96, PixelFormats.Pbgra32);
                 renderTarget.Render(FE);
