@@ -731,10 +731,8 @@ namespace Valvario.Window.Controls
             }
             set
             {
-                // Only this setter subscribes. A value set through XAML or a binding goes straight
-                // to SetValue and does not redraw on resize. The value must not be null, and each
-                // set adds another handler.
-                value.SizeChanged += new SizeChangedEventHandler(value_SizeChanged);                
+                // The property's change callback moves the size handler to the new target and
+                // redraws, for values set here, through XAML or through a binding.
                 this.SetValue(ControlTargetProperty, value);
             }
         }
@@ -744,8 +742,19 @@ namespace Valvario.Window.Controls
             Redraw();
         }
 
+        private static void targetChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            A_ScrollBar temp = (A_ScrollBar)d;
+            FrameworkElement oldValue = e.OldValue as FrameworkElement;
+            if (oldValue != null) oldValue.SizeChanged -= temp.value_SizeChanged;
+            FrameworkElement newValue = e.NewValue as FrameworkElement;
+            if (newValue != null) newValue.SizeChanged += temp.value_SizeChanged;
+            // The parts do not exist before OnApplyTemplate, so the redraw waits until then.
+            if (temp.RootElement != null) temp.Redraw();
+        }
+
         public static readonly DependencyProperty ControlTargetProperty =
-            DependencyProperty.Register("ControlTarget", typeof(FrameworkElement), typeof(A_ScrollBar), new PropertyMetadata(null));
+            DependencyProperty.Register("ControlTarget", typeof(FrameworkElement), typeof(A_ScrollBar), new PropertyMetadata(null, new PropertyChangedCallback(targetChanged)));
 
 
         /// <summary>
@@ -759,13 +768,12 @@ namespace Valvario.Window.Controls
             }
             set
             {
-                value.SizeChanged += new SizeChangedEventHandler(value_SizeChanged);
                 this.SetValue(ContainerTargetProperty, value);
             }
         }
 
         public static readonly DependencyProperty ContainerTargetProperty =
-            DependencyProperty.Register("ContainerTarget", typeof(FrameworkElement), typeof(A_ScrollBar), new PropertyMetadata(null));
+            DependencyProperty.Register("ContainerTarget", typeof(FrameworkElement), typeof(A_ScrollBar), new PropertyMetadata(null, new PropertyChangedCallback(targetChanged)));
 
 
         public OrientationType Orientation
