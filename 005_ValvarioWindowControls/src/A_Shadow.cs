@@ -191,6 +191,7 @@ namespace Valvario.Window.Controls
         private void SelElement_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             IsMove = false;
+            ShadowElement.ReleaseMouseCapture();
         }
 
         private void SelElement_MouseMove(object sender, MouseEventArgs e)
@@ -263,7 +264,7 @@ namespace Valvario.Window.Controls
         }
 
         /// <summary>
-        /// Recolours the selected marker and its stop in place. Value is not reassigned here.
+        /// Recolours the selected marker and its stop in place, then reassigns Value.
         /// </summary>
         private void SelElement_ColorChange(object sender, EventArgs e)
         {
@@ -275,6 +276,7 @@ namespace Valvario.Window.Controls
                     select.Fill = new SolidColorBrush(((ColorEventArgs)e).ColorValue);
                     LinearGradientBrush brush = (LinearGradientBrush)RectElement.Fill;
                     brush.GradientStops[index - 1].Color = ((ColorEventArgs)e).ColorValue;
+                    Value = (Brush)RectElement.Fill.CloneCurrentValue();
                 }
             }
         }
@@ -285,6 +287,7 @@ namespace Valvario.Window.Controls
             if (e.Source.GetType() == typeof(Polygon))
             {
                 IsMove = true;
+                ShadowElement.CaptureMouse();
             }
             else
             {
