@@ -463,9 +463,9 @@ namespace Valvario.Window.Controls
                     _A_BindLable.Text = _A_BindLable.Text + "\n" + ((A_BindLable)layout[i].ItemTarget).Text;
                     this.Children.Remove(layout[i].ItemTarget);
                 }
-                // The span grows by one per absorbed cell. Example: cells at rows 2, 3 and 4, each
+                // The span grows by each absorbed cell's span. Example: cells at rows 2, 3 and 4, each
                 // span 1, become row 2, span 3.
-                _A_BindLable.SetValue(Grid.RowSpanProperty, layout[0].RowSpan + layout.Count-1);
+                _A_BindLable.SetValue(Grid.RowSpanProperty, layout.Sum(l => l.RowSpan));
             }
 
             //检查列是否连续
@@ -480,7 +480,7 @@ namespace Valvario.Window.Controls
                 }
 
                 // Example: cells at columns 4 and 5, each span 1, become column 4, span 2.
-                _A_BindLable.SetValue(Grid.ColumnSpanProperty, layout[0].ColumnSpan + layout.Count-1);
+                _A_BindLable.SetValue(Grid.ColumnSpanProperty, layout.Sum(l => l.ColumnSpan));
             }
 
         }
@@ -499,7 +499,8 @@ namespace Valvario.Window.Controls
                 // Contiguous means each cell starts exactly where the previous one's span ends.
                 // Example: column 1 span 2 followed by column 3 passes; column 1 span 2 followed
                 // by column 2 fails.
-                if (items[i].Column != items[i - 1].Column + items[i - 1].ColumnSpan)
+                if (items[i].Column != items[i - 1].Column + items[i - 1].ColumnSpan
+                    || items[i].Row != items[0].Row || items[i].RowSpan != items[0].RowSpan)
                 {
                     return false;
                 }
@@ -517,7 +518,8 @@ namespace Valvario.Window.Controls
             items = items.OrderBy(ord => ord.Row).ToList();
             for (int i = 1; i < items.Count; i++)
             {
-                if (items[i].Row != items[i - 1].Row + items[i - 1].RowSpan)
+                if (items[i].Row != items[i - 1].Row + items[i - 1].RowSpan
+                    || items[i].Column != items[0].Column || items[i].ColumnSpan != items[0].ColumnSpan)
                 {
                     return false;
                 }
