@@ -257,6 +257,8 @@ namespace Valvario.Window.Controls
                 modeSel.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF595959"));
             }
             modeSel = (StackPanel)sender;
+            EventHandler handler = SelectChanges;
+            if (handler != null) handler(this, EventArgs.Empty);
         }
         #endregion
         /// <summary>
