@@ -76,8 +76,8 @@ namespace Valvario.Window.Controls
                 if (target != null)
                 {
                     transvalue =null;
-                    // For a BaseControl the transform is read from GetworkTarget, but a
-                    // replacement group is written to the outer element.
+                    // For a BaseControl the transform is read from GetworkTarget, which the template
+                    // binds to the control's own RenderTransform; a replacement group is written there.
                     if (target is BaseControl)
                     {
                         transvalue = ((BaseControl)target).GetworkTarget.GetValue(System.Windows.UIElement.RenderTransformProperty);
@@ -91,7 +91,8 @@ namespace Valvario.Window.Controls
                     if ((transvalue == null) || !(transvalue is System.Windows.Media.TransformGroup))
                     {
                         transvalue = new System.Windows.Media.TransformGroup();
-                        target.SetValue(System.Windows.UIElement.RenderTransformProperty, transvalue);
+                        if (target is BaseControl) ((BaseControl)target).RenderTransform = (System.Windows.Media.Transform)transvalue;
+                        else target.SetValue(System.Windows.UIElement.RenderTransformProperty, transvalue);
                     }
                     transgroup = (System.Windows.Media.TransformGroup)transvalue;
                     switch (TransType)
@@ -185,7 +186,8 @@ namespace Valvario.Window.Controls
                     if ((transvalue == null) || !(transvalue is System.Windows.Media.TransformGroup))
                     {
                         transvalue = new System.Windows.Media.TransformGroup();
-                        target.SetValue(System.Windows.UIElement.RenderTransformProperty, transvalue);
+                        if (target is BaseControl) ((BaseControl)target).RenderTransform = (System.Windows.Media.Transform)transvalue;
+                        else target.SetValue(System.Windows.UIElement.RenderTransformProperty, transvalue);
                     }
                     transgroup = (System.Windows.Media.TransformGroup)transvalue;
                     switch (TransType)
