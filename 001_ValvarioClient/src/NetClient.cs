@@ -741,6 +741,7 @@ namespace Valvario.Client
                 var stream = client.GetAlarmMessage(AppCode);
                 stream = BaseConfig.ReadNetStreamToMemory(stream, false);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                formatter.Binder = new DataContractBinder();
                 return (Valvario.DataContract.FileData.AlarmMessage[])formatter.Deserialize(stream);
             }
             return null;
@@ -769,6 +770,7 @@ namespace Valvario.Client
                 var stream = client.GetAlarmMessagesForAlarmCode(alarmcodes);
                 stream = BaseConfig.ReadNetStreamToMemory(stream, false);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                formatter.Binder = new DataContractBinder();
                 return (Valvario.DataContract.FileData.AlarmMessage[])formatter.Deserialize(stream);
             }
             return null;
@@ -834,6 +836,7 @@ namespace Valvario.Client
 
                 stream = BaseConfig.ReadNetStreamToMemory(stream, false);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                formatter.Binder = new DataContractBinder();
                 return (Valvario.DataContract.FileData.AlarmMessage[])formatter.Deserialize(stream);
             }
             return null;

@@ -126,7 +126,7 @@ namespace Valvario.Window.Controls.Window
                         NetClientManage.GetNetClient().
                         GetAlarmClient(rule.ServiceName, rule.DirName).GetAllAlarm();
 
-                    var formatter = new BinaryFormatter();
+                    var formatter = new BinaryFormatter { Binder = new DataContractBinder() };
                     var memReadstream = BaseConfig.ReadNetStreamToMemory(ReadStream, false);
 
                     var info = formatter.Deserialize(memReadstream);
