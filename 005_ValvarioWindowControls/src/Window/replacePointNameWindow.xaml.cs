@@ -80,9 +80,8 @@ namespace Valvario.Window.Controls.Window
                         // without notice, and both sides are trimmed.
                         if (ss.Length == 2)
                         {
-                            // A source name that repeats after trimming makes Add throw, which
-                            // stops the import before any mapping is applied.
-                            names.Add(ss[0].Trim(), ss[1].Trim());
+                            // A source name that repeats after trimming keeps its last mapping.
+                            names[ss[0].Trim()] = ss[1].Trim();
                         }
                     }
                     desigonpalette.ReplacePointMaping(names);
