@@ -29,6 +29,9 @@ namespace Valvario.Algorithm
 
         static System.ServiceModel.ServiceHost _serviceRealHost;
 
+        //保存委托引用，防止被回收
+        static ConsoleCtrlDelegate _ctrlHandler;
+
         /// <summary>
         /// Signature SetConsoleCtrlHandler calls back with; true marks the event as handled.
         /// </summary>
@@ -82,6 +85,7 @@ namespace Valvario.Algorithm
 
             //SetConsoleCtrlHandler方法，需要使用委托
             ConsoleCtrlDelegate handler = new ConsoleCtrlDelegate(HandlerRoutine);
+            _ctrlHandler = handler;
             // Registers HandlerRoutine so that console control events such as Ctrl+C, Ctrl+Break
             // or closing the window reach it before the process ends.
             bool b = SetConsoleCtrlHandler(handler, true);

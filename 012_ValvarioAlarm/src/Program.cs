@@ -20,6 +20,7 @@ namespace Valvario.Alarm
         private const int CTRL_SHUTDOWN_EVENT = 6;
         static ServiceHost _serviceRealHost;//服务对象
         static int MaxConnections;//最大连接数
+        static ConsoleCtrlDelegate _ctrlHandler;
 
 
         /// <summary>
@@ -37,6 +38,7 @@ namespace Valvario.Alarm
             // Keep this delegate referenced for as long as the handler is registered, or the
             // runtime may collect it while native code still calls it.
             ConsoleCtrlDelegate newDelegate = new ConsoleCtrlDelegate(HandlerRoutine);//注册关闭应用程序事件
+            _ctrlHandler = newDelegate;
             bool ret = SetConsoleCtrlHandler(newDelegate, true);
             bool right = false;
             string serviceDirName = string.Empty;
