@@ -25,15 +25,20 @@ namespace Valvario.Syn
         /// </summary>
         static List<ISynchroContract> synchroServices = new List<ISynchroContract>();
 
+        /// <summary>
+        /// Holds the registered console control handler for the life of the process.
+        /// </summary>
+        private static ConsoleCtrlDelegate consoleControl;
+
         //调用windows的库函数，处理关闭窗口等事件
         [DllImport("kernel32.dll")]
         private static extern bool SetConsoleCtrlHandler(ConsoleCtrlDelegate HandlerRoutine, bool Add);
 
         static void Main(string[] args)
         {
-            // The delegate is kept in a local while the native handler is registered.
-            ConsoleCtrlDelegate control = new ConsoleCtrlDelegate(HandlerRoutine);
-            bool result = SetConsoleCtrlHandler(control, true);//处理关闭窗口
+            // The delegate is kept in a static field while the native handler is registered.
+            consoleControl = new ConsoleCtrlDelegate(HandlerRoutine);
+            bool result = SetConsoleCtrlHandler(consoleControl, true);//处理关闭窗口
 
             #region 挂靠
             // The first argument, if any, names the directory to start at launch.
