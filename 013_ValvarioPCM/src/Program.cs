@@ -31,6 +31,7 @@ namespace Valvario.PCM
         {
             //使用windows API,写入windows消息 SetConsoleCtrlHandler 安全退出控制台程序
             ConsoleCtrlDelegate CtrlCHandler = new ConsoleCtrlDelegate(HandlerRoutine);
+            _ctrlCHandlerRef = CtrlCHandler;
             // The delegate is handed to unmanaged code, so it must stay reachable for the life of
             // the process or the callback can run on a collected object.
             bool a = SetConsoleCtrlHandler(CtrlCHandler, true);
@@ -173,6 +174,7 @@ namespace Valvario.PCM
         /// 最大连接数
         /// </summary>
         static int MaxConnections;
+        private static ConsoleCtrlDelegate _ctrlCHandlerRef;
         #region   CTRL+C   SYSTEM   HANDLER   例程自动关闭服务部分
         [DllImport("kernel32.dll", SetLastError = true)]
         static extern bool SetConsoleCtrlHandler(ConsoleCtrlDelegate
