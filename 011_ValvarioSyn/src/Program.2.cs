@@ -135,7 +135,7 @@ namespace Valvario.Syn
                     Console.WriteLine("BaseTime:" + BaseConfig.BaseTime.ToString());
                     Console.WriteLine("DDMCinfigFileName:" + BaseConfig.DDMCinfigFileName);
                     Console.WriteLine("ServiceDirName:" + BaseConfig.ServiceDirName);
-                    Console.WriteLine("RunInfo:"+BaseConfig.RunInfo.Xml);
+                    Console.WriteLine("RunInfo:" + (BaseConfig.RunInfo == null ? "" : BaseConfig.RunInfo.Xml));
                 }
                 else if (cmd == "exit")
                 {

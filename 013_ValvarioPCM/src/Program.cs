@@ -153,8 +153,8 @@ namespace Valvario.PCM
                     Console.WriteLine("DDMCinfigFileName:" + BaseConfig.DDMCinfigFileName);
                     Console.WriteLine("ServiceDirName:" + BaseConfig.ServiceDirName);
                     // RunInfo is assigned only when a directory starts, so "info" before that
-                    // depends on its initial value.
-                    Console.WriteLine("RunInfo:" + BaseConfig.RunInfo.Xml);
+                    // prints it empty.
+                    Console.WriteLine("RunInfo:" + (BaseConfig.RunInfo == null ? "" : BaseConfig.RunInfo.Xml));
                 }
                 else if (strdirectoryName == "exit")
                 {

@@ -20,6 +20,7 @@ namespace Valvario.HIS
         private static ServiceHost _serviceHisHost;
         private static ServiceHost _serviceSelHisHost;
         private static int MaxConnections;
+        private static ConsoleCtrlDelegate _ctrlHandler;
 
         [DllImport("kernel32.dll")]
         private static extern bool SetConsoleCtrlHandler(ConsoleCtrlDelegate HandlerRoutine, bool Add);
@@ -29,9 +30,10 @@ namespace Valvario.HIS
             OPResult result = OPResult.IS_SUCCESS;
             if (result == OPResult.IS_SUCCESS)
             {
-                // Keep the delegate in a local so it can be passed to SetConsoleCtrlHandler; the
+                // Keep the delegate in a static field so it stays alive after being passed to SetConsoleCtrlHandler; the
                 // native side only holds a function pointer, not a managed reference.
                 ConsoleCtrlDelegate newEndBoot = new ConsoleCtrlDelegate(HandlerRoutine);
+                _ctrlHandler = newEndBoot;
                 bool is_success = SetConsoleCtrlHandler(newEndBoot, true);
 
                 bool is_run = false;
@@ -117,11 +119,11 @@ namespace Valvario.HIS
                                 {
                                     _StartupInfo.AddressServiceDir = ((DDMConfig.directory)current).name;
                                     _StartupInfo.BindingAddress = thisDDM.localHost.bindAddress;
-                                    // Unlike the argument path, this branch takes the data folder
-                                    // from valvarioPCFG, while RunInfo below still comes from
-                                    // valvarioDHIS.
-                                    if (((DDMConfig.directory)current).valvarioPCFG.dataDir.Trim() != string.Empty && ((DDMConfig.directory)current).valvarioPCFG.dataDir != "\\")
-                                        BaseConfig.BaseDir = ((DDMConfig.directory)current).valvarioPCFG.dataDir;
+                                    // Like the argument path, this branch takes the data folder
+                                    // from valvarioDHIS, the same section RunInfo below comes
+                                    // from.
+                                    if (((DDMConfig.directory)current).valvarioDHIS.dataDir.Trim() != string.Empty && ((DDMConfig.directory)current).valvarioDHIS.dataDir != "\\")
+                                        BaseConfig.BaseDir = ((DDMConfig.directory)current).valvarioDHIS.dataDir;
                                     else
                                         BaseConfig.BaseDir += ((DDMConfig.directory)current).name + "\\";
                                     BaseConfig.HttpPort = thisDDM.localHost.HttpPort;
@@ -145,9 +147,9 @@ namespace Valvario.HIS
                             Console.WriteLine("BaseTime:" + BaseConfig.BaseTime.ToString());
                             Console.WriteLine("DDMCinfigFileName:" + BaseConfig.DDMCinfigFileName);
                             Console.WriteLine("ServiceDirName:" + BaseConfig.ServiceDirName);
-                            // Fails if RunInfo was never set, which is the case when "info" is
-                            // typed before a service has started.
-                            Console.WriteLine("RunInfo:" +BaseConfig.RunInfo.Xml);
+                            // RunInfo is never set when "info" is typed before a service
+                            // has started, so it is printed empty then.
+                            Console.WriteLine("RunInfo:" + (BaseConfig.RunInfo == null ? "" : BaseConfig.RunInfo.Xml));
                         }
                         else if (directoryName == "exit")
                         {
