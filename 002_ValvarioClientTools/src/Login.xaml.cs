@@ -45,7 +45,7 @@ namespace Valvario.ClientTools
             {
                 this.iptext.Text = LoginSet.Default.IpAddress;
                 this.usernametext.Text = LoginSet.Default.LogName;
-                this.passwordtext.Password = LoginSet.Default.LogPassWord;
+                this.passwordtext.Password = Valvario.Window.Controls.Login.UnprotectPassword(LoginSet.Default.LogPassWord);
                 // An empty saved network type falls back to TCP; any value other than "NetTcp"
                 // selects HTTP.
                 if (string.IsNullOrEmpty(LoginSet.Default.NetType))
@@ -115,8 +115,9 @@ namespace Valvario.ClientTools
                 {
                     LoginSet.Default.IsSaveLog = true;
                     LoginSet.Default.LogName = this.usernametext.Text;
-                    // The password is stored in user settings exactly as typed.
-                    LoginSet.Default.LogPassWord = this.passwordtext.Password;
+                    // The password is stored encrypted for the current Windows user, as the
+                    // designer's login stores it; a saved plain-text value still loads.
+                    LoginSet.Default.LogPassWord = Valvario.Window.Controls.Login.ProtectPassword(this.passwordtext.Password);
                     LoginSet.Default.IpAddress = this.iptext.Text;
                     LoginSet.Default.NetType = NetTcp.IsChecked == true ? "NetTcp" : "NetHttp";
                     LoginSet.Default.Port = this.textBoxPort.Text;

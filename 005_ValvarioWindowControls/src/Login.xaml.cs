@@ -224,7 +224,7 @@ namespace Valvario.Window.Controls
         /// Encrypts with DPAPI in CurrentUser scope and returns Base64; only the same Windows user
         /// can decrypt it. Null or empty is stored unchanged.
         /// </summary>
-        private static string ProtectPassword(string password)
+        public static string ProtectPassword(string password)
         {
             if (string.IsNullOrEmpty(password))
             {
@@ -238,7 +238,7 @@ namespace Valvario.Window.Controls
         /// Returns the stored text unchanged if it is not Base64 or cannot be decrypted for the
         /// current Windows user, so a plain-text value loads as is.
         /// </summary>
-        internal static string UnprotectPassword(string stored)
+        public static string UnprotectPassword(string stored)
         {
             if (string.IsNullOrEmpty(stored))
             {
