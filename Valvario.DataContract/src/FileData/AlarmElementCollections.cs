@@ -114,8 +114,8 @@ namespace Valvario.DataContract.FileData
         /// <param name="targerobject"></param>
         public static void SerializableHis(Stream writestream, AlarmElementCollections targerobject)
         {
-            BinaryFormatter tempultimatelyserialize = new BinaryFormatter();
-            tempultimatelyserialize.Serialize(writestream, targerobject);
+            BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Serialize(writestream, targerobject);
         }
 
         /// <summary>
@@ -131,8 +131,8 @@ namespace Valvario.DataContract.FileData
                 t.HisData.Clear();
             }
 
-            BinaryFormatter tempultimatelyserialize = new BinaryFormatter();
-            tempultimatelyserialize.Serialize(writestream, targerobject);
+            BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Serialize(writestream, targerobject);
         }
 
         /// <summary>
@@ -142,9 +142,8 @@ namespace Valvario.DataContract.FileData
         /// <returns></returns>
         public static AlarmElementCollections Deserialize(Stream readstream)
         {
-            BinaryFormatter ultimatelydeserializebyapplication = new BinaryFormatter();
-            var temporaryresult = (AlarmElementCollections)ultimatelydeserializebyapplication.Deserialize(readstream);
-            return temporaryresult;
+            BinaryFormatter formatter = new BinaryFormatter();
+            return (AlarmElementCollections)formatter.Deserialize(readstream);
         }
 
         /// <summary>
