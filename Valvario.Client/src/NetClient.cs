@@ -1087,13 +1087,15 @@ namespace Valvario.Client
         /// </summary>
         /// <param name="PointList">点配置集合</param>
         /// <param name="ServiceDirName">远程服务器名称</param>
-        public void AddNewPoints(PcmData[] PointList ,string ServiceDirName)
+        /// <returns>false: 有点名过长的点未能发送</returns>
+        public bool AddNewPoints(PcmData[] PointList ,string ServiceDirName)
         {
             MemoryStream Files = new MemoryStream();
-            Valvario.DataContract.FileData.PcmData.WriteAll(Files, PointList);
+            bool all = Valvario.DataContract.FileData.PcmData.WriteAll(Files, PointList);
             Files.Position = 0;
             var rule = BaseConfig.GetServieDirRule(ServiceDirName);
             GetMcbClient(ServiceAddressTable[rule.ServiceName], rule.DirName).AddNewPointStream(Files);
+            return all;
         }
 
         /// <summary>

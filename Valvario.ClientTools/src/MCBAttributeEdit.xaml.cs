@@ -110,17 +110,26 @@ namespace Valvario.ClientTools
             return strB.ToString();
         }
         /// <summary>
-        /// 将Xml文本解析后，返回其根节点的内部Xml字符串
+        /// 将Xml文本解析后，返回其根节点的内部Xml字符串；文本不是有效的Xml时提示，并返回节点原有的内部Xml
         /// </summary>
         /// <param name="xmlcontext">Xml文本</param>
-        private string formatxml(string xmlcontext)
+        /// <param name="node">编辑的节点</param>
+        private string formatxml(string xmlcontext, XmlNode node)
         {
 
             // Returns only the root's inner XML, so the caller's own element keeps its name and
             // attributes and only its children are replaced.
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
-            doc.LoadXml(xmlcontext);
+            try
+            {
+                doc.LoadXml(xmlcontext);
+            }
+            catch (XmlException ex)
+            {
+                MessageBox.Show(string.Format("<{0}> 不是有效的Xml，未保存: {1}", node.Name, ex.Message), "同步配置", MessageBoxButton.OK, MessageBoxImage.Warning);
+                return node.InnerXml;
+            }
             return doc.DocumentElement.InnerXml;
 
         }
@@ -154,31 +163,31 @@ namespace Valvario.ClientTools
 
         /// <summary>
         /// Only text boxes the user typed in (CanUndo true) are parsed back; unvisited tabs are not
-        /// written over with empty text. Invalid XML in an edited box throws here.
+        /// written over with empty text. An edited box that is not valid XML keeps the old value.
         /// </summary>
         private void Window_Closed(object sender, EventArgs e)
         {
             if (this.textrtdb.CanUndo)
             {
-                _objectAttr.synchro.RTDBS.BaseXmlElement.InnerXml = formatxml(textrtdb.Text);
+                _objectAttr.synchro.RTDBS.BaseXmlElement.InnerXml = formatxml(textrtdb.Text, _objectAttr.synchro.RTDBS.BaseXmlElement);
                 
             }
             if (this.textudp.CanUndo)
             {
-                _objectAttr.synchro.UDPS.BaseXmlElement.InnerXml = formatxml(textudp.Text);
+                _objectAttr.synchro.UDPS.BaseXmlElement.InnerXml = formatxml(textudp.Text, _objectAttr.synchro.UDPS.BaseXmlElement);
             }
             if (this.textmsmq.CanUndo)
             {
-                _objectAttr.synchro.MSMQ.BaseXmlElement.InnerXml = formatxml(textmsmq.Text);
+                _objectAttr.synchro.MSMQ.BaseXmlElement.InnerXml = formatxml(textmsmq.Text, _objectAttr.synchro.MSMQ.BaseXmlElement);
             }
             if (this.textdbms.CanUndo)
             {
-                _objectAttr.synchro.RDBMS.BaseXmlElement.InnerXml = formatxml(textdbms.Text);
+                _objectAttr.synchro.RDBMS.BaseXmlElement.InnerXml = formatxml(textdbms.Text, _objectAttr.synchro.RDBMS.BaseXmlElement);
             }
             if (this.textfiles.CanUndo)
             {
 
-                _objectAttr.synchro.FILES.BaseXmlElement.InnerXml = formatxml(textfiles.Text);
+                _objectAttr.synchro.FILES.BaseXmlElement.InnerXml = formatxml(textfiles.Text, _objectAttr.synchro.FILES.BaseXmlElement);
             }
             // The history point count is copied on close without any numeric check, unlike the
             // other dialogs.

@@ -30,6 +30,7 @@ namespace Valvario.ClientTools
         List<PcmData> bindingData = new List<PcmData>();//数据集合   
         BackgroundWorker addNewPointworker = new BackgroundWorker();
         BackgroundWorker gainPointWorker = new BackgroundWorker();
+        bool replacePoints;
         int PageShowLength = 100000;//指定一次读取的数量
         int PcmOffset;
         int PointLength;
@@ -159,7 +160,12 @@ namespace Valvario.ClientTools
 
         void gainPointWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-
+            if (e.Error != null)
+            {
+                ServiceDirsCombox.IsEnabled = true;
+                System.Windows.MessageBox.Show("加载点表时发生错误: " + e.Error.Message, "加载数据", MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
             // A List<T> does not notify the view when it is replaced. Clearing ItemsSource and
             // setting it again makes the ListView rebind to the new page.
             PointListView.ItemsSource = null;
@@ -258,7 +264,11 @@ namespace Valvario.ClientTools
                 foreach (PcmData pd in adds)
                 {
                     row++;
-                    Login.netClient.AddNewPoint(pd);
+                    // AddNewPoint refuses a point that exists; with the replace answer it is edited instead.
+                    if (!Login.netClient.AddNewPoint(pd) && replacePoints)
+                    {
+                        Login.netClient.EditPoint(pd);
+                    }
                     // The "percentage" passed here is the row number. It fits the progress bar
                     // because the bar's Maximum is set to the number of imported points.
                     this.addNewPointworker.ReportProgress(row, pd.PointName);
@@ -628,7 +638,7 @@ namespace Valvario.ClientTools
                         return;
                     }
 
-                    System.Windows.MessageBox.Show("检测到可导入点数'" + points.Length + "条,'是否替换相同的点基础信息,Yes 替换 No 不替换", "导入", MessageBoxButton.YesNo, MessageBoxImage.Question);
+                    replacePoints = System.Windows.MessageBox.Show("检测到可导入点数'" + points.Length + "条,'是否替换相同的点基础信息,Yes 替换 No 不替换", "导入", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes;
 
                     WorkBarState.Visibility = Visibility.Visible;
                     DelLable.Visibility = Visibility.Visible;

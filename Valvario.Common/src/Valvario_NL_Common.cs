@@ -436,7 +436,7 @@ namespace Valvario.Common
         /// Size in bytes of one real-time data row.
         /// </summary>
         public static byte OnlyDataRowSize { get { return 24; } }//实时库数据行的尺寸
-        public static byte OnlyTwoLevelRowSize { get { return (byte)(BaseConfig.OnlyDataRowSize * 256); } }//实时库一层目录的尺寸，注后面有乘，开辟空间按这个值的两倍来开辟
+        public static int OnlyTwoLevelRowSize { get { return BaseConfig.OnlyDataRowSize * 256; } }//实时库一层目录的尺寸，注后面有乘，开辟空间按这个值的两倍来开辟
         private static byte _DatFileBufferSize;
         /// <summary>
         /// Write-only: the value is kept in _DatFileBufferSize and has no public getter.

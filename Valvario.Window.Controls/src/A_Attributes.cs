@@ -527,9 +527,9 @@ namespace Valvario.Window.Controls
         /// </summary>
         private void textValue_GotFocus(object sender, RoutedEventArgs e)
         {
-            // The Tag holds the collection only for boxes set up in the collection group; a
-            // TextValueCollection tag gives null here.
-            ComboBoxItemCollection collection = ((TextBox)sender).Tag as ComboBoxItemCollection;
+            // The Tag holds the collection (ComboBoxItemCollection or TextValueCollection) only for
+            // boxes set up in the collection group.
+            System.Collections.ObjectModel.Collection<Item> collection = ((TextBox)sender).Tag as System.Collections.ObjectModel.Collection<Item>;
             System.Windows.Window window = new ItemSelect(collection);
             window.WindowStyle = System.Windows.WindowStyle.ToolWindow;
             window.ShowInTaskbar = true;

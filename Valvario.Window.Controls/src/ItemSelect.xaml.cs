@@ -15,8 +15,8 @@ namespace Valvario.Window.Controls
     {
         ListViewDragDropManager<Item> dragMgr;
         private ObservableCollection<Item> items = new ObservableCollection<Item>();
-        private ComboBoxItemCollection olditems;
-        public ItemSelect(ComboBoxItemCollection items)
+        private Collection<Item> olditems;
+        public ItemSelect(Collection<Item> items)
         {
             // Edits go to a copy. The control's collection is rewritten only on OK, so Cancel
             // leaves it untouched.

@@ -32,6 +32,14 @@ namespace Valvario.Tests
                     p.OperationType, p.OperationCode, p.DataShape, p.StaticValue, p.Precision, p.HisStartTiem });
         }
 
+        [Fact]
+        public void PcmListWithTooLongNameReportsTheLeftOutPoint()
+        {
+            var ms = new MemoryStream();
+            Assert.False(PcmData.WriteAll(ms, new[] { new PcmData { PointName = "S1.D1.P1" }, new PcmData { PointName = "S1.D1.TooLongName" } }));
+            Assert.Equal("S1.D1.P1", PcmData.ReadAll(ms).Single().PointName);
+        }
+
         [Theory]
         [InlineData("")]
         [InlineData("de-DE")]

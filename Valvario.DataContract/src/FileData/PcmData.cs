@@ -368,18 +368,20 @@ namespace Valvario.DataContract.FileData
         }
 
         /// <summary>
-        /// 将点位数据列表写入到流
+        /// 将点位数据列表写入到流；有点位未能写入(点名过长)时返回false
         /// </summary>
         /// <param name="Stream"></param>
         /// <param name="Data"></param>
-        public static void WriteAll(Stream Stream, IList<PcmData> Data)
+        public static Boolean WriteAll(Stream Stream, IList<PcmData> Data)
         {
+            bool all = true;
             foreach (var t in Data)
             {
-                WriteOnly(Stream, t);
+                all &= WriteOnly(Stream, t);
             }
 
             Stream.Position = 0;
+            return all;
         }
 
         /// <summary>
