@@ -160,6 +160,7 @@ namespace Valvario.ClientTools
 
         void gainPointWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+
             if (e.Error != null)
             {
                 ServiceDirsCombox.IsEnabled = true;
